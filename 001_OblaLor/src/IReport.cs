@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TORTEZA.MailExaminerCommon;
+using CDT.MailExaminerCommon;
 
 namespace OblaLor
 {

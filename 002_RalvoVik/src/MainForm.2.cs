@@ -11,12 +11,7 @@ using System.IO;
 using System.Drawing;
 using SysFramework.Tools;
 using RalvoVik.Classes;
-using SysLocal = SYSLocalLibrary.Local;
 using System.ComponentModel;
-using SysMail = SysMessagingItems.MailItem;
-using SysMeetingItem = SysMessagingItems.MeetingItem;
-using SysAppoinmentItem = SysMessagingItems.AppointmentItem;
-using SysTaskItem = SysMessagingItems.TaskItem;
 using System.Diagnostics;
 using System.Xml.Serialization;
 namespace RalvoVik
@@ -179,8 +174,8 @@ namespace RalvoVik
             }
             catch (Exception excep)
             {
-                this.m_objLogFile.Error("MainForm Class ->radioButtonJoin_CheckedChanged() :: " + excep.Message);
-                this.m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
+                m_objLogFile.Error("MainForm Class ->radioButtonJoin_CheckedChanged() :: " + excep.Message);
+                m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -199,8 +194,8 @@ namespace RalvoVik
             }
             catch (Exception excep)
             {
-                this.m_objLogFile.Error("MainForm Class ->radioButtonJoin_CheckedChanged() :: " + excep.Message);
-                this.m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
+                m_objLogFile.Error("MainForm Class ->radioButtonJoin_CheckedChanged() :: " + excep.Message);
+                m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
             }
         }
 
@@ -221,8 +216,8 @@ namespace RalvoVik
             }
             catch (Exception excep)
             {
-                this.m_objLogFile.Error("MainForm Class ->radioButtonJoin_CheckedChanged() :: " + excep.Message);
-                this.m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
+                m_objLogFile.Error("MainForm Class ->radioButtonJoin_CheckedChanged() :: " + excep.Message);
+                m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
             }
         }
         #endregion
@@ -282,8 +277,8 @@ namespace RalvoVik
             }
             catch (Exception excep)
             {
-                this.m_objLogFile.Error("MainForm Class ->btn_Cancel_Click() :: " + excep.Message);
-                this.m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
+                m_objLogFile.Error("MainForm Class ->btn_Cancel_Click() :: " + excep.Message);
+                m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
             }
         }
         #endregion
@@ -496,8 +491,8 @@ namespace RalvoVik
             }
             catch (Exception excep)
             {
-                this.m_objLogFile.Error("MainForm Class ->btn_Cancel_Click() :: " + excep.Message);
-                this.m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
+                m_objLogFile.Error("MainForm Class ->btn_Cancel_Click() :: " + excep.Message);
+                m_objLogFile.Error("Stack Strace :: " + excep.StackTrace);
             }
         }
         #endregion
@@ -693,7 +688,7 @@ namespace RalvoVik
             }
             catch (Exception excep)
             {
-                this.m_objLogFile.Error("PstMergeFrmClass-> GetTotalFileSize()", excep);
+                m_objLogFile.Error("PstMergeFrmClass-> GetTotalFileSize()", excep);
                 strTotalSize = 0;
             }
             return strTotalSize;

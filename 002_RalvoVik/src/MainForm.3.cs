@@ -1,14 +1,12 @@
 using Microsoft.Win32;
 using log4net;
-using Reader;
-using ReaderManager;
+using CDT.Reader;
+using CDT.ReaderManager;
 using Redemption;
-using SysFramework.Interface;
 using SysFramework.Tools;
-using SysMessagingItems;
+using CDT.SysMessagingItems;
 using RalvoVik.Classes;
 using RalvoVik.View;
-using SYSLocalLibrary;
 using System;
 using System.Collections;
 using System.Collections.Generic;

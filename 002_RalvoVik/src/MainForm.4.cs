@@ -78,7 +78,7 @@ namespace RalvoVik
 
                 // The result is not used below. The call is kept in case getRootFolder has effects
                 // of its own.
-                string rootNodeText = getRootFolder(e.Node);
+                TreeNode rootNodeText = getRootFolder(e.Node);
 
                 if (e.Node.Checked)
                 {

@@ -15,7 +15,6 @@ using CDT;
 using CDT.MailExaminerCommon;
 using log4net;
 using SysFramework.Tools;
-using SYSLocalLibrary;
 using RalvoVik.Classes;
 using RalvoVik.Presenter;
 using RalvoVik.View;
@@ -25,7 +24,7 @@ namespace RalvoVik
     public partial class MainForm : Form
     {
         #region Variable Declaration
-        public static  ILog m_objLogFile = null;
+        public static  ILog m_objLogFile = LogManager.GetLogger("MainForm");
         string CLASS_NAME = "MainForm";
         bool m_IsDemoVersion = false;
         private bool m_folderprocess;
@@ -289,8 +288,7 @@ namespace RalvoVik
             try
             {
                 Splash_Screen objSplash_Screen = new Splash_Screen();
-                // Loads the log4net configuration before the logger is used. If this throws, the
-                // catch below writes to m_objLogFile, which this file only ever sets to null.
+                // Loads the log4net configuration before the logger is used.
                 log4net.Config.XmlConfigurator.Configure();
                 objSplash_Screen.Show();
                 // Blocks the calling thread for five seconds while the splash is shown; because
@@ -651,7 +649,7 @@ namespace RalvoVik
             /*Check version of Outlook*/
             m_objMainFormPresenter.CheckOutlookDetails();
 
-            String strVersion = MessageClass.OutlookVersion;
+            String strVersion = MessageClass.OutlookVersion.ToString();
             // Index 0 must exist in the size-unit combo's item list, or this line throws.
             cmbSelectMbGb.SelectedIndex = 0;
         }
