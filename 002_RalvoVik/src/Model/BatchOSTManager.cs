@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using RalvoVik.View;
-using RalvoVik.Controller;
 using System.Collections;
 using System.IO;
 using CDT;

@@ -2,6 +2,7 @@ namespace RalvoVik.View
 {
     using CDT.MailExaminerCommon;
     using SysFramework.Tools;
+    using SysDataGridView = SysFramework.Tools.SysDataGridView;
     using System;
     using System.ComponentModel;
     using System.Data;
