@@ -141,11 +141,33 @@ namespace SysFramework.Tools.SysDataGridView
         }
 
         /// <summary>
-        /// With AllowSort, a left click on the header of a sortable cache column sorts the cache
-        /// table by that column, ascending first, then the other way on each further click.
+        /// A click on the header of a check box column ticks every row, or unticks them all when
+        /// all are ticked. With AllowSort, a left click on the header of another sortable cache
+        /// column sorts the cache table by that column, ascending first, then the other way.
         /// </summary>
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
         {
+            if (this.m_dtCacheSource != null && e.ColumnIndex >= 0 && e.ColumnIndex < this.Columns.Count
+                && this.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            {
+                string strCheckColumn = this.GetCacheColumnName(this.Columns[e.ColumnIndex]);
+                if (strCheckColumn != null && this.m_dtCacheSource.Columns[strCheckColumn].DataType == typeof(bool))
+                {
+                    bool bAllTicked = true;
+                    foreach (DataRow dataRow in this.m_dtCacheSource.Rows)
+                    {
+                        bAllTicked &= dataRow[strCheckColumn] is bool && (bool)dataRow[strCheckColumn];
+                    }
+                    foreach (DataRow dataRow in this.m_dtCacheSource.Rows)
+                    {
+                        dataRow[strCheckColumn] = !bAllTicked;
+                    }
+                    this.UpdateSysGridView();
+                    this.Refresh();
+                    base.OnColumnHeaderMouseClick(e);
+                    return;
+                }
+            }
             if (this.AllowSort && this.m_dtCacheSource != null && e.Button == MouseButtons.Left
                 && e.ColumnIndex >= 0 && e.ColumnIndex < this.Columns.Count)
             {

@@ -30,6 +30,20 @@ namespace RalvoVik.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
+        /// <summary>Runs p_action on a shown trial MainForm, created as Main creates it, on its own UI thread.</summary>
+        public static void WithMainForm(Action<MainForm> p_action)
+        {
+            Run(() =>
+            {
+                using (MainForm form = new MainForm("DEMO", "100"))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    p_action(form);
+                }
+            });
+        }
+
         /// <summary>Runs p_action on the UI thread; every message box it opens is answered with p_answer.</summary>
         public static List<string> Answering(DialogResult p_answer, Action p_action)
         {
@@ -50,6 +64,31 @@ namespace RalvoVik.Tests
             try { p_action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>Runs p_action on the UI thread; the first form of type T it opens is handed to p_onOpen.</summary>
+        public static void WhenOpen<T>(Action<T> p_onOpen, Action p_action) where T : Form
+        {
+            bool done = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null || done)
+                    return;
+                done = true;
+                timer.Stop();
+                p_onOpen(form);
+            };
+            timer.Start();
+            try { p_action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        /// <summary>Clicks the named button of p_form.</summary>
+        public static void Click(Control p_form, string p_strButton)
+        {
+            ((Button)p_form.Controls.Find(p_strButton, true).Single()).PerformClick();
         }
 
         /// <summary>Pumps messages until p_done holds or the time runs out.</summary>
