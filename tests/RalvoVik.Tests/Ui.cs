@@ -14,38 +14,63 @@ namespace RalvoVik.Tests
     /// </summary>
     static class Ui
     {
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> s_queue = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static Thread s_thread;
+
+        /// <summary>
+        /// Runs p_action on the one UI thread of the tests (Mono's Windows Forms keeps per-thread
+        /// state, so every form lives on the same thread, as in the program).
+        /// </summary>
         public static void Run(Action p_action)
         {
+            lock (s_queue)
+            {
+                if (s_thread == null)
+                {
+                    s_thread = new Thread(() => { foreach (Action action in s_queue.GetConsumingEnumerable()) action(); });
+                    s_thread.IsBackground = true;
+                    s_thread.SetApartmentState(ApartmentState.STA);
+                    s_thread.Start();
+                }
+            }
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            s_queue.Add(() =>
             {
                 try { p_action(); }
                 catch (Exception ex) { error = ex; }
+                finally { done.Set(); }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(4)))
+            if (!done.Wait(TimeSpan.FromMinutes(1)) && System.Diagnostics.Process.Start("import", "-window root /tmp/hang.png").WaitForExit(5000) && !done.Wait(0))
                 throw new TimeoutException("UI thread did not finish");
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        /// <summary>Runs p_action on a shown trial MainForm, created as Main creates it, on its own UI thread.</summary>
-        public static void WithMainForm(Action<MainForm> p_action)
+        /// <summary>Runs p_action on a shown MainForm (the trial, as Main creates it, unless p_strLicType says otherwise) on its own UI thread.</summary>
+        public static void WithMainForm(Action<MainForm> p_action, string p_strLicType = "DEMO")
         {
             Run(() =>
             {
-                using (MainForm form = new MainForm("DEMO", "100"))
+                using (MainForm form = new MainForm(p_strLicType, "100"))
                 {
                     form.Show();
                     Application.DoEvents();
                     p_action(form);
                 }
+                // Lets Mono's X11 driver finish with the destroyed windows before the next form.
+                WaitFor(() => false, 1);
             });
         }
 
         /// <summary>Runs p_action on the UI thread; every message box it opens is answered with p_answer.</summary>
         public static List<string> Answering(DialogResult p_answer, Action p_action)
+        {
+            return Answering(p_answer, texts => p_action());
+        }
+
+        /// <summary>As Answering, handing p_action the list of box texts as it grows.</summary>
+        public static List<string> Answering(DialogResult p_answer, Action<List<string>> p_action)
         {
             List<string> texts = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -61,7 +86,7 @@ namespace RalvoVik.Tests
                 }
             };
             timer.Start();
-            try { p_action(); }
+            try { p_action(texts); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
         }
@@ -85,10 +110,16 @@ namespace RalvoVik.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>The control of that name inside p_form.</summary>
+        public static T Find<T>(Control p_form, string p_strName) where T : Control
+        {
+            return (T)p_form.Controls.Find(p_strName, true).Single();
+        }
+
         /// <summary>Clicks the named button of p_form.</summary>
         public static void Click(Control p_form, string p_strButton)
         {
-            ((Button)p_form.Controls.Find(p_strButton, true).Single()).PerformClick();
+            Find<Button>(p_form, p_strButton).PerformClick();
         }
 
         /// <summary>Pumps messages until p_done holds or the time runs out.</summary>

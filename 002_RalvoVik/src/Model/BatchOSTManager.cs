@@ -2412,10 +2412,12 @@ namespace RalvoVik.Model
                 if (mergejoinoption.Equals("Merge"))
                 {
                     m_objWriterManager.m_bIsMerge = true;
+                    m_objWriterManager.m_bJoin = false;
                 }
                 else if (mergejoinoption.Equals("Join"))
                 {
                     m_objWriterManager.m_bJoin = true;
+                    m_objWriterManager.m_bIsMerge = false;
                 }
 
 
