@@ -259,14 +259,14 @@ namespace RalvoVik
                     DateTime start_date = (DateTime)row.Cells[0].Value;
                     DateTime end_date = (DateTime)row.Cells[1].Value;
 
-                    foreach (DataRow row_date in dataTable.Rows)
+                    foreach (DataRow row_date in dataTable.Select())
                     {
                         // Both start and end must match. Every table row with the same pair is
                         // marked for deletion, so duplicate ranges all go together.
                         if (row_date["startdate"].Equals(start_date) && row_date["enddate"].Equals(end_date))
                         {
-                            // Delete only marks an added row as removed. The DataTable row and the
-                            // grid row are matched by value, not by index.
+                            // Delete removes an added row from the table, so the loop walks a copy
+                            // of the rows. The DataTable row and the grid row are matched by value.
                             row_date.Delete();
                         }
                     }

@@ -32,13 +32,20 @@ namespace RalvoVik.Tests
             p_form.m_DestinationPath = p_strFolder;
         }
 
-        /// <summary>Next to the filters, then Start; answers every box with OK and returns their texts once the run ends.</summary>
+        /// <summary>Next to the filters (Merge/Join tab), answering its boxes with OK.</summary>
+        public static List<string> ToFilters(MainForm p_form)
+        {
+            return Ui.Answering(DialogResult.OK, () => p_form.btnselectNext.PerformClick());
+        }
+
+        /// <summary>Next to the filters unless there already, then Start; answers every box with OK and returns their texts once the run ends.</summary>
         public static List<string> Start(MainForm p_form)
         {
             return Ui.Answering(DialogResult.OK, texts =>
             {
                 TabControl tabs = Ui.Find<TabControl>(p_form, "tabMergeOST");
-                p_form.btnselectNext.PerformClick();
+                if (tabs.SelectedTab.Name != "tbFilter")
+                    p_form.btnselectNext.PerformClick();
                 if (tabs.SelectedTab.Name != "tbFilter")
                     return;
                 Ui.Click(p_form, "btnNextafterFilter");
