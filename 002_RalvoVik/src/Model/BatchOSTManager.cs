@@ -1192,7 +1192,6 @@ namespace RalvoVik.Model
                 {
                     m_objMainForm.progressBarMeregJoin.Invoke(new m_DeleUpdatePer(UpdatePer));
                 }
-                Application.DoEvents();
             }
             catch (Exception ex)
             {
