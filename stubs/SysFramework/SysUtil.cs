@@ -15,11 +15,6 @@ namespace SysFramework.Tools
     public static class SysUtil
     {
         /// <summary>
-        /// Marker file, in the program folder, of a prerequisite check already made.
-        /// </summary>
-        private const string PrerequisiteFileName = "Prerequisite.txt";
-
-        /// <summary>
         /// Shows a notice with an OK button.
         /// </summary>
         public static DialogResult ShowAlert(string p_strTitle, string p_strMessage)
@@ -64,19 +59,13 @@ namespace SysFramework.Tools
         }
 
         /// <summary>
-        /// Checks the prerequisites named in p_requisite and shows the result. With p_bCheckOnce
-        /// the check is skipped when Prerequisite.txt in the program folder shows it was made
-        /// before; the result is then written there. Without it the check always runs (the caller
-        /// decides when, e.g. on the first run).
+        /// Checks the prerequisites named in p_requisite and shows what is present and what is
+        /// missing. The kit remembers a check made with p_bCheckOnce in Prerequisite.txt beside
+        /// the program; its only such caller, the program's menu, deletes that file first, so
+        /// this stand-in keeps no such file and always checks.
         /// </summary>
         public static void CheckPrerequisite(Requisite p_requisite, bool p_bCheckOnce)
         {
-            string strMarkerPath = Path.Combine(Application.StartupPath, PrerequisiteFileName);
-            if (p_bCheckOnce && File.Exists(strMarkerPath))
-            {
-                return;
-            }
-
             List<string> lines = new List<string>();
             bool bAllFound = true;
             if (p_requisite.Outlook)
@@ -103,11 +92,6 @@ namespace SysFramework.Tools
                 + string.Join(Environment.NewLine, lines.ToArray());
             MessageBox.Show(strText, strTitle, MessageBoxButtons.OK,
                 bAllFound ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
-
-            if (p_bCheckOnce)
-            {
-                File.WriteAllLines(strMarkerPath, lines.ToArray());
-            }
         }
 
         private static MessageBoxButtons GetButtons(Choice p_choice)
