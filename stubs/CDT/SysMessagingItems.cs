@@ -84,7 +84,7 @@ namespace CDT.SysMessagingItems
     {
         public string FolderPath { get; set; }
         public string m_strFolderPath;
-        /// <summary>Temporary EML file of the mail; the stand-in reader leaves it null.</summary>
+        /// <summary>Temporary EML file of the mail; the stand-in reader writes it in saving mode only.</summary>
         public string m_strEMLFilePath;
         public GenericItemID m_objMail_ID;
         public string Subject { get; set; }

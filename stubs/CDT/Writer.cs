@@ -1,8 +1,9 @@
 // Stand-in for the maker's writer libraries CDT.Writer (the writer interface IWriter, its
 // parameter classes, events and enums) and CDT.WriterManager (the plug-in loader). No library
-// writes PST files; the loader always creates the stand-in writer of the XML store
-// (XmlStoreWriter.cs).
+// writes PST files; the loader creates the stand-in writer of the XML store (XmlStoreWriter.cs),
+// or for a destination folder the export writer (FileExportWriter.cs).
 using System;
+using System.IO;
 using CDT.SysMessagingItems;
 
 namespace CDT.Writer
@@ -58,7 +59,8 @@ namespace CDT.Writer
     }
 
     /// <summary>
-    /// Parameters of IWriter.AddItem. The stand-in writer reads objGenericMsgItem only.
+    /// Parameters of IWriter.AddItem. The XML store writer reads objGenericMsgItem only; the
+    /// export writer also the destination file, pdfPageDetails, the Show* flags and HtmlContent.
     /// </summary>
     public class CreateParams
     {
@@ -136,7 +138,9 @@ namespace CDT.WriterManager
 
     /// <summary>
     /// Loads writer plug-ins. The plug-in names come from the encrypted writer list, which is not
-    /// decoded, so the names are ignored and the stand-in XML store writer is created.
+    /// decoded, so the names are ignored: a path of an existing folder (the Export dialog's
+    /// destination) gets the export writer (FileExportWriter.cs), any other path the stand-in XML
+    /// store writer.
     /// </summary>
     public class WriterManager
     {
@@ -153,6 +157,10 @@ namespace CDT.WriterManager
             if (objParams == null || string.IsNullOrEmpty(objParams.p_strPath))
             {
                 throw new ArgumentException("The writer needs CreateWriterParams with the output path as its first argument.");
+            }
+            if (Directory.Exists(objParams.p_strPath))
+            {
+                return new CDT.Writer.FileExportWriter(objParams);
             }
             return new CDT.Writer.XmlStoreWriter(objParams);
         }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Threading;
 using System.Xml;
 using CDT.MailExaminerCommon;
+using CDT.MessagingHelper;
 using CDT.Reader.Reader2;
 using CDT.SysMessagingItems;
 
@@ -19,6 +20,7 @@ namespace CDT.Reader
         private static int s_iLastID;
 
         private readonly string m_strSourcePath;
+        private readonly string m_strTempFolder = Path.Combine(Path.GetTempPath(), "CDT.Reader." + Guid.NewGuid().ToString("N"));
         private readonly Dictionary<string, FolderEntry> m_dicFolders = new Dictionary<string, FolderEntry>();
         private volatile bool m_bStop;
 
@@ -120,7 +122,9 @@ namespace CDT.Reader
 
         /// <summary>
         /// Raises one event per item directly in the folder whose type the filter allows (no
-        /// filter allows all), then eFolderItemsCompletion with the number raised.
+        /// filter allows all), then eFolderItemsCompletion with the number raised. In saving mode
+        /// a mail comes with its MIME content in a temporary EML file (m_strEMLFilePath, through
+        /// MailManipulator), which the program deletes when done with it.
         /// </summary>
         public void GetFolderItems(GetParams p_objGetParams, FolderID p_objFolderID)
         {
@@ -142,6 +146,9 @@ namespace CDT.Reader
                 if (child == null || XmlStore.IsFolder(child))
                     continue;
                 GenericMessageItem item = XmlStore.ReadItem(child, entry.Path, new FolderID { m_strFolderID = entry.ID.m_strFolderID });
+                Mail mail = item as Mail;
+                if (mail != null && p_objGetParams != null && p_objGetParams.EnumMode == Mode.eSaving)
+                    new MailManipulator().convertEmailItemToEml(ref mail, null, Path.Combine(m_strTempFolder, NewID("EML") + ".eml"));
                 if (item != null && RaiseItem(item, filter))
                     uiCount++;
             }

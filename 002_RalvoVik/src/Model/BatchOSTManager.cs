@@ -215,6 +215,11 @@ namespace RalvoVik.Model
             List<string> strArrFileNameList = new List<string>();
             Dictionary<string, int> dicFileCnt = new Dictionary<string, int>();
             Dictionary<string, string> dicFileName = new Dictionary<string, string>();
+            m_objMainForm.m_ReportDestPath = p_DestPath;
+            // A PST export writes each file's items through ConvertOstToPst in merge mode; the
+            // other formats write only mails, through their own ConvertOstTo* methods.
+            m_objWriterManager.m_bIsMerge = p_ExportType.StartsWith("PST");
+            m_objWriterManager.m_bJoin = false;
 
 
             try
@@ -229,7 +234,6 @@ namespace RalvoVik.Model
                     if (dicFileCnt.ContainsKey(row.Cells[1].Value.ToString()))
                     {
                         dicFileCnt[row.Cells[1].Value.ToString()] = dicFileCnt[row.Cells[1].Value.ToString()] + 1;
-                        dicFileName[row.Cells[1].Value.ToString()] = dicFileName[row.Cells[3].Value.ToString()] + 1;
                     }
                     else
                     {
@@ -239,10 +243,14 @@ namespace RalvoVik.Model
                     m_RowCount++;
                     m_FileCount = m_CountFile - 1;
                     m_DestPath = p_DestPath;
-                    m_SrcPath = (string)row.Cells[3].Value;
+                    m_SrcPath = (string)row.Cells[1].Value;
                     m_NamingConvention = p_NamingConvntn;
                     m_ConventionIndex = p_ConvntnIndex;
                     m_FileName = Path.GetFileName(m_SrcPath);
+                    m_FileNameReport = m_FileName;
+                    m_obj_report = new OblaLorGenerator.ReportGenerator();
+                    ExportReport = null;
+                    FailedReport = null;
                     m_GridViewFileCnt++;
 
                     int no = dicFileCnt[row.Cells[1].Value.ToString()];
@@ -257,6 +265,12 @@ namespace RalvoVik.Model
                         }
                         m_objWriterManager.GetWriter(p_ExportType, m_SrcPath, p_DestPath, m_NamingConvention, m_ConventionIndex);
                         m_objReaderManager.GetReader(m_SrcPath, m_DestPath);
+                        m_objReaderManager.m_objGetScanParams.m_objGetParams.EnumMode = Mode.eSaving;
+                        GetFolderItems();
+                        if (ExportReport != null)
+                            m_obj_report.SaveReport(ExportReport);
+                        if (FailedReport != null)
+                            m_obj_report.SaveReport(FailedReport);
                     }
                     m_objReaderManager.eveScanComplete += new ReaderManager.ScanComplete(m_objReaderManager_eveScanComplete);
                 }
@@ -671,6 +685,7 @@ namespace RalvoVik.Model
                 catch (Exception e)
                 {
                 }
+                m_objWriterManager.MailBoxFound(p_obj, m_SrcPath, m_DestPath);
 
                 // mailboxName keeps the last non-empty name seen. addMainRootNode1 and
                 // addMainRootNode compare against it.

@@ -610,7 +610,14 @@ namespace RalvoVik.Model
             try
             {
                 objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
-                ConvertOstToPst(objEmailItem);
+                if (m_objExportAs == "EML")
+                    ConvertOstToEml(objEmailItem);
+                else if (m_objExportAs == "MSG")
+                    ConvertOstToMSG(objEmailItem);
+                else if (m_objExportAs == "PDF")
+                    ConvertOstToPDF(objEmailItem);
+                else
+                    ConvertOstToPst(objEmailItem);
             }
             catch (Exception e)
             {
@@ -1009,11 +1016,11 @@ namespace RalvoVik.Model
                 }
 
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
-                strCreatedFilePath = m_DestinationPath + m_NamingConv + ".pdf";
+                strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + ".pdf";
 
-                if (File.Exists(strCreatedFilePath))
+                while (File.Exists(strCreatedFilePath))
                 {
-                    strCreatedFilePath = m_DestinationPath + m_NamingConv + "(" + f_NumberOfString + ")" + ".pdf";
+                    strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + "(" + f_NumberOfString + ")" + ".pdf";
                     f_NumberOfString = f_NumberOfString + 1;
                     m_iCount = m_iCount + 1;
                 }
@@ -1325,16 +1332,16 @@ namespace RalvoVik.Model
 
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
 
-                strCreatedFilePath = m_DestinationPath + m_NamingConv + ".msg";
+                strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + ".msg";
 
                 while (File.Exists(strCreatedFilePath))
                 {
 
-                    strCreatedFilePath = m_DestinationPath + m_NamingConv + "(" + f_NumberOfString + ")" + ".msg";
+                    strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + "(" + f_NumberOfString + ")" + ".msg";
                     f_NumberOfString = f_NumberOfString + 1;
                 }
 
-                objCreateParam.DestinationFileNameWithoutExtension = m_NamingConv;
+                objCreateParam.DestinationFileNameWithoutExtension = Path.GetFileNameWithoutExtension(strCreatedFilePath);
                 objCreateParam.DestinationFolderPath = m_DestinationPath;
                 objCreateParam.objGenericMsgItem = objEmailItem;
                 objCreateParam.ShortFolderPath = m_FinalPath;
