@@ -140,7 +140,8 @@ namespace OblaLorGenerator
 
         private static void CreateReportFolder(string p_strReportPath)
         {
-            string strFolder = Path.GetDirectoryName(p_strReportPath);
+            // Backslash-joined paths ("\\server\share\...") are split by the system's separator under Mono too.
+            string strFolder = Path.GetDirectoryName(p_strReportPath.Replace('\\', Path.DirectorySeparatorChar));
             if (!string.IsNullOrEmpty(strFolder) && !Directory.Exists(strFolder))
             {
                 Directory.CreateDirectory(strFolder);

@@ -329,6 +329,7 @@ namespace RalvoVik
                     // m_strfoldrPath is the base folder for Duplicate.csv and may later be
                     // replaced by createAltfilename.
                     m_strfoldrPath = txtSavePst.Text;
+                    m_ReportDestPath = m_strfoldrPath;
                     // These flags gate tab switching in tabControl1_Selecting.
                     m_bProcessFlag = true;
                     m_bInitialProcessFlag = true;
@@ -350,6 +351,7 @@ namespace RalvoVik
                         Application.DoEvents();
                         dataGridView_DisplayExport.Visible = true;
                         dataGridView_DisplayExport.Enabled = true;
+                    }
                         if (chkBox_RemoveDuplicates.Checked)
                         {
                             Application.DoEvents();
@@ -376,10 +378,6 @@ namespace RalvoVik
                             catch (Exception ex)
                             { }
                         }
-                        Application.DoEvents();
-
-                        Application.DoEvents();
-                    }
                     if (m_IsDemoVersion)
                     {
                         if (radioButtonJoin.Checked)
@@ -707,7 +705,8 @@ namespace RalvoVik
             try
             {
                 // Only the root of the path is used, so the destination folder need not exist yet.
-                DriveInfo objDriveInfo = new DriveInfo(Path.GetPathRoot(p_strDestPath));
+                // The full path gives the root the system resolves ("/" under Mono for "C:\...").
+                DriveInfo objDriveInfo = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(p_strDestPath)));
                 double p_lngNum = objDriveInfo.TotalFreeSpace;
                 // The same MB-plus-remainder conversion as GetTotalFileSize. Example:
                 // 5,368,709,120 bytes gives 5.0 GB.

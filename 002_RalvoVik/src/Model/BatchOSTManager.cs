@@ -398,6 +398,7 @@ namespace RalvoVik.Model
                             // m_currentFolderPath must be set before reading, because the
                             // completion handler writes it as the report row's folder path.
                             m_currentFolderPath = folderObj.m_folderPath;
+                            m_objWriterManager.EveFolderFound(folderObj);
                             m_objReaderManager.m_objIReader2.GetFolderItems(m_objReaderManager.m_objGetScanParams.m_objGetParams, folderObj.m_objFolderID);
                         }
                         catch (Exception ex)
@@ -408,6 +409,7 @@ namespace RalvoVik.Model
                     {
                         CDT.SysMessagingItems.Folder folderObj = fol;
                         m_currentFolderPath = folderObj.m_folderPath;
+                        m_objWriterManager.EveFolderFound(folderObj);
                         m_objReaderManager.m_objIReader2.GetFolderItems(m_objReaderManager.m_objGetScanParams.m_objGetParams, folderObj.m_objFolderID);
                     }
                 }
@@ -1444,8 +1446,6 @@ namespace RalvoVik.Model
                 // The node is created here but filled and attached on the UI thread by
                 // addRootNode.
                 m_objMainForm.Invoke(new MergePSTAddRootNode(this.addRootNode), new object[] { m_objMergePSTRootNode, p_folderName, p_folderPath, p_itemCount });
-                Application.DoEvents();
-                Application.DoEvents();
             }
             catch (Exception ex)
             {
@@ -2615,13 +2615,11 @@ namespace RalvoVik.Model
                     m_SrcPath = d_srcpath;
                     m_DestPath = m_objWriterManager.m_strDestPstPath;
                     m_SourceFilename = System.IO.Path.GetFileName(m_SrcPath);
+                    m_FileNameReport = m_SourceFilename;
 
                     m_CountFile++;
 
-                    if (m_objMainForm.dataGridView_DisplayExport.InvokeRequired)
-                    {
-                        m_objMainForm.dataGridView_DisplayExport.Invoke(new m_DelUpdtRow(UpdateRow));
-                    }
+                    m_objMainForm.Invoke(new MethodInvoker(() => m_objMainForm.dataGridView_DisplayExport.Rows.Add(m_FileNameReport, 0, 0, m_Status)));
                     m_objWriterManager.GetWriter("pst", m_SrcPath, m_DestPath, m_NamingConvention, m_ConventionIndex);
 
                     if (m_objMainForm.dataGridView_DisplayExport.InvokeRequired)
@@ -2637,6 +2635,7 @@ namespace RalvoVik.Model
                     addRootNodeToTreeView(folderpath, 0, m_objWriterManager.m_strDestPstName + "\\" + folderpath, m_objWriterManager.m_strDestPstName, 0);
 
                     m_objReaderManager.GetReader(d_srcpath, m_DestPath);
+                    GetFolderItems();
                     m_FileCount++;
 
                     // After a stop, the file's reports are not saved and its row is not marked
@@ -2658,7 +2657,7 @@ namespace RalvoVik.Model
                     {
                         m_obj_report.SaveReport(FailedReport);
                     }
-                    m_objMainForm.dataGridView_DisplayExport.Rows[f_Index].Cells[3].Value = "Completed";
+                    m_objMainForm.Invoke(new MethodInvoker(() => m_objMainForm.dataGridView_DisplayExport.Rows[f_Index].Cells[3].Value = "Completed"));
                     // The writer is released after every file, and GetWriter creates a new one at
                     // the top of the next pass.
                     m_objWriterManager.m_IWriterObj.Release();

@@ -610,6 +610,9 @@ namespace RalvoVik.Model
             try
             {
                 objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
+                // The one-page Merge/Join leaves out (and lists in Duplicate.csv) the mails mergeMailItems finds again.
+                if (m_bRemoveDuplicates && mergeMailItems(m_Folder, objEmailItem))
+                    return;
                 ConvertOstToPst(objEmailItem);
             }
             catch (Exception e)
