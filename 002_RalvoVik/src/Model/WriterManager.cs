@@ -611,7 +611,7 @@ namespace RalvoVik.Model
             {
                 objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
                 // The one-page Merge/Join leaves out (and lists in Duplicate.csv) the mails mergeMailItems finds again.
-                if (m_bRemoveDuplicates && mergeMailItems(m_Folder, objEmailItem))
+                if (m_bRemoveDuplicates && !m_bMergeContacts && mergeMailItems(m_Folder, objEmailItem))
                     return;
                 ConvertOstToPst(objEmailItem);
             }
@@ -1643,7 +1643,7 @@ namespace RalvoVik.Model
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
                 objCreateParam.objGenericMsgItem = objConItem;
-                if (m_bIsMerge)
+                if (m_bIsMerge || m_bMergeContacts)
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
@@ -1659,6 +1659,9 @@ namespace RalvoVik.Model
                         int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
                         objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
                     }
+                    // Merge contacts leaves out (and lists in Duplicate.csv) the contacts mergeContactItems finds again.
+                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeContactItems(objConItem, objFolder1))
+                        return;
                     if (m_objMainForm.m_removeDuplicateFlag)
                     {
                         if (MessageClass.Contact)
@@ -2451,7 +2454,7 @@ namespace RalvoVik.Model
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
                 objCreateParam.objGenericMsgItem = objDistListItem;
 
-                if (m_bIsMerge)
+                if (m_bIsMerge || m_bMergeContacts)
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
@@ -2467,6 +2470,8 @@ namespace RalvoVik.Model
                         int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
                         objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
                     }
+                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeDistributionItems(objDistListItem, objFolder1))
+                        return;
                     if (null != m_IWriterObj)
                         m_IWriterObj.AddItem(objFolder1, objCreateParam);
 
