@@ -616,7 +616,8 @@ namespace RalvoVik.Model
                     ConvertOstToMSG(objEmailItem);
                 else if (m_objExportAs == "PDF")
                     ConvertOstToPDF(objEmailItem);
-                else
+                // The one-page Merge/Join leaves out (and lists in Duplicate.csv) the mails mergeMailItems finds again.
+                else if (!(m_bRemoveDuplicates && !m_bMergeContacts && mergeMailItems(m_Folder, objEmailItem)))
                     ConvertOstToPst(objEmailItem);
             }
             catch (Exception e)
@@ -1647,7 +1648,7 @@ namespace RalvoVik.Model
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
                 objCreateParam.objGenericMsgItem = objConItem;
-                if (m_bIsMerge)
+                if (m_bIsMerge || m_bMergeContacts)
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
@@ -1663,6 +1664,9 @@ namespace RalvoVik.Model
                         int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
                         objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
                     }
+                    // Merge contacts leaves out (and lists in Duplicate.csv) the contacts mergeContactItems finds again.
+                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeContactItems(objConItem, objFolder1))
+                        return;
                     if (m_objMainForm.m_removeDuplicateFlag)
                     {
                         if (MessageClass.Contact)
@@ -2455,7 +2459,7 @@ namespace RalvoVik.Model
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
                 objCreateParam.objGenericMsgItem = objDistListItem;
 
-                if (m_bIsMerge)
+                if (m_bIsMerge || m_bMergeContacts)
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
@@ -2471,6 +2475,8 @@ namespace RalvoVik.Model
                         int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
                         objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
                     }
+                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeDistributionItems(objDistListItem, objFolder1))
+                        return;
                     if (null != m_IWriterObj)
                         m_IWriterObj.AddItem(objFolder1, objCreateParam);
 
