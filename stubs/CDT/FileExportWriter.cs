@@ -9,6 +9,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using CDT.MessagingHelper;
 using CDT.SysMessagingItems;
 using CDT.Writer.SysWriterCommon;
 using MimeKit;
@@ -122,11 +123,11 @@ namespace CDT.Writer
         {
             using (MsgKit.Email email = new MsgKit.Email(new MsgKit.Sender(p_mail.SenderEmailAddress ?? string.Empty, p_mail.SenderName ?? string.Empty), p_mail.Subject ?? string.Empty))
             {
-                foreach (MailboxAddress address in Addresses(p_mail.To).Mailboxes)
+                foreach (MailboxAddress address in MailManipulator.ParseAddresses(p_mail.To).Mailboxes)
                     email.Recipients.AddTo(address.Address, address.Name);
-                foreach (MailboxAddress address in Addresses(p_mail.CC).Mailboxes)
+                foreach (MailboxAddress address in MailManipulator.ParseAddresses(p_mail.CC).Mailboxes)
                     email.Recipients.AddCc(address.Address, address.Name);
-                foreach (MailboxAddress address in Addresses(p_mail.BCC).Mailboxes)
+                foreach (MailboxAddress address in MailManipulator.ParseAddresses(p_mail.BCC).Mailboxes)
                     email.Recipients.AddBcc(address.Address, address.Name);
                 email.BodyText = p_mail.Body;
                 email.BodyHtml = p_mail.HTMLBody;
@@ -208,14 +209,6 @@ namespace CDT.Writer
         {
             double value;
             return XUnit.FromCentimeter(double.TryParse(p_strValue, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0).Point;
-        }
-
-        private static InternetAddressList Addresses(string p_strAddresses)
-        {
-            InternetAddressList parsed;
-            if (string.IsNullOrWhiteSpace(p_strAddresses) || !InternetAddressList.TryParse(p_strAddresses.Replace(';', ','), out parsed))
-                return new InternetAddressList();
-            return parsed;
         }
     }
 }

@@ -26,9 +26,9 @@ namespace CDT.MessagingHelper
             }
             MimeMessage message = new MimeMessage();
             message.From.Add(new MailboxAddress(p_objMail.SenderName ?? string.Empty, p_objMail.SenderEmailAddress ?? string.Empty));
-            AddAddresses(message.To, p_objMail.To);
-            AddAddresses(message.Cc, p_objMail.CC);
-            AddAddresses(message.Bcc, p_objMail.BCC);
+            message.To.AddRange(ParseAddresses(p_objMail.To));
+            message.Cc.AddRange(ParseAddresses(p_objMail.CC));
+            message.Bcc.AddRange(ParseAddresses(p_objMail.BCC));
             message.Subject = p_objMail.Subject ?? string.Empty;
             if (p_objMail.SentOn != DateTime.MinValue)
             {
@@ -54,13 +54,15 @@ namespace CDT.MessagingHelper
             p_objMail.m_strEMLFilePath = p_strDestEml;
         }
 
-        private static void AddAddresses(InternetAddressList p_list, string p_strAddresses)
+        /// <summary>
+        /// The addresses of a "a@x; b@y" list; an empty list when there are none or they do not parse.
+        /// </summary>
+        internal static InternetAddressList ParseAddresses(string p_strAddresses)
         {
             InternetAddressList parsed;
-            if (!string.IsNullOrWhiteSpace(p_strAddresses) && InternetAddressList.TryParse(p_strAddresses.Replace(';', ','), out parsed))
-            {
-                p_list.AddRange(parsed);
-            }
+            if (string.IsNullOrWhiteSpace(p_strAddresses) || !InternetAddressList.TryParse(p_strAddresses.Replace(';', ','), out parsed))
+                return new InternetAddressList();
+            return parsed;
         }
     }
 }
