@@ -204,9 +204,9 @@ namespace RalvoVik.Model
 
             // Column sorting is turned off while rows are added, and SortAfterExport turns it back
             // on.
-            if (m_objMainForm.dataGridView_DisplayExport.InvokeRequired)
+            if (m_objMainForm.InvokeRequired)
             {
-                m_objMainForm.dataGridView_DisplayExport.Invoke(new ButtonEnabling(ButtonSettings));
+                m_objMainForm.Invoke(new ButtonEnabling(ButtonSettings));
             }
 
             string[] reportFolderPaths = new string[m_objMainForm.dataGridView_Display.Rows.Count];
@@ -259,9 +259,9 @@ namespace RalvoVik.Model
 
                     if (!m_ProcessStopped)
                     {
-                        if (m_objMainForm.dataGridView_DisplayExport.InvokeRequired)
+                        if (m_objMainForm.InvokeRequired)
                         {
-                            m_objMainForm.dataGridView_DisplayExport.Invoke(new m_DelUpdtRow(UpdateRow));
+                            m_objMainForm.Invoke(new m_DelUpdtRow(UpdateRow));
                         }
                         m_objWriterManager.GetWriter(p_ExportType, m_SrcPath, p_DestPath, m_NamingConvention, m_ConventionIndex);
                         m_objReaderManager.GetReader(m_SrcPath, m_DestPath);
@@ -305,11 +305,11 @@ namespace RalvoVik.Model
                 //Set Percentage
                 if (!m_ProcessStopped && m_objMainForm.progressBar_ExportReport.Value != 100)
                 {
-                    if (m_objMainForm.progressBar_ExportReport.InvokeRequired)
+                    if (m_objMainForm.InvokeRequired)
                     {
                         m_ScanComplete = true;
                         m_iPercentage = 100;
-                        m_objMainForm.progressBar_ExportReport.Invoke(new m_DeleUpdatePer(UpdatePer));
+                        m_objMainForm.Invoke(new m_DeleUpdatePer(UpdatePer));
                     }
                 }
             }
@@ -645,12 +645,12 @@ namespace RalvoVik.Model
             {
                 m_FolderInfo.Clear();
                 Mailbox MailboxObj = (Mailbox)p_obj;
-                if (m_objMainForm.tveFolderList.InvokeRequired)
+                if (m_objMainForm.InvokeRequired)
                 {
                     // The handler calls itself again on the UI thread when needed. Both the worker
                     // call and the marshalled call run the lines above, so mailboxCnt rises and
                     // m_FolderInfo is cleared on each pass.
-                    m_objMainForm.tveFolderList.Invoke(new ReaderManager.MailboxFound(m_objReaderManager_eveMailBoxFound), new object[] { p_obj });
+                    m_objMainForm.Invoke(new ReaderManager.MailboxFound(m_objReaderManager_eveMailBoxFound), new object[] { p_obj });
                     return;
                 }
                 try
@@ -842,9 +842,9 @@ namespace RalvoVik.Model
 
                 // Registration above happens before the marshalled call. On the UI thread pass the
                 // ID is already present, so nothing is added twice.
-                if (m_objMainForm.tveFolderList.InvokeRequired)
+                if (m_objMainForm.InvokeRequired)
                 {
-                    m_objMainForm.tveFolderList.Invoke(new ReaderManager.FolderFound(m_objReaderManager_eveFolderFound), new object[] { objFolder });
+                    m_objMainForm.Invoke(new ReaderManager.FolderFound(m_objReaderManager_eveFolderFound), new object[] { objFolder });
                     return;
                 }
                 try
@@ -1161,15 +1161,15 @@ namespace RalvoVik.Model
 
                 if (m_iPercentage != 100)
                 {
-                    if (m_objMainForm.progressBar_ExportReport.InvokeRequired)
+                    if (m_objMainForm.InvokeRequired)
                     {
 
-                        m_objMainForm.progressBar_ExportReport.Invoke(new m_DeleUpdatePer(UpdatePer));
+                        m_objMainForm.Invoke(new m_DeleUpdatePer(UpdatePer));
                     }
                 }
                 if (m_iPercentage == 100 && m_ISResult == false)
                 {
-                    m_objMainForm.progressBar_ExportReport.Invoke(new m_DeleUpdatePer(UpdatePer));
+                    m_objMainForm.Invoke(new m_DeleUpdatePer(UpdatePer));
                 }
                 Application.DoEvents();
             }
@@ -1199,15 +1199,15 @@ namespace RalvoVik.Model
                 // UpdatePer.
                 if (m_iPercentage != 100)
                 {
-                    if (m_objMainForm.progressBarMeregJoin.InvokeRequired)
+                    if (m_objMainForm.InvokeRequired)
                     {
 
-                        m_objMainForm.progressBarMeregJoin.Invoke(new m_DeleUpdatePer(UpdatePer));
+                        m_objMainForm.Invoke(new m_DeleUpdatePer(UpdatePer));
                     }
                 }
                 if (m_iPercentage == 100 && m_ISResult == false)
                 {
-                    m_objMainForm.progressBarMeregJoin.Invoke(new m_DeleUpdatePer(UpdatePer));
+                    m_objMainForm.Invoke(new m_DeleUpdatePer(UpdatePer));
                 }
             }
             catch (Exception ex)
@@ -1945,10 +1945,10 @@ namespace RalvoVik.Model
                         m_objReaderManager.m_recordCount = 0;
 
                         //Resets the Percentage and Status in GUI
-                        if (m_objMainForm.progressBar_ExportReport.InvokeRequired)
+                        if (m_objMainForm.InvokeRequired)
                         {
                             m_iPercentage = 100;
-                            this.m_objMainForm.progressBar_ExportReport.Invoke(new m_DeleUpdatePer(UpdatePer));
+                            this.m_objMainForm.Invoke(new m_DeleUpdatePer(UpdatePer));
                         }
                         else
                         {
@@ -2479,9 +2479,9 @@ namespace RalvoVik.Model
                         ExportReport = null;
                         FailedReport = null;
 
-                        if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
+                        if (m_objMainForm.InvokeRequired)
                         {
-                            m_objMainForm.dataGridView_DisplayExport.Invoke(new m_DelUpdtRow(UpdateRow));
+                            m_objMainForm.Invoke(new m_DelUpdtRow(UpdateRow));
                         }
 
                         if (mergejoinoption.Equals("Merge"))
@@ -2580,9 +2580,9 @@ namespace RalvoVik.Model
                             m_obj_report.SaveReport(FailedReport);
                         }
 
-                        if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
+                        if (m_objMainForm.InvokeRequired)
                         {
-                            m_objMainForm.dataGridView_DisplayExport.Invoke(new m_DelUpdtRow1(UpdateRow1));
+                            m_objMainForm.Invoke(new m_DelUpdtRow1(UpdateRow1));
                         }
 
                         // fileCount is the row index UpdateRow1 uses, so it must advance once per
@@ -2637,9 +2637,9 @@ namespace RalvoVik.Model
                     m_objMainForm.Invoke(new MethodInvoker(() => m_objMainForm.dataGridView_DisplayExport.Rows.Add(m_FileNameReport, 0, 0, m_Status)));
                     m_objWriterManager.GetWriter("pst", m_SrcPath, m_DestPath, m_NamingConvention, m_ConventionIndex);
 
-                    if (m_objMainForm.dataGridView_DisplayExport.InvokeRequired)
+                    if (m_objMainForm.InvokeRequired)
                     {
-                        m_objMainForm.dataGridView_DisplayExport.Invoke(new UpdateMergedPSTInfo(UpdateMergedPSTDetails));
+                        m_objMainForm.Invoke(new UpdateMergedPSTInfo(UpdateMergedPSTDetails));
                     }
 
                     addMainNode(m_objWriterManager.m_strDestPstName);
