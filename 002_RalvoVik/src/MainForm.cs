@@ -615,6 +615,11 @@ namespace RalvoVik
                     button_RemoveAll.Enabled = true;
                     btn_MergePST.Enabled = true;
                 }
+                if (m_objMainFormPresenter.fileAlredyAdded == true)
+                {
+                    SysUtil.ShowAlert(MessageClass.strAppTitle, "Files are already exist in the list. Duplicate files will be skipped.", Choice.OK, IconType.Warning);
+                    m_objMainFormPresenter.fileAlredyAdded = false;
+                }
             }
             catch (Exception ex)
             {

@@ -33,6 +33,35 @@ namespace RalvoVik.Tests
         }
 
         [Fact]
+        public void FileMenuAddFileWarnsAboutAFileAlreadyListed()
+        {
+            string strFile = Data.File(Data.NewFolder(), "a.ost", Data.StoreA);
+            Ui.WithMainForm(form =>
+            {
+                form.m_objMainFormPresenter.AddFile(strFile);
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "MessageBoxForm").ToList())
+                    {
+                        timer.Stop();
+                        List<Control> controls = new List<Control> { dialog };
+                        for (int i = 0; i < controls.Count; i++)
+                            controls.AddRange(controls[i].Controls.Cast<Control>());
+                        controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = strFile;
+                        controls.OfType<Button>().First(c => c.Text == "Open").PerformClick();
+                    }
+                };
+                timer.Start();
+                List<string> texts = Ui.Answering(DialogResult.OK, () => form.ToolStripMenuItem_AddFile.PerformClick());
+                timer.Dispose();
+                Assert.Equal(new[] { "Files are already exist in the list. Duplicate files will be skipped." }, texts);
+                Assert.False(form.m_objMainFormPresenter.fileAlredyAdded);
+                Assert.Equal(new[] { strFile }, Paths(form));
+            });
+        }
+
+        [Fact]
         public void AddFolderListsEveryOstBelowItOnce()
         {
             string strDir = Data.NewFolder();

@@ -75,6 +75,7 @@ namespace RalvoVik.Tests
             Assert.Equal(new[] { "mail:Report", "mail:Lunch", "mail:Lunch", "mail:Invoice" }, items["Inbox"]);
             Assert.Equal(new[] { "mail:Kickoff" }, items["Inbox\\Projects"]);
             Assert.Equal(new[] { "contact:Bob Ray", "distList:Team", "contact:Bob Ray", "contact:Eve Moss" }, items["Contacts"]);
+            Assert.Equal(new[] { "mail:Old" }, items["Deleted Items"]);
             Assert.True(File.Exists(Path.Combine(strDest, "Report", "Export Report", "b.ost.csv")));
             Assert.False(File.Exists(Path.Combine(strDest, "Duplicate.csv")));
         }
@@ -90,10 +91,47 @@ namespace RalvoVik.Tests
             {
                 RemoveDuplicates(form, dialog => { dialog.Subject = true; dialog.From_Property = true; });
                 Run(form, strDest, a, b);
+                Assert.Equal(new[] { "a.ost,10,0", "b.ost,3,1" }, form.dataGridView_DisplayExport.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "," + r.Cells[1].Value + "," + r.Cells[2].Value));
             });
             Dictionary<string, List<string>> items = Store.Items(Path.Combine(strDest, "MergedPST.pst"));
             Assert.Equal(new[] { "mail:Report", "mail:Lunch", "mail:Invoice" }, items["Inbox"]);
+            Assert.EndsWith(",1", File.ReadAllLines(Path.Combine(strDest, "Report", "Export Report", "b.ost.csv")).Single(l => l.Contains("\\Inbox,")));
             Assert.Equal(new[] { "FileName,FolderName,Subject,Senders Address", b + ",\\Inbox,Lunch,bob@example.com" }, File.ReadAllLines(Path.Combine(strDest, "Duplicate.csv")));
+        }
+
+        [Fact]
+        public void MergeExcludingDeletedItemsLeavesThatFolderOut()
+        {
+            string strDir = Data.NewFolder();
+            string a = Data.File(strDir, "a.ost", Data.StoreA);
+            string b = Data.File(strDir, "b.ost", Data.StoreB);
+            string strDest = Data.NewFolder();
+            Ui.WithMainForm(form =>
+            {
+                Ui.Find<CheckBox>(form, "chkBox_ExcludeDelItems").Checked = true;
+                Run(form, strDest, a, b);
+            });
+            Dictionary<string, List<string>> items = Store.Items(Path.Combine(strDest, "MergedPST.pst"));
+            Assert.Equal(new[] { "mail:Report", "mail:Lunch", "mail:Lunch", "mail:Invoice" }, items["Inbox"]);
+            Assert.False(items.ContainsKey("Deleted Items"));
+        }
+
+        [Fact]
+        public void DemoJoinWritesTheFirstTwoFoldersOfEachFile()
+        {
+            string strDir = Data.NewFolder();
+            string a = Data.File(strDir, "a.ost", Data.StoreA);
+            string b = Data.File(strDir, "b.ost", Data.StoreB);
+            string strDest = Data.NewFolder();
+            List<string> texts = null;
+            Ui.WithMainForm(form =>
+            {
+                form.radioButtonJoin.Checked = true;
+                texts = Run(form, strDest, a, b);
+            });
+            Assert.Equal(new[] { "Demo version joins only first 2 folders of each OST File.", "The OST files have been joined successfully." }, texts);
+            Dictionary<string, List<string>> items = Store.Items(Path.Combine(strDest, "MergedPST.pst"));
+            Assert.Equal(new[] { "a.ost\\Top of Outlook data file\\Inbox", "a.ost\\Top of Outlook data file\\Inbox\\Projects", "b.ost\\Top of Outlook data file\\Contacts", "b.ost\\Top of Outlook data file\\Inbox" }, items.Where(i => i.Value.Count > 0).Select(i => i.Key).OrderBy(k => k));
         }
 
         [Theory]

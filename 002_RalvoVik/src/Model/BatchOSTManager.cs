@@ -335,6 +335,8 @@ namespace RalvoVik.Model
                     {
                         break;
                     }
+                    if (m_objWriterManager.m_bExcludeDeletedItems && fol.m_folderPath.Contains("Deleted Items"))
+                        continue;
                     if (m_objWriterManager.m_bJoin)
                     {
                         try
@@ -2015,6 +2017,7 @@ namespace RalvoVik.Model
             string strFunctionName = "DisplayCount";
             try
             {
+                updateMailsCount(p_iCount, p_MailBoxName);
                 // Attachment counts go to the contact updater and unknown types to the calendar
                 // updater. All of these write the same "Column_Item_count" cell, so the last call
                 // for a file is what shows.
@@ -2079,7 +2082,7 @@ namespace RalvoVik.Model
                     // rows with the same file name are told apart by position.
                     if (row.Cells["Column_OSTName"].Value.ToString() == p_strMailBoxName && m_FileCount == row.Index)
                     {
-                        row.Cells["Column_Mail"].Value = p_MailCount.ToString();
+                        row.Cells["Column_ItemCount"].Value = p_MailCount.ToString();
                         break;
                     }
                 }
@@ -2137,6 +2140,11 @@ namespace RalvoVik.Model
                         row.Cells["Column_duplicate_items"].Value = p_DuplicateCount;
                         break;
                     }
+                }
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_DisplayExport.Rows)
+                {
+                    if (row.Cells["Column_OSTName"].Value.ToString() == p_strMailBoxName && m_FileCount == row.Index)
+                        row.Cells["Column_DuplicateItem"].Value = p_DuplicateCount;
                 }
             }
             catch (Exception ex)
@@ -2620,6 +2628,7 @@ namespace RalvoVik.Model
                 foreach (DataGridViewRow item in m_objMainForm.dataGridView_Display.Rows)
                 {
                     m_NoOfOSTFile++;
+                    m_JoinedFolderCount = 0;
                     ExportReport = null;
                     FailedReport = null;
                     m_obj_report = new OblaLorGenerator.ReportGenerator();

@@ -91,7 +91,7 @@ namespace RalvoVik.Model
         public bool m_bJoin = false;
         public bool m_bIsMerge = false;
         private bool m_bMergeContacts = false;
-        private bool m_bExcludeDeletedItems = false;
+        public bool m_bExcludeDeletedItems = false;
         private bool m_bRemoveDuplicates = false;        
 
         public Redemption.RDOSession m_objDestRDOSession;
@@ -3536,7 +3536,7 @@ namespace RalvoVik.Model
                 {
                     m_bRemoveDuplicates = true;
                 }
-                if (m_objMainForm.chkBox_RemoveDuplicates.Checked)
+                if (m_objMainForm.chkBox_ExcludeDelItems.Checked)
                 {
                     m_bExcludeDeletedItems = true;
                 }
@@ -3890,6 +3890,9 @@ namespace RalvoVik.Model
                     try
                     {
                         _mailmerge = true;
+                        m_FolderDuplicateCnt = m_FolderDuplicateCnt + 1;
+                        m_FolderDuplicateCntGridV = m_FolderDuplicateCntGridV + 1;
+                        m_objBatchOSTManager.updateDuplicateCount(m_FolderDuplicateCntGridV, m_MailBoxName);
                         if (null != m_objBatchOSTManager.m_SrcPath && m_objBatchOSTManager.m_SrcPath.Contains(","))
                         {
                             m_objBatchOSTManager.m_SrcPath = m_objBatchOSTManager.m_SrcPath.Replace(',', '_');
@@ -4223,6 +4226,9 @@ namespace RalvoVik.Model
                     try
                     {
                         _contactmerge = true;
+                        m_FolderDuplicateCnt = m_FolderDuplicateCnt + 1;
+                        m_FolderDuplicateCntGridV = m_FolderDuplicateCntGridV + 1;
+                        m_objBatchOSTManager.updateDuplicateCount(m_FolderDuplicateCntGridV, m_MailBoxName);
                         if (null != m_objBatchOSTManager.m_SrcPath && m_objBatchOSTManager.m_SrcPath.Contains(","))
                         {
                             m_objBatchOSTManager.m_SrcPath = m_objBatchOSTManager.m_SrcPath.Replace(',', '_');
@@ -4344,6 +4350,9 @@ namespace RalvoVik.Model
                     try
                     {
                         _distributionListMerge = true;
+                        m_FolderDuplicateCnt = m_FolderDuplicateCnt + 1;
+                        m_FolderDuplicateCntGridV = m_FolderDuplicateCntGridV + 1;
+                        m_objBatchOSTManager.updateDuplicateCount(m_FolderDuplicateCntGridV, m_MailBoxName);
                         if (null != m_objBatchOSTManager.m_SrcPath && m_objBatchOSTManager.m_SrcPath.Contains(","))
                         {
                             m_objBatchOSTManager.m_SrcPath = m_objBatchOSTManager.m_SrcPath.Replace(',', '_');
