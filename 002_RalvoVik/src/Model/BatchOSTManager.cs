@@ -2632,9 +2632,10 @@ namespace RalvoVik.Model
                     ExportReport = null;
                     FailedReport = null;
                     m_obj_report = new OblaLorGenerator.ReportGenerator();
-                    // f_Index is the zero-based row of the current file. StopProcess and the
-                    // "Completed" mark both rely on it.
+                    // f_Index is the zero-based row of the current file. StopProcess, the
+                    // "Completed" mark and the grid's counts (m_FileCount) rely on it.
                     f_Index = m_NoOfOSTFile - 1;
+                    m_FileCount = f_Index;
                     string d_srcpath = (string)(item.Cells[1].Value);
                     m_SrcPath = d_srcpath;
                     m_DestPath = m_objWriterManager.m_strDestPstPath;
