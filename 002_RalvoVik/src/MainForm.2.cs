@@ -64,6 +64,7 @@ namespace RalvoVik
                                     break;
                             }
                         }
+                        myKey.Close();
                     }
                     // The next version is probed only when the earlier key was missing or had no
                     // "Bitness" value.
@@ -87,6 +88,7 @@ namespace RalvoVik
                                         break;
                                 }
                             }
+                            myKey.Close();
                         }
                     }
 
@@ -110,6 +112,7 @@ namespace RalvoVik
                                         break;
                                 }
                             }
+                            myKey.Close();
                         }
                     }
                     // This can return an empty string when none of the three keys holds a
@@ -362,6 +365,10 @@ namespace RalvoVik
                                 // The file is opened in append mode, so each run adds another
                                 // header line after any earlier rows. The writer stays open in the
                                 // field for the worker to use.
+                                // A log left open by an earlier run (or one that returned early) is
+                                // closed first, so the file can be opened again.
+                                if (m_strmwrFile != null)
+                                    m_strmwrFile.Close();
                                 m_strmwrFile = new StreamWriter(m_filepath, true);
                                 if (!radioButtonMergecontact.Checked)
                                 {
@@ -376,7 +383,9 @@ namespace RalvoVik
                                 m_strmwrFile.Flush();
                             }
                             catch (Exception ex)
-                            { }
+                            {
+                                m_objLogFile.Error("MainForm Class -> Duplicate.csv", ex);
+                            }
                         }
                     if (m_IsDemoVersion)
                     {
@@ -448,8 +457,7 @@ namespace RalvoVik
                         {
                             lngFreeSpace = GetFreeSpace(txtSavePst.Text);
                             // After the first Yes, the loop only continues while free space is
-                            // under 1 MB. A result of 0, including a failed drive lookup, keeps
-                            // prompting until the user chooses No.
+                            // under 1 MB. A result of 0 keeps prompting until the user chooses No.
                             while ((lngFreeSpace * 1024) < 1)
                             {
                                 if (SysUtil.ShowAlert(MessageClass.strAppTitle, "Please free up drive space and click YES to continue or NO to cancel.", Choice.YesNo, IconType.Exc) == System.Windows.Forms.DialogResult.No)
@@ -679,7 +687,7 @@ namespace RalvoVik
 
                 // Example: 1,610,612,736 bytes is 1536 MB with no remainder, and 1536 / 1024 gives
                 // 1.5 GB.
-                p_lngFileSize1 = p_lngTotalSize / (1024 * 1024);
+                p_lngFileSize1 = Math.Floor(p_lngTotalSize / (1024 * 1024));
                 p_lngFileSize2 = p_lngTotalSize % (1024 * 1024) / 1024;
 
                 strTotalSize = Math.Round(((p_lngFileSize1 + (p_lngFileSize2 / 1024)) / 1024), 2);
@@ -693,8 +701,9 @@ namespace RalvoVik
         }
 
         /// <summary>
-        /// Returns free space on the destination's drive in GB, rounded to two decimals, or 0 on
-        /// any error, such as a path with no root.
+        /// Returns free space on the destination's drive in GB, rounded to two decimals. Where it
+        /// cannot be read, such as on a network share, which has no drive, it returns
+        /// double.MaxValue, so the run is not held up asking to free space.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double GetFreeSpace(string p_strDestPath)
@@ -710,12 +719,14 @@ namespace RalvoVik
                 double p_lngNum = objDriveInfo.TotalFreeSpace;
                 // The same MB-plus-remainder conversion as GetTotalFileSize. Example:
                 // 5,368,709,120 bytes gives 5.0 GB.
-                p_lngFreeSpace1 = p_lngNum / (1024 * 1024);
+                p_lngFreeSpace1 = Math.Floor(p_lngNum / (1024 * 1024));
                 p_lngFreeSpace2 = p_lngNum % (1024 * 1024) / 1024;
                 p_lngFreeSpace = Math.Round(((p_lngFreeSpace1 + (p_lngFreeSpace2 / 1024)) / 1024), 2);
             }
             catch (Exception excep)
             {
+                m_objLogFile.Error("PstMergeFrmClass-> GetFreeSpace()", excep);
+                p_lngFreeSpace = double.MaxValue;
             }
             return p_lngFreeSpace;
         }

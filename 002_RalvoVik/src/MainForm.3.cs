@@ -82,7 +82,7 @@ namespace RalvoVik
 
                 foreach (Process k in Process.GetProcesses())
                 {
-                    if (k.ProcessName.StartsWith(AssemblyName))
+                    if (k.Id == Process.GetCurrentProcess().Id && k.ProcessName.StartsWith(AssemblyName))
                     {
                         k.Kill();
                     }
@@ -159,6 +159,11 @@ namespace RalvoVik
                     button_Remove.Enabled = true;
                     button_RemoveAll.Enabled = true;
                     btn_MergePST.Enabled = true;
+                }
+                if (m_objMainFormPresenter.fileAlredyAdded == true)
+                {
+                    SysUtil.ShowAlert(MessageClass.strAppTitle, "Few added files are already exist in the list. Duplicate files will be skipped.", Choice.OK, IconType.Warning);
+                    m_objMainFormPresenter.fileAlredyAdded = false;
                 }
             }
             catch (Exception)
@@ -489,6 +494,8 @@ namespace RalvoVik
                 if (dataGridView_Display.RowCount < 2)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Please select more than 1 OST file to proceed.", Choice.OK, IconType.Information);
+                    ToolStripMenuItem_AddFile.Enabled = true;
+                    ToolStripMenuItem_AddFolder.Enabled = true;
                     return;
                 }
 
@@ -771,7 +778,12 @@ namespace RalvoVik
 
                 processCompleted = true;
 
-                if (processCompleted)
+                if (e.Error != null)
+                {
+                    m_objLogFile.Error(CLASS_NAME + " ->F_objBGWork_RunWorkerCompleted", e.Error);
+                    SysUtil.ShowAlert(MessageClass.strAppName, "The OST files could not be " + (radioButtonMerge.Checked ? "merged." : "joined."), Choice.OK, IconType.ERROR);
+                }
+                else if (processCompleted)
                 {
                     if (radioButtonMerge.Checked == true)
                     {

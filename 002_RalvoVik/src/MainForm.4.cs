@@ -37,9 +37,12 @@ namespace RalvoVik
             // Pending window messages are pumped before the modal dialog opens and after it
             // closes, so the form repaints around it.
             Application.DoEvents();
-            dateRange = new DateRange();
-            dateRange.EventAddDateRange += DateRange_EventAddDateRange;
-            dateRange.ShowDialog();
+            // The dialog is disposed once it closes, also when Add has dropped the field.
+            using (dateRange = new DateRange())
+            {
+                dateRange.EventAddDateRange += DateRange_EventAddDateRange;
+                dateRange.ShowDialog();
+            }
             Application.DoEvents();
 
         }
@@ -297,7 +300,7 @@ namespace RalvoVik
                 // The folder of the chosen file is kept apart from the full file path.
                 m_destinationDirPath = destinationFile_info.DirectoryName;
             }
-            
+            openExistingFile.Dispose();
         }
 
         # endregion
@@ -534,6 +537,7 @@ namespace RalvoVik
                
                 searchFiledrive.EventAddDataTableLstOfFiles += new SearchFilesForm.AddDataTableLstOfFiles(SearchFilesForm_EventAddDataTableLstOfFiles);
                 searchFiledrive.ShowDialog();
+                searchFiledrive.Dispose();
             }
             catch (Exception ex)
             {

@@ -291,9 +291,11 @@ namespace RalvoVik
                 // Loads the log4net configuration before the logger is used.
                 log4net.Config.XmlConfigurator.Configure();
                 objSplash_Screen.Show();
-                // Blocks the calling thread for five seconds while the splash is shown; because
+                // Pending window messages are handled once, so the splash is painted before the
+                // calling thread is blocked for five seconds; because
                 // this runs inside the constructor, the main window cannot appear until the splash
                 // has closed.
+                Application.DoEvents();
                 Thread.Sleep(5000);
                 objSplash_Screen.Close();
             }
@@ -325,18 +327,25 @@ namespace RalvoVik
                 // which use them, and before MainForm_Load runs.
                 InitializeComponent();
 
-                // Reads IsFirstRun from the loaded configuration. If the key is missing, ToUpper
-                // throws, the catch below swallows it, and the presenters created after this are
-                // never built.
-                if (ConfigurationManager.AppSettings["IsFirstRun"].ToUpper().ToUpper() == "TRUE".ToUpper())
+                // Reads IsFirstRun from the loaded configuration. If the key is missing, or the
+                // flag cannot be saved, the error is logged and the start goes on, so the
+                // presenters created after this are still built.
+                try
                 {
-                    this.CallPrerequisite();
-                    // Writes the flag back to the exe configuration file so the prerequisite check
-                    // runs on the first launch only. The value already loaded in memory stays
-                    // "TRUE" until the application restarts.
-                    Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                    config.AppSettings.Settings["IsFirstRun"].Value = "false";
-                    config.Save();
+                    if (ConfigurationManager.AppSettings["IsFirstRun"].ToUpper().ToUpper() == "TRUE".ToUpper())
+                    {
+                        this.CallPrerequisite();
+                        // Writes the flag back to the exe configuration file so the prerequisite check
+                        // runs on the first launch only. The value already loaded in memory stays
+                        // "TRUE" until the application restarts.
+                        Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                        config.AppSettings.Settings["IsFirstRun"].Value = "false";
+                        config.Save();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    m_objLogFile.Error(CLASS_NAME + " ->LaunchApplication", ex);
                 }
 
                 // Loads the log4net configuration again so that logging is set up even if the
@@ -354,8 +363,9 @@ namespace RalvoVik
                 m_objExportedPSTDetails = new ExportedPSTDetails(this);
                 m_objMainFormPresenter = new MainFormPresenter(this, m_IsDemoVersion);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->LaunchApplication", ex);
             }
         }
 
@@ -490,8 +500,9 @@ namespace RalvoVik
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    m_objLogFile.Error(CLASS_NAME + " ->" + szMethodName, ex);
                 }
             }
             catch (Exception e1)
@@ -670,13 +681,12 @@ namespace RalvoVik
                 }
                 else
                 {
-                    // On confirmed close, this kills every process whose name starts with this
-                    // assembly's name, including the current process itself. Any other instances
-                    // of the tool are killed too, and so is any other program whose name shares
-                    // that prefix.
+                    // On confirmed close, this kills the current process when its name starts with
+                    // this assembly's name. Other instances of the tool and other programs whose
+                    // name shares that prefix are left running.
                     string processName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
                     foreach (System.Diagnostics.Process item in System.Diagnostics.Process.GetProcesses())
-                        if (item.ProcessName.StartsWith(processName))
+                        if (item.Id == System.Diagnostics.Process.GetCurrentProcess().Id && item.ProcessName.StartsWith(processName))
                             item.Kill();
 
                 }

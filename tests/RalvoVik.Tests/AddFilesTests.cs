@@ -62,6 +62,21 @@ namespace RalvoVik.Tests
         }
 
         [Fact]
+        public void ListFileRowsHoldFullPathsAndSkipFilesAlreadyListed()
+        {
+            string strDir = Data.NewFolder();
+            string a = Data.File(strDir, "a.ost", Data.StoreA);
+            string b = Data.File(strDir, "b.ost", Data.StoreB);
+            string strList = Data.File(strDir, "list.csv", a + "\n" + b + "\n");
+            Ui.WithMainForm(form =>
+            {
+                form.m_objMainFormPresenter.AddFile(a);
+                form.m_objMainFormPresenter.AddCSVFile(strList);
+                Assert.Equal(new[] { a, b }, Paths(form));
+            });
+        }
+
+        [Fact]
         public void AddFolderListsEveryOstBelowItOnce()
         {
             string strDir = Data.NewFolder();

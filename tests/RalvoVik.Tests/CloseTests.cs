@@ -8,8 +8,8 @@ using Xunit;
 namespace RalvoVik.Tests
 {
     /// <summary>
-    /// Closing asks first. Only No is answered here: on Yes the program kills every process whose
-    /// name starts with "RalvoVik", which would reach other running copies of the program.
+    /// Closing asks first. On Yes the program ends only its own process (when named "RalvoVik"),
+    /// never another program whose name starts so.
     /// </summary>
     public class CloseTests
     {
@@ -31,6 +31,29 @@ namespace RalvoVik.Tests
                 Assert.False(form.IsDisposed);
             });
             Assert.Equal(new[] { CloseQuestion, CloseQuestion, CloseQuestion }, texts);
+        }
+
+        [Fact]
+        public void YesOnStopOrCloseLeavesOtherProgramsNamedLikeItRunning()
+        {
+            string strProgram = Path.Combine(Data.NewFolder(), "RalvoVikOther");
+            System.Diagnostics.Process.Start("cp", "/bin/sleep " + strProgram).WaitForExit();
+            System.Diagnostics.Process other = System.Diagnostics.Process.Start(strProgram, "120");
+            try
+            {
+                Ui.WithMainForm(form => Ui.Answering(DialogResult.Yes, () =>
+                {
+                    form.btn_stopMerge.PerformClick();
+                    Assert.False(other.HasExited);
+                    form.Close();
+                }));
+                Assert.False(other.HasExited);
+            }
+            finally
+            {
+                if (!other.HasExited)
+                    other.Kill();
+            }
         }
 
         [Fact]

@@ -26,10 +26,10 @@ namespace RalvoVik.Tests
         /// exports in p_strFormat ("radioButton_PSTFile", ...) with naming convention p_iConvention
         /// into a new folder, waits for the run to end (b.ost's export report) and returns the folder.
         /// </summary>
-        private static string Export(string p_strFormat, int p_iConvention)
+        private static string Export(string p_strFormat, int p_iConvention, string p_strStoreA = StoreA)
         {
             string strDir = Data.NewFolder();
-            string a = Data.File(strDir, "a.ost", StoreA);
+            string a = Data.File(strDir, "a.ost", p_strStoreA);
             string b = Data.File(strDir, "b.ost", Data.StoreB);
             string strDest = Data.NewFolder();
             Ui.WithMainForm(form =>
@@ -67,6 +67,13 @@ namespace RalvoVik.Tests
             Assert.Equal("Lunch", mail.Subject);
             Assert.Equal("\"Bob Ray\" <bob@example.com>", mail.From.ToString());
             Assert.Equal("Or one?", mail.TextBody.Trim());
+        }
+
+        [Fact]
+        public void ExportToEmlGoesOnInPlaceAfterAFolderWhosePathIsTooLong()
+        {
+            string strDest = Export("radioButton_EMLFile", 0, StoreA.Replace("<store>", "<store><folder name=\"" + new string('L', 200) + "\"><mail subject=\"Far\"/></folder>"));
+            Assert.Equal(new[] { "Lunch(1).EML", "Lunch.EML" }, Files(Path.Combine(strDest, "a", Inbox)));
         }
 
         [Fact]

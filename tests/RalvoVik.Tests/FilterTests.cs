@@ -98,6 +98,23 @@ namespace RalvoVik.Tests
         }
 
         [Fact]
+        public void SkipDuplicatesKeepsMailsWithBlankCriteriaOrTextDifferingOutsideAscii()
+        {
+            string strStoreA = Data.StoreA.Replace("<folder name=\"Projects\">", "<mail/><mail subject=\"Menu\"><body>Grüße</body></mail><mail subject=\"Menu\"><body>Größe</body></mail><folder name=\"Projects\">");
+            string strDest = Merge(form =>
+            {
+                form.Controls.Find("sysChbSkipDuplicateItems", true).OfType<CheckBox>().Single().Checked = true;
+                Ui.WhenOpen<RemoveDuplicateOptionForm>(criteria =>
+                {
+                    foreach (string strBox in new[] { "checkBox_Mail_To", "checkBox_Mail_Form", "checkBox_Mail_SendDateTime" })
+                        Ui.Find<CheckBox>(criteria, strBox).Checked = false;
+                    Ui.Click(criteria, "button_OK");
+                }, () => Ui.Click(form, "sysbtnSpecifyCriteria"));
+            }, strStoreA);
+            Assert.Equal(new[] { "mail:Report", "mail:Lunch", "mail:", "mail:Menu", "mail:Menu", "mail:Invoice" }, Store.Items(Path.Combine(strDest, "MergedPSTFile.pst"))["Inbox"]);
+        }
+
+        [Fact]
         public void ExcludedDeletedItemsAndJunkFoldersAreNotWritten()
         {
             string strStoreA = Data.StoreA.Replace("</store>", "<folder name=\"Junk E-mail\"><mail subject=\"Spam\"/></folder></store>");

@@ -86,5 +86,27 @@ namespace RalvoVik.Tests
             Assert.StartsWith(Prerequisites, Assert.Single(first).Replace("\r", ""));
             Assert.Empty(second);
         }
+
+        [Fact]
+        public void StartWithoutTheIsFirstRunSettingStillBuildsThePresenter()
+        {
+            string strConfig = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string strOriginal = File.ReadAllText(strConfig);
+            try
+            {
+                File.WriteAllText(strConfig, strOriginal.Replace("<add key=\"IsFirstRun\" value=\"false\" />", ""));
+                ReloadConfig();
+                Ui.Run(() =>
+                {
+                    using (MainForm form = new MainForm("DEMO", "100"))
+                        Assert.NotNull(form.m_objMainFormPresenter);
+                });
+            }
+            finally
+            {
+                File.WriteAllText(strConfig, strOriginal);
+                ReloadConfig();
+            }
+        }
     }
 }

@@ -97,6 +97,7 @@ namespace RalvoVik.Tests
             {
                 form.m_objMainFormPresenter.AddFile(a);
                 Assert.Equal(new[] { "Please select more than 1 OST file to proceed." }, Ui.Answering(System.Windows.Forms.DialogResult.OK, () => form.btnNext.PerformClick()));
+                Assert.True(form.ToolStripMenuItem_AddFile.Enabled && ((System.Windows.Forms.ToolStripMenuItem)typeof(MainForm).GetField("ToolStripMenuItem_AddFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Enabled);
                 Wizard.Scan(form, b);
                 Ui.Find<System.Windows.Forms.RadioButton>(form, "rdoMergeSelectedFolders").Checked = true;
                 form.tveFolderList.Nodes[0].Checked = false;

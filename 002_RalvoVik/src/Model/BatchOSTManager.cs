@@ -272,6 +272,7 @@ namespace RalvoVik.Model
                         if (FailedReport != null)
                             m_obj_report.SaveReport(FailedReport);
                     }
+                    m_objReaderManager.eveScanComplete -= new ReaderManager.ScanComplete(m_objReaderManager_eveScanComplete);
                     m_objReaderManager.eveScanComplete += new ReaderManager.ScanComplete(m_objReaderManager_eveScanComplete);
                 }
             }
@@ -425,13 +426,21 @@ namespace RalvoVik.Model
                     {
                         CDT.SysMessagingItems.Folder folderObj = fol;
                         m_currentFolderPath = folderObj.m_folderPath;
-                        m_objWriterManager.EveFolderFound(folderObj);
-                        m_objReaderManager.m_objIReader2.GetFolderItems(m_objReaderManager.m_objGetScanParams.m_objGetParams, folderObj.m_objFolderID);
+                        try
+                        {
+                            m_objWriterManager.EveFolderFound(folderObj);
+                            m_objReaderManager.m_objIReader2.GetFolderItems(m_objReaderManager.m_objGetScanParams.m_objGetParams, folderObj.m_objFolderID);
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error(CLASS_NAME + " ->GetFolderItems", ex);
+                        }
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->GetFolderItems", ex);
             }
         }
 
@@ -1276,7 +1285,7 @@ namespace RalvoVik.Model
                 // Names other than the current mailbox go to updateViewSubnode on the UI thread.
                 if (!p_rootName.Equals(mailboxName))
                 {
-                    this.m_objMainForm.Invoke(new updateTreeSubNoteView(this.updateViewSubnode));
+                    this.m_objMainForm.Invoke(new updateTreeSubNoteView(this.updateViewSubnode), p_rootName);
                 }
             }
             catch (Exception ex)
@@ -1288,7 +1297,7 @@ namespace RalvoVik.Model
 
         public void updateViewSubnode(string subnode)
         {
-            m_objMainForm.tveFolderList.Nodes.Add(m_mainRootNode.Nodes.Add(subnode));
+            m_mainRootNode.Nodes.Add(subnode);
         }
 
 
@@ -2360,8 +2369,10 @@ namespace RalvoVik.Model
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error(CLASS_NAME + " ->MergeJoin", ex);
+            }
         }
 
         /// <summary>
@@ -2603,7 +2614,9 @@ namespace RalvoVik.Model
             }
             catch (System.Exception ee)
             {
-
+                // Logged, and handed on to the worker, which tells the user the run failed.
+                m_objLogFile.Error(CLASS_NAME + " ->MergePSTStart", ee);
+                throw;
             }
         }
 
@@ -2716,10 +2729,9 @@ namespace RalvoVik.Model
                 if (m_objMainForm.chkBox_ReportFormat.Checked == true)
                 {
                     ExportReport.m_format = m_ReportFormat.Pdf;
-                    // The PDF report goes under the parent of p_str_Destination, for example
-                    // "C:\Out\x.pst" gives "C:\Out\Report\Export Report\name.pdf". The CSV report
-                    // is placed under p_str_Destination itself.
-                    ExportReport.m_reportPath = Path.GetDirectoryName(p_str_Destination) + "\\Report\\Export Report\\" + p_str_Source + ".pdf";
+                    // The PDF report, like the CSV report, goes under the report folder
+                    // p_str_Destination, for example "C:\Out\Report\Export Report\name.pdf".
+                    ExportReport.m_reportPath = p_str_Destination + "\\Report\\Export Report\\" + p_str_Source + ".pdf";
                 }
                 else
                 {
@@ -2762,9 +2774,8 @@ namespace RalvoVik.Model
                 if (m_objMainForm.chkBox_ReportFormat.Checked == true)
                 {
                     FailedReport.m_format = m_ReportFormat.Pdf;
-                    // The PDF path uses the parent directory of the destination and the CSV path
-                    // uses the destination, as in the export report.
-                    FailedReport.m_reportPath = Path.GetDirectoryName(p_str_Destination) + "\\Report\\Fail Report\\" + p_str_Source + ".pdf";
+                    // The PDF path, like the CSV path, uses the destination, as in the export report.
+                    FailedReport.m_reportPath = p_str_Destination + "\\Report\\Fail Report\\" + p_str_Source + ".pdf";
                 }
                 else
                 {

@@ -258,15 +258,16 @@ namespace RalvoVik.Model
         /// <param name="p_objJournal">The Journal Object</param>
         private void p_objReader_eventJournalFound(JournalItem p_objJournal)
         {
-            // Journal, distribution list, contact and calendar forwarders swallow subscriber
-            // exceptions without logging them.
+            // Journal, distribution list, contact and calendar forwarders log subscriber
+            // exceptions, as the other forwarders do.
             try
             {
                 if (eveJrnlFound != null)
                     eveJrnlFound(p_objJournal);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->p_objReader_eventJournalFound", ex);
             }
         }
 
@@ -281,8 +282,9 @@ namespace RalvoVik.Model
                 if (eveDistListFound != null)
                     eveDistListFound(p_objDistList);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->p_objReader_eventDistListFound", ex);
             }
         }
 
@@ -297,8 +299,9 @@ namespace RalvoVik.Model
                 if (eveContFound != null)
                     eveContFound(p_objContact);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->p_objReader_eventContactFound", ex);
             }
         }
 
@@ -313,8 +316,9 @@ namespace RalvoVik.Model
                 if (eveCalFound != null)
                     eveCalFound(p_objAppointment);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->p_objReader_eventCalendarFound", ex);
             }
         }
         #endregion
@@ -373,6 +377,7 @@ namespace RalvoVik.Model
             string m_strPrefixClass = null;
             string m_strEmailFactoryInterfaceReader = "";          
             m_SrcPath = p_SrcPath;
+            m_IsRdrObj = false;
           
             try
             {              
@@ -403,10 +408,9 @@ namespace RalvoVik.Model
                     ScanfFile();
                     try
                     {
-                        // Dictionary.Add throws when the source path is already a key. The empty
-                        // catch ignores that, so the entry made for the first reader of a path
-                        // stays in the list and the new reader is not stored.
-                        ReaderList.Add(p_SrcPath, m_objReader);
+                        // A reader loaded again for the same source path replaces the entry made
+                        // for the earlier one, so the list holds the reader in m_objReader.
+                        ReaderList[p_SrcPath] = m_objReader;
                     }
                     catch(Exception e)
                     {
@@ -419,8 +423,8 @@ namespace RalvoVik.Model
             {
                 m_objLogFile.Error(CLASS_NAME + " ->" + FUNCTION_NAME, ex);
             }
-            // m_IsRdrObj is set only to true and is never reset. After one successful load, later
-            // calls return true even if they produce no reader.
+            // m_IsRdrObj is reset at the start of each call, so a call that produces no reader
+            // returns false.
             return m_IsRdrObj;
         }
 

@@ -116,6 +116,7 @@ namespace RalvoVik.Model
             string strWriterDllPath = null;
             object[] p_objParams = new object[1];
             CDT.WriterManager.WriterManager objWriterMgr = new CDT.WriterManager.WriterManager();
+            m_IsWrtObj = false;
             try
             {
                 m_objWriterParams = null;
@@ -170,8 +171,9 @@ namespace RalvoVik.Model
                     m_IsWrtObj = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->GetWriter", ex);
             }
             return m_IsWrtObj;
         }
@@ -199,6 +201,7 @@ namespace RalvoVik.Model
 
             }
             CDT.WriterManager.WriterManager objWriterMgr = new CDT.WriterManager.WriterManager();
+            m_IsWrtObj = false;
             try
             {
                 m_objWriterParams = null;
@@ -866,7 +869,8 @@ namespace RalvoVik.Model
                 duplicatecheckstr = duplicatecheckstr + bccContent;
             }
 
-            if (duplicatecheckstr.Equals("0"))
+            // A mail whose chosen fields are all blank is not compared and is written.
+            if (duplicatecheckstr.Equals("0") || duplicatecheckstr.Length == 0)
             {
                 return true;
             }
@@ -1125,6 +1129,7 @@ namespace RalvoVik.Model
                             {
                                 m_iMailCount--;
                                 ConvertOstToEml(p_MailFound);
+                                return;
                             }
                             else
                             {
@@ -1176,6 +1181,12 @@ namespace RalvoVik.Model
                         {
                             m_objBatchOSTManager.StopProcess();
                         }
+                    }
+                    else
+                    {
+                        // Any other copy failure is not counted, and is logged below.
+                        m_iMailCount--;
+                        throw;
                     }
                 }
 
@@ -1251,6 +1262,7 @@ namespace RalvoVik.Model
             string strMethodName = "CheckIfFilePathIsLongEML";
             try
             {
+                m_PathChanged = false;
                 if (p_FilePath.Length > 250)
                 {
                     m_PathChanged = true;
@@ -3287,10 +3299,11 @@ namespace RalvoVik.Model
                                 }
                                 int Count = Directory.GetFiles(strSlicedFilePath).Length;
                                 strSlicedFilePath = m_FinalPath + @"\CDTPL" + @"\" + (++Count) + strExtension;
+                                DestinationFolderPath = strSlicedFilePath;
                             }
                             else
                             {
-                                strSlicedFilePath = m_FinalPath + @"\CDTPL" + strFileNameWithoutExtension + strExtension;
+                                strSlicedFilePath = m_FinalPath + @"\CDTPL\" + strFileNameWithoutExtension + strExtension;
                                 DestinationFolderPath = strSlicedFilePath;
                             }
                         }
@@ -3926,7 +3939,8 @@ namespace RalvoVik.Model
                 m_objLogFile.Error("StackTrace:" + e.StackTrace);
                 if (e.Message.Contains("STG_E_MEDIUMFULL") || e.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                 {
-                    SysFramework.Tools.SysUtil.ShowAlert(MessageClass.strAppName, "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YesNo, SysFramework.Tools.IconType.WARNING);
+                    if (SysFramework.Tools.SysUtil.ShowAlert(MessageClass.strAppName, "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YesNo, SysFramework.Tools.IconType.WARNING) == DialogResult.No)
+                        m_objBatchOSTManager.StopProcess();
                 }
             }
             return _mailmerge;
@@ -3936,7 +3950,7 @@ namespace RalvoVik.Model
         {
             MD5 md5Hash = MD5.Create();
             // Convert the input string to a byte array and compute the hash.
-            byte[] data = System.Text.Encoding.ASCII.GetBytes(input.ToLower());
+            byte[] data = System.Text.Encoding.UTF8.GetBytes(input.ToLower());
             byte[] hash = md5Hash.ComputeHash(data);
             // Create a new Stringbuilder to collect the bytes
             // and create a string.
@@ -4265,7 +4279,8 @@ namespace RalvoVik.Model
                 m_objLogFile.Error("StackTrace:" + e.StackTrace);
                 if (e.Message.Contains("STG_E_MEDIUMFULL") || e.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                 {
-                    SysFramework.Tools.SysUtil.ShowAlert(MessageClass.strAppTitle, "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YesNo, SysFramework.Tools.IconType.WARNING);
+                    if (SysFramework.Tools.SysUtil.ShowAlert(MessageClass.strAppTitle, "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YesNo, SysFramework.Tools.IconType.WARNING) == DialogResult.No)
+                        m_objBatchOSTManager.StopProcess();
                 }
             }
             return _contactmerge;
@@ -4301,6 +4316,8 @@ namespace RalvoVik.Model
                         int i = 0;
                         foreach (CDT.SysMessagingItems.DistListEntry objEntry in ObjDistList.Members)
                         {
+                            _grpMemName = string.Empty;
+                            _grpMemEmail = string.Empty;
                             if (!string.IsNullOrEmpty(objEntry.Name))
                             {
                                 _grpMemName = objEntry.Name;
@@ -4378,7 +4395,8 @@ namespace RalvoVik.Model
                 m_objLogFile.Error("StackTrace:" + e.StackTrace);
                 if (e.Message.Contains("STG_E_MEDIUMFULL") || e.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                 {
-                    SysFramework.Tools.SysUtil.ShowAlert(MessageClass.strAppTitle, "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YesNo, SysFramework.Tools.IconType.WARNING);
+                    if (SysFramework.Tools.SysUtil.ShowAlert(MessageClass.strAppTitle, "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YesNo, SysFramework.Tools.IconType.WARNING) == DialogResult.No)
+                        m_objBatchOSTManager.StopProcess();
                 }
             }
             return false;

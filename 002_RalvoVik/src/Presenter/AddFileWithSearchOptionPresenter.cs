@@ -265,13 +265,14 @@ namespace RalvoVik.Presenter
                     // of the folders.
                     foreach (string p_strBannedSubFolder in p_arrstrBannedSubFolder)
                     {
-                        // Only folders whose attributes are exactly Directory, or Directory plus
-                        // ReadOnly, are entered. Hidden, system and reparse-point folders, such as
-                        // junctions, are never followed.
+                        // Only folders whose attributes are Directory, with at most the ordinary
+                        // ReadOnly, Archive, NotContentIndexed or Compressed flags, are entered.
+                        // Hidden, system and reparse-point folders, such as junctions, are never
+                        // followed.
                         attr = File.GetAttributes(p_strBannedSubFolder);
 
                         // Checking whether the Folder/SubFolder/Sub-subfolder is a plain or read-only directory.
-                        if (attr == (FileAttributes.ReadOnly | FileAttributes.Directory) || attr == FileAttributes.Directory)
+                        if ((attr & ~(FileAttributes.ReadOnly | FileAttributes.Archive | FileAttributes.NotContentIndexed | FileAttributes.Compressed)) == FileAttributes.Directory)
                             // Recalling the search function to get the names of the files 
                             // under subsubstree or substree.
                             SearchDrive(p_strBannedSubFolder);

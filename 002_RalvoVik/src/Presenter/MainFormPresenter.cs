@@ -267,10 +267,9 @@ namespace RalvoVik.Presenter
                             {
                                 try
                                 {
-                                    // Rows added from a list keep the full path in the fourth
-                                    // cell, so the duplicate check reads cell 3 here. AddFile and
-                                    // AddFolder compare cell 1.
-                                    if (orow.Cells[3].Value.ToString() == f_CSVLine)
+                                    // Rows added from a list keep the full path in cell 1, as
+                                    // AddFile and AddFolder do, so all sources are compared alike.
+                                    if (orow.Cells[1].Value.ToString() == ofileInfo.FullName)
                                     {
                                         m_iCount = m_iCount + 1;
                                     }
@@ -283,15 +282,14 @@ namespace RalvoVik.Presenter
                             }
                             if (m_iCount == 0)
                             {
-                                // List rows hold name, size text with " KB" and full path, which
-                                // is a different column layout from the single-file and folder
-                                // rows.
-                                m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, strFileName, (iFileSize / 1024) + " KB", f_CSVLine);
+                                // List rows hold the same columns as the single-file and folder
+                                // rows: icon, full path and size in KB.
+                                m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, ofileInfo.FullName, iFileSize / 1024);
                             }
                         }
                         else
                         {
-                            m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, strFileName, ((iFileSize / 1024)) + " KB", f_CSVLine);
+                            m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, ofileInfo.FullName, ((iFileSize / 1024)));
                         }
                     }
                     f_CSVLine = f_CSVreader.ReadLine();
@@ -320,7 +318,7 @@ namespace RalvoVik.Presenter
         public void StartExport(string p_ExportType, string p_NamingConvntn,string p_DestPath,int p_ConventionIndex)
         {
             // The request is stored before the export call, so these fields keep the latest
-            // settings even when Export throws. Any exception from Export is swallowed.
+            // settings even when Export throws. Any exception from Export is logged.
             m_ExportType = p_ExportType;
             m_NamingConvntn = p_NamingConvntn;
             m_DestPath = p_DestPath;
@@ -331,6 +329,7 @@ namespace RalvoVik.Presenter
             }
             catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->StartExport", ex);
             }
 
 
@@ -359,6 +358,7 @@ namespace RalvoVik.Presenter
             }
             catch (Exception ex)
             {
+                m_objLogFile.Error(CLASS_NAME + " ->CheckOutlookDetails", ex);
             }
         }
 

@@ -571,9 +571,9 @@ namespace RalvoVik.View
                         m_iCountAllCheckedOfRow++;
                     }
                 }
-                if (m_iCountAllCheckedOfRow == this.dataGridviewForSearchFiles.Rows.Count)
+                if (m_iCountAllCheckedOfRow == this.dataGridviewForSearchFiles.Rows.Count && m_CheckboxHeader.Checked)
                 {
-                    // Setting the header to false raises CheckedChanged. The flag makes that
+                    // Setting a ticked header to false raises CheckedChanged. The flag makes that
                     // handler leave the rows as they are.
                     m_bIIsAllUNcheck = true;
                     m_CheckboxHeader.Checked = false;
