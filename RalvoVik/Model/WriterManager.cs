@@ -119,13 +119,12 @@ namespace RalvoVik.Model
             m_IsWrtObj = false;
             try
             {
-                m_objWriterParams = null;
                 m_objWriterParams = new CDT.Writer.SysWriterCommon.CreateWriterParams();
                 
 
                 if (p_ExportType == "pst")
                 {
-                    GetClassNameFromWriterXMLFile(p_ExportType.ToString(), out p_strWriterType, out p_WriterFactoryClass, "");
+                    GetClassNameFromWriterXMLFile(p_ExportType, out p_strWriterType, out p_WriterFactoryClass, "");
 
                     if (!withoutlook)
                     {
@@ -204,9 +203,8 @@ namespace RalvoVik.Model
             m_IsWrtObj = false;
             try
             {
-                m_objWriterParams = null;
                 m_objWriterParams = new CDT.Writer.SysWriterCommon.CreateWriterParams();
-                GetClassNameFromWriterXMLFile(p_ExportType.ToString(), out p_strWriterType, out p_WriterFactoryClass, "");
+                GetClassNameFromWriterXMLFile(p_ExportType, out p_strWriterType, out p_WriterFactoryClass, "");
 
                 string p_WriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_WriterFactoryClass;
 
@@ -547,7 +545,6 @@ namespace RalvoVik.Model
 
                 CDT.SysMessagingItems.Folder srcFolder = (CDT.SysMessagingItems.Folder)p_FldrFound;
                 m_Folder = srcFolder;
-                string FolderName = srcFolder.m_folderPath; //Folder name contains the total path with "\" in the beginning!
                 if (m_MailBoxName == null)
                 {
                     m_MailBoxName = srcFolder.m_strMailboxName;
@@ -733,7 +730,6 @@ namespace RalvoVik.Model
             string subject = "";
             string bodyContent = "";
             string senderName = "";
-            string attachmentContect = "";
             string msgIdentity = "";
             string ccContent = "";
             string bccContent = "";
@@ -764,7 +760,7 @@ namespace RalvoVik.Model
                 }
                 else
                 {
-                    bodyContent = bodyContent = createMD5Hash(p_Mail.Body.Trim().Replace(" ", string.Empty));
+                    bodyContent = createMD5Hash(p_Mail.Body.Trim().Replace(" ", string.Empty));
                 }
                 duplicatecheckstr = duplicatecheckstr + bodyContent;
             }
@@ -814,7 +810,7 @@ namespace RalvoVik.Model
                         duplicatecheckstr = duplicatecheckstr + objGenericItem.Attachments.Count;
                         for (int i = 0; i < objGenericItem.Attachments.Count; i++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = (CDT.SysMessagingItems.Attachment)(objGenericItem.Attachments[i]);
+                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[i];
                             if (!string.IsNullOrEmpty(objAttaQid.FileName))
                             {
                                 duplicatecheckstr = duplicatecheckstr + objAttaQid.FileName + "-";
@@ -856,7 +852,6 @@ namespace RalvoVik.Model
             }
             if (MessageClass.Mail_SendDateTime)
             {
-                var dt = p_Mail.SentOn;
                 var sentTime = createDateTime(p_Mail.SentOn.Day, p_Mail.SentOn.Month, p_Mail.SentOn.Second, p_Mail.SentOn.Minute, p_Mail.SentOn.Hour, p_Mail.SentOn.Year);
                 duplicatecheckstr = duplicatecheckstr + sentTime;
             }
@@ -932,7 +927,6 @@ namespace RalvoVik.Model
                     }
                     string.Concat("0", ssec.ToString());
                 }
-                string sminute = "";
                 if (!(minute < 10))
                 {
                     minute.ToString();
@@ -941,7 +935,6 @@ namespace RalvoVik.Model
                 {
                     string.Concat("0", minute.ToString());
                 }
-                string sHour = "";
                 if (!(hour < 10))
                 {
                     hour.ToString();
@@ -990,7 +983,6 @@ namespace RalvoVik.Model
                 string strCreatedFilePath = null;
                 string strDestinationFile = null;
                 CDT.SysMessagingItems.Mail objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
-                string strEmlFilePath = objEmailItem.m_strEMLFilePath;
                 m_TempFolderPath = objEmailItem.m_strFolderPath;
                 CDT.SysMessagingItems.Folder objFolder1 = null;
 
@@ -1014,7 +1006,7 @@ namespace RalvoVik.Model
                 m_DestinationPath = m_strFinalPath + m_DestinationPath;
                 m_iMailCount++;
 
-                string folderIdLocal = ((CDT.SysMessagingItems.GenericItemID)objEmailItem.m_objMail_ID).m_objFolderID.m_strFolderID;
+                string folderIdLocal = objEmailItem.m_objMail_ID.m_objFolderID.m_strFolderID;
                 if (m_objBatchOSTManager.m_FolderInfo.ContainsKey(folderIdLocal))
                 {
                     objFolder1 = m_objBatchOSTManager.m_FolderInfo[folderIdLocal];
@@ -1306,7 +1298,6 @@ namespace RalvoVik.Model
             {
                 string m_DestinationPath = null;
                 string strCreatedFilePath = null;
-                string strDestinationFile = null;
                 CDT.SysMessagingItems.Mail objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
                 m_TempFolderPath = objEmailItem.FolderPath;
                 CDT.SysMessagingItems.Folder objFolder1 = null;
@@ -1336,7 +1327,7 @@ namespace RalvoVik.Model
                     m_NamingConv = CheckIfFilePathIsLong(m_DestinationPath, m_FinalPath, m_NamingConv);
                 }
 
-                string folderIdLocal = ((CDT.SysMessagingItems.GenericItemID)objEmailItem.m_objMail_ID).m_objFolderID.m_strFolderID;
+                string folderIdLocal = objEmailItem.m_objMail_ID.m_objFolderID.m_strFolderID;
                 if (m_objBatchOSTManager.m_FolderInfo.ContainsKey(folderIdLocal))
                 {
                     objFolder1 = m_objBatchOSTManager.m_FolderInfo[folderIdLocal];
@@ -1463,7 +1454,6 @@ namespace RalvoVik.Model
             string endDate = "";
             string catgories = "";
             string locationStr = "";
-            string attachmentContent = "";
             string to = "";
             string cc = "";
             string bcc = "";
@@ -1488,14 +1478,12 @@ namespace RalvoVik.Model
             if (MessageClass.Calender_StartDate)
             {
 
-                var dt = f_objAppointment.Start;
                 startDate = createDateTime(f_objAppointment.Start.Day, f_objAppointment.Start.Month, f_objAppointment.Start.Second, f_objAppointment.Start.Minute, f_objAppointment.Start.Hour, f_objAppointment.Start.Year);
                 duplicatechk = duplicatechk + startDate;
             }
             
             if (MessageClass.Calender_EndDate)
             {
-                var dt = f_objAppointment.End;
                 endDate = createDateTime(f_objAppointment.End.Day, f_objAppointment.End.Month, f_objAppointment.End.Second, f_objAppointment.End.Minute, f_objAppointment.End.Hour, f_objAppointment.End.Year);
                 duplicatechk = duplicatechk + endDate;
             }
@@ -1510,7 +1498,7 @@ namespace RalvoVik.Model
                         duplicatechk = duplicatechk + objGenericItem.Attachments.Count;
                         for (int a = 0; a < objGenericItem.Attachments.Count; a++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = (CDT.SysMessagingItems.Attachment)(objGenericItem.Attachments[a]);
+                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[a];
                             if (!string.IsNullOrEmpty(objAttaQid.FileName))
                             {
                                 duplicatechk = duplicatechk + objAttaQid.FileName + "-";
@@ -1822,7 +1810,6 @@ namespace RalvoVik.Model
             
             if (MessageClass.Contact_BirthDay)
             {
-                var dt = f_objContactItem.Birthday;
                 birthdayUinYear = createDateTime(f_objContactItem.Birthday.Day, f_objContactItem.Birthday.Month, f_objContactItem.Birthday.Second, f_objContactItem.Birthday.Minute, f_objContactItem.Birthday.Hour, f_objContactItem.Birthday.Year);
                 duplicatechk = duplicatechk + birthdayUinYear;
             }
@@ -1966,7 +1953,6 @@ namespace RalvoVik.Model
             
             if (MessageClass.Notes_CreationTime)
             {
-                var dt = f_objNoteItem.CreationTime.Date;
                 createdDate = createDateTime(f_objNoteItem.CreationTime.Day, f_objNoteItem.CreationTime.Month, f_objNoteItem.CreationTime.Second, f_objNoteItem.CreationTime.Minute, f_objNoteItem.CreationTime.Hour, f_objNoteItem.CreationTime.Year);
                 duplicatechk = duplicatechk + createdDate;
             }
@@ -2090,7 +2076,6 @@ namespace RalvoVik.Model
             string categories = "";
             string entryType = "";
             string companies = "";
-            string attachmentContent = "";
             string duplicatechk = "";
             if (MessageClass.Journal_Subject)
             {
@@ -2103,7 +2088,6 @@ namespace RalvoVik.Model
             
             if (MessageClass.Journal_Start)
             {
-                var dt = f_objJrnlItem.Start.Date;
                 shortDateTime = createDateTime(f_objJrnlItem.Start.Day, f_objJrnlItem.Start.Month, f_objJrnlItem.Start.Second, f_objJrnlItem.Start.Minute, f_objJrnlItem.Start.Hour, f_objJrnlItem.Start.Year);
                 duplicatechk = duplicatechk + shortDateTime;
             }
@@ -2118,7 +2102,7 @@ namespace RalvoVik.Model
                         duplicatechk = duplicatechk + objGenericItem.Attachments.Count;
                         for (int a = 0; a < objGenericItem.Attachments.Count; a++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = (CDT.SysMessagingItems.Attachment)(objGenericItem.Attachments[a]);
+                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[a];
                             if (!string.IsNullOrEmpty(objAttaQid.FileName))
                             {
                                 duplicatechk = duplicatechk + objAttaQid.FileName + "-";
@@ -2302,7 +2286,6 @@ namespace RalvoVik.Model
             string dueDateWithShortTime = "";
             string catgories = "";
             string companies = "";
-            string addAttachmentContent = "";
             string duplicatechk = "";
             if (MessageClass.Task_Subject)
             {
@@ -2315,7 +2298,6 @@ namespace RalvoVik.Model
             
             if (MessageClass.Task_StartDate)
             {
-                var dt = f_objTaskItem.StartDate.Date;
                 startDateWithShortTime = createDateTime(f_objTaskItem.StartDate.Day, f_objTaskItem.StartDate.Month, f_objTaskItem.StartDate.Second, f_objTaskItem.StartDate.Minute, f_objTaskItem.StartDate.Hour, f_objTaskItem.StartDate.Year);
                 duplicatechk = duplicatechk + startDateWithShortTime;
             }
@@ -2335,7 +2317,6 @@ namespace RalvoVik.Model
             
             if (MessageClass.Task_DueDate)
             {
-                var dt = f_objTaskItem.DueDate.Date;
                 dueDateWithShortTime = createDateTime(f_objTaskItem.DueDate.Day, f_objTaskItem.DueDate.Month, f_objTaskItem.DueDate.Second, f_objTaskItem.DueDate.Minute, f_objTaskItem.DueDate.Hour, f_objTaskItem.DueDate.Year);
                 duplicatechk = duplicatechk + dueDateWithShortTime;
             }
@@ -2406,7 +2387,7 @@ namespace RalvoVik.Model
                         duplicatechk = duplicatechk + objGenericItem.Attachments.Count;
                         for (int a = 0; a < objGenericItem.Attachments.Count; a++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = (CDT.SysMessagingItems.Attachment)(objGenericItem.Attachments[a]);
+                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[a];
                             if (!string.IsNullOrEmpty(objAttaQid.FileName))
                             {
                                 duplicatechk = duplicatechk + objAttaQid.FileName + "-";
@@ -2521,9 +2502,6 @@ namespace RalvoVik.Model
                             string f_receivedDays = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Day).ToString();
                             string f_receivedMonth = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Month).ToString();
                             string f_receivedYear = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Year).ToString();
-                            string f_receivedHours = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Hour).ToString();
-                            string f_receivedMins = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Minute).ToString();
-                            string f_receivedSeconds = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Second).ToString();
                             m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
                             m_NamingConv1 = ((CDT.SysMessagingItems.Mail)p_MailType).SenderName;
 
@@ -2625,8 +2603,7 @@ namespace RalvoVik.Model
                                     }
                                     break;
                                 case 7:
-                                    string f_Foldercount = Count++.ToString();
-                                    m_NamingConv = f_Foldercount;
+                                    m_NamingConv = Count++.ToString();
 
                                     break;
                                 default:
@@ -2642,9 +2619,6 @@ namespace RalvoVik.Model
                             String f_receivedDays = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Day).ToString();
                             String f_receivedMonth = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Month).ToString();
                             String f_receivedYear = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Year).ToString();
-                            String f_receivedHours = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Hour).ToString();
-                            String f_receivedMins = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Minute).ToString();
-                            String f_receivedSeconds = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Second).ToString();
                             m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
                             m_NamingConv1 = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
 
@@ -2746,8 +2720,7 @@ namespace RalvoVik.Model
                                     }
                                     break;
                                 case 7:
-                                    string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                    m_NamingConv = m_Count;
+                                    m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
 
                                     break;
                                 default:
@@ -2762,9 +2735,6 @@ namespace RalvoVik.Model
                             string f_receivedDays = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Day).ToString();
                             string f_receivedMonth = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Month).ToString();
                             string f_receivedYear = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Year).ToString();
-                            string f_receivedHours = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Hour).ToString();
-                            string f_receivedMins = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Minute).ToString();
-                            string f_receivedSeconds = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Second).ToString();
                             m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
                             m_NamingConv1 = ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName;
 
@@ -2866,8 +2836,7 @@ namespace RalvoVik.Model
                                     }
                                     break;
                                 case 7:
-                                    string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                    m_NamingConv = m_Count;
+                                    m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
 
                                     break;
                                 default:
@@ -2882,9 +2851,6 @@ namespace RalvoVik.Model
                             String f_receivedDays = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Day).ToString();
                             String f_receivedMonth = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Month).ToString();
                             String f_receivedYear = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Year).ToString();
-                            String f_receivedHours = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Hour).ToString();
-                            String f_receivedMins = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Minute).ToString();
-                            String f_receivedSeconds = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Second).ToString();
                             m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
                             m_NamingConv1 = ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName;
 
@@ -2986,8 +2952,7 @@ namespace RalvoVik.Model
                                     }
                                     break;
                                 case 7:
-                                    string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                    m_NamingConv = m_Count;
+                                    m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
 
                                     break;
                                 default:
@@ -3002,9 +2967,6 @@ namespace RalvoVik.Model
                             String f_receivedDays = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Day).ToString();
                             String f_receivedMonth = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Month).ToString();
                             String f_receivedYear = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Year).ToString();
-                            String f_receivedHours = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Hour).ToString();
-                            String f_receivedMins = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Minute).ToString();
-                            String f_receivedSeconds = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Second).ToString();
                             m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
                             m_NamingConv1 = ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName;
 
@@ -3106,8 +3068,7 @@ namespace RalvoVik.Model
                                     }
                                     break;
                                 case 7:
-                                    string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                    m_NamingConv = m_Count;
+                                    m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
                                     break;
                                 default:
                                     m_NamingConv = "No Subject";
@@ -3252,7 +3213,6 @@ namespace RalvoVik.Model
                 f_Len -= f_FinalPathLen;
                 f_FileNameWithoutExt = f_FileNameWithoutExt.Substring(0, f_Len);
                 finalFilePath = f_FolderPath + @"\" + f_FileNameWithoutExt + @".EML";
-                int a = finalFilePath.Length;
             }
             catch (Exception)
             {
@@ -3658,14 +3618,14 @@ namespace RalvoVik.Model
                 {
                     if (!string.IsNullOrEmpty(f_objMail.To))
                     {
-                        _checkDuplicatemailItemsStr = _checkDuplicatemailItemsStr + "," + (GetEmailIDsSorted(f_objMail.To.ToString().Replace(" ", string.Empty)));
+                        _checkDuplicatemailItemsStr = _checkDuplicatemailItemsStr + "," + (GetEmailIDsSorted(f_objMail.To.Replace(" ", string.Empty)));
                     }
                 }
                 if (MessageClass.CC_Property)
                 {
                     if (!string.IsNullOrEmpty(f_objMail.CC))
                     {
-                        _checkDuplicatemailItemsStr = _checkDuplicatemailItemsStr + "," + (GetEmailIDsSorted(f_objMail.CC.ToString().Replace(" ", string.Empty)));
+                        _checkDuplicatemailItemsStr = _checkDuplicatemailItemsStr + "," + (GetEmailIDsSorted(f_objMail.CC.Replace(" ", string.Empty)));
                     }
                 }
                 if (MessageClass.From_Property)
@@ -3806,21 +3766,21 @@ namespace RalvoVik.Model
                 {
                     if (!string.IsNullOrEmpty(objEmailItem.To))
                     {
-                        duplicatecheckstr = duplicatecheckstr + "," + (GetEmailIDsSorted(objEmailItem.To.ToString().Replace(" ", string.Empty)));
+                        duplicatecheckstr = duplicatecheckstr + "," + (GetEmailIDsSorted(objEmailItem.To.Replace(" ", string.Empty)));
                     }
                 }
                 if (MessageClass.CC_Property)
                 {
                     if (!string.IsNullOrEmpty(objEmailItem.CC))
                     {
-                        duplicatecheckstr = duplicatecheckstr + "," + (GetEmailIDsSorted(objEmailItem.CC.ToString().Replace(" ", string.Empty)));
+                        duplicatecheckstr = duplicatecheckstr + "," + (GetEmailIDsSorted(objEmailItem.CC.Replace(" ", string.Empty)));
                     }
                 }
                 if (MessageClass.BCC_Property)
                 {
                     if (!string.IsNullOrEmpty(objEmailItem.BCC))
                     {
-                        duplicatecheckstr = duplicatecheckstr + "," + (GetEmailIDsSorted(objEmailItem.BCC.ToString().Replace(" ", string.Empty)));
+                        duplicatecheckstr = duplicatecheckstr + "," + (GetEmailIDsSorted(objEmailItem.BCC.Replace(" ", string.Empty)));
                     }
                 }
                 if (MessageClass.Subject)
