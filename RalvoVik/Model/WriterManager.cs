@@ -110,11 +110,11 @@ namespace RalvoVik.Model
         public bool GetWriter(string p_ExportType, string p_SrcPath, string p_DestPath, bool withoutlook, string p_OutlookProfileName)
         {
             m_objExportAs = p_ExportType;
-            string strPAth = null;
-            string p_WriterFactoryClass = null;
-            string p_strWriterType = null;
+            string strPath = null;
+            string strWriterDllName = null;
+            string strWriterFactoryClass = null;
             string strWriterDllPath = null;
-            object[] p_objParams = new object[1];
+            object[] objParams = new object[1];
             CDT.WriterManager.WriterManager objWriterMgr = new CDT.WriterManager.WriterManager();
             m_IsWrtObj = false;
             try
@@ -124,31 +124,31 @@ namespace RalvoVik.Model
 
                 if (p_ExportType == "pst")
                 {
-                    GetClassNameFromWriterXMLFile(p_ExportType, out p_strWriterType, out p_WriterFactoryClass, "");
+                    GetClassNameFromWriterXMLFile(p_ExportType, out strWriterFactoryClass, out strWriterDllName, "");
 
                     if (!withoutlook)
                     {
-                        p_WriterFactoryClass = "PAW.dll";
+                        strWriterDllName = "PAW.dll";
                     }
-                    if (m_objMainForm.m_MergeInOutlookProfile && !p_WriterFactoryClass.Equals("PAW.dll") && !string.IsNullOrEmpty(p_OutlookProfileName))
+                    if (m_objMainForm.m_MergeInOutlookProfile && !strWriterDllName.Equals("PAW.dll") && !string.IsNullOrEmpty(p_OutlookProfileName))
                     {
                         m_objWriterParams.OutlooProfileName = p_OutlookProfileName;
                     }
-                    strWriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_WriterFactoryClass;
+                    strWriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + strWriterDllName;
                     if (m_objMainForm.m_newpstcreate)
                     {
-                        strPAth = p_DestPath + @"\MergedPSTFile.pst";
+                        strPath = p_DestPath + @"\MergedPSTFile.pst";
                         
 
                     }
                     else
                     {
-                        strPAth = p_DestPath;
+                        strPath = p_DestPath;
                     }
 
-                    m_objWriterParams.p_strPath = strPAth;
+                    m_objWriterParams.p_strPath = strPath;
 
-                    if (File.Exists(strPAth))
+                    if (File.Exists(strPath))
                     {
                         m_objWriterParams.objMode = CDT.Writer.SysWriterCommon.Mode.APPEND;
                     }
@@ -159,9 +159,9 @@ namespace RalvoVik.Model
 
                     m_objWriterParams.SizeLimit = MessageClass.MaxPSTSize;
 
-                    p_objParams[0] = m_objWriterParams;
+                    objParams[0] = m_objWriterParams;
 
-                    m_IsWrtResult = this.GetWriterObj(p_ExportType, p_strWriterType, strWriterDllPath, objWriterMgr, p_objParams);
+                    m_IsWrtResult = this.GetWriterObj(p_ExportType, strWriterFactoryClass, strWriterDllPath, objWriterMgr, objParams);
 
                 }
 
@@ -183,12 +183,12 @@ namespace RalvoVik.Model
         {
             string strMethodName = "GetWriter";
             m_objExportAs = p_ExportType;
-            string p_WriterFactoryClass = null;
-            string p_strWriterType = null;
-            string strPAth = null;
+            string strWriterDllName = null;
+            string strWriterFactoryClass = null;
+            string strPath = null;
             m_NamingConvention = p_NamingConvention;
             m_ConventionIndex = p_ConventionIndex;
-            object[] p_objParams = new object[1];
+            object[] objParams = new object[1];
             if (m_strTempDest == null)
             {
                 m_strTempDest = p_DestPath;
@@ -204,13 +204,13 @@ namespace RalvoVik.Model
             try
             {
                 m_objWriterParams = new CDT.Writer.SysWriterCommon.CreateWriterParams();
-                GetClassNameFromWriterXMLFile(p_ExportType, out p_strWriterType, out p_WriterFactoryClass, "");
+                GetClassNameFromWriterXMLFile(p_ExportType, out strWriterFactoryClass, out strWriterDllName, "");
 
-                string p_WriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_WriterFactoryClass;
+                string strWriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + strWriterDllName;
 
-                strPAth = p_DestPath;
-                m_objWriterParams.p_strPath = strPAth;
-                if (File.Exists(strPAth))
+                strPath = p_DestPath;
+                m_objWriterParams.p_strPath = strPath;
+                if (File.Exists(strPath))
                 {
                     m_objWriterParams.objMode = CDT.Writer.SysWriterCommon.Mode.APPEND;
                 }
@@ -221,9 +221,9 @@ namespace RalvoVik.Model
 
                 m_objWriterParams.SizeLimit = MessageClass.MaxPSTSize;
 
-                p_objParams[0] = m_objWriterParams;
+                objParams[0] = m_objWriterParams;
 
-                m_IsWrtResult = this.GetWriterObj(p_ExportType, p_strWriterType, p_WriterDllPath, objWriterMgr, p_objParams);
+                m_IsWrtResult = this.GetWriterObj(p_ExportType, strWriterFactoryClass, strWriterDllPath, objWriterMgr, objParams);
 
                 if (m_IsWrtResult == true)
                 {
@@ -246,7 +246,7 @@ namespace RalvoVik.Model
             , CDT.WriterManager.WriterManager p_WriterManagerObj
             , object[] p_objParams)
         {
-            bool m_bIsWrtObj = false;
+            bool bIsWrtObj = false;
             try
             {
                 m_IWriterObj = (IWriter)p_WriterManagerObj.GetWriter(p_WriterDllPath, p_WriterFactoryClass, p_objParams);
@@ -260,14 +260,14 @@ namespace RalvoVik.Model
                     m_IWriterObj.OnExportSuccess -= new ExportSuccess(m_IWriterObj_OnExportSuccess);
                     m_IWriterObj.OnExportSuccess += new ExportSuccess(m_IWriterObj_OnExportSuccess);
                     m_IWriterObj.onExportFileNameChanged += new ExportFileNameChanged(m_IWriterObj_OnFileNameChanged);
-                    m_bIsWrtObj = true;
+                    bIsWrtObj = true;
                 }
             }
             catch (Exception e)
             {
                 m_objLogFile.Error(CLASS_NAME + "->GetWriterObj()", e);
             }
-            return m_bIsWrtObj;
+            return bIsWrtObj;
         }
 
         void m_IWriterObj_OnFileNameChanged(ExportFileInfo p_objEptFileInfo)
@@ -3437,40 +3437,40 @@ namespace RalvoVik.Model
                 if (string.IsNullOrEmpty(deservedXML))
                     return;
 
-                XmlDocument m_XmlDocument = new XmlDocument();
+                XmlDocument xmlDocument = new XmlDocument();
 
-                m_XmlDocument.LoadXml(deservedXML);
+                xmlDocument.LoadXml(deservedXML);
 
                 //Get Settings File List   
-                XmlNodeList m_TagList = m_XmlDocument.GetElementsByTagName(MessageClass.WriterXMLTagName);
+                XmlNodeList tagList = xmlDocument.GetElementsByTagName(MessageClass.WriterXMLTagName);
 
-                foreach (XmlNode m_ObjNode in m_TagList)
+                foreach (XmlNode objNode in tagList)
                 {
-                    if (null != m_ObjNode && m_ObjNode.Name.ToLower() == MessageClass.WriterXMLTagName.ToLower()
+                    if (null != objNode && objNode.Name.ToLower() == MessageClass.WriterXMLTagName.ToLower()
 
-                        && m_ObjNode.Attributes[RdrWriXMlAttributes.Name] != null && m_ObjNode.Attributes[RdrWriXMlAttributes.Dll] != null
-                        && m_ObjNode.Attributes[RdrWriXMlAttributes.ClassName] != null)
+                        && objNode.Attributes[RdrWriXMlAttributes.Name] != null && objNode.Attributes[RdrWriXMlAttributes.Dll] != null
+                        && objNode.Attributes[RdrWriXMlAttributes.ClassName] != null)
                     {
                         if (string.Empty == p_Version)
                         {
-                            if (m_ObjNode.Attributes[RdrWriXMlAttributes.Name].Value.ToLower() != p_WriterName.ToLower())
+                            if (objNode.Attributes[RdrWriXMlAttributes.Name].Value.ToLower() != p_WriterName.ToLower())
                             {
                                 continue;
                             }
                             else
                             {
-                                p_FactoryClassName = m_ObjNode.Attributes[RdrWriXMlAttributes.ClassName].Value;
-                                p_DllName = m_ObjNode.Attributes[RdrWriXMlAttributes.Dll].Value;
+                                p_FactoryClassName = objNode.Attributes[RdrWriXMlAttributes.ClassName].Value;
+                                p_DllName = objNode.Attributes[RdrWriXMlAttributes.Dll].Value;
                                 break;
                             }
                         }
                         else
                         {
-                            if (m_ObjNode.Attributes[RdrWriXMlAttributes.Name].Value.ToLower() == p_WriterName.ToLower()
-                                && m_ObjNode.Attributes[RdrWriXMlAttributes.Version].Value.ToLower() == p_Version.ToLower())
+                            if (objNode.Attributes[RdrWriXMlAttributes.Name].Value.ToLower() == p_WriterName.ToLower()
+                                && objNode.Attributes[RdrWriXMlAttributes.Version].Value.ToLower() == p_Version.ToLower())
                             {
-                                p_FactoryClassName = m_ObjNode.Attributes[RdrWriXMlAttributes.ClassName].Value;
-                                p_DllName = m_ObjNode.Attributes[RdrWriXMlAttributes.Dll].Value;
+                                p_FactoryClassName = objNode.Attributes[RdrWriXMlAttributes.ClassName].Value;
+                                p_DllName = objNode.Attributes[RdrWriXMlAttributes.Dll].Value;
                                 p_DllName = m_XMLPath;
                                 break;
                             }
@@ -3546,18 +3546,18 @@ namespace RalvoVik.Model
                 {
                     if (System.IO.File.Exists(m_strDestPstPath))
                     {
-                        string m_filename = m_strDestPstPath;
-                        string NameWithoutExt = string.Empty;
+                        string newFilePath = m_strDestPstPath;
+                        string newFileName = string.Empty;
                         int j = 1;
-                        while (File.Exists(m_filename))
+                        while (File.Exists(newFilePath))
                         {
-                            NameWithoutExt = Path.GetFileNameWithoutExtension(m_strDestPstPath);
-                            NameWithoutExt = NameWithoutExt + "(" + (j++) + ").pst";
-                            m_filename = Path.GetDirectoryName(m_strDestPstPath);
-                            m_filename = m_filename + Path.DirectorySeparatorChar + NameWithoutExt;
+                            newFileName = Path.GetFileNameWithoutExtension(m_strDestPstPath);
+                            newFileName = newFileName + "(" + (j++) + ").pst";
+                            newFilePath = Path.GetDirectoryName(m_strDestPstPath);
+                            newFilePath = newFilePath + Path.DirectorySeparatorChar + newFileName;
                         }
-                        m_strDestPstPath = m_filename;
-                        m_strDestPstName = NameWithoutExt;
+                        m_strDestPstPath = newFilePath;
+                        m_strDestPstName = newFileName;
                     }
                 }
                 catch (Exception)
@@ -3651,7 +3651,7 @@ namespace RalvoVik.Model
         #region get  Email IDs Sorted
         private string GetEmailIDsSorted(string p_EmailIds)
         {
-            string _blnResult = "";
+            string _strResult = "";
             try
             {
                 // check whether semi-colon exists in the email ids
@@ -3661,9 +3661,9 @@ namespace RalvoVik.Model
                     Array.Sort(emailKey);
                     foreach (string email in emailKey)
                     {
-                        _blnResult = _blnResult + email + ";";
+                        _strResult = _strResult + email + ";";
                     }
-                    _blnResult = _blnResult.TrimEnd(';');
+                    _strResult = _strResult.TrimEnd(';');
                 }
                 else
                 {
@@ -3673,7 +3673,7 @@ namespace RalvoVik.Model
             catch (Exception)
             {
             }
-            return _blnResult;
+            return _strResult;
         }
         #endregion
 
@@ -3934,11 +3934,11 @@ namespace RalvoVik.Model
             try
             {
                 Int64 _MaxpstSize = 0;
-                string m_strMaxPSTSize = ConfigurationManager.AppSettings["MaxPstSize"];
+                string strMaxPSTSize = ConfigurationManager.AppSettings["MaxPstSize"];
 
                 if (!MessageClass.SetMaxPSTFileSize)
                 {
-                    _MaxpstSize = Convert.ToInt16(m_strMaxPSTSize);
+                    _MaxpstSize = Convert.ToInt16(strMaxPSTSize);
                     MessageClass.Max_sizeSupportedByOutlook = _MaxpstSize;
                     MessageClass.MaxPSTSize = _MaxpstSize * 1024L * 1024L * 1024L;
 
@@ -4017,11 +4017,11 @@ namespace RalvoVik.Model
                 {
                     string version = registryKey.GetValue("", "Outlook.Application.9").ToString();
                     registryKey.Close();
-                    int intVersion = version.LastIndexOf(".");
-                    if (intVersion >= 0)
+                    int iDotIndex = version.LastIndexOf(".");
+                    if (iDotIndex >= 0)
                     {
 
-                        version = version.Remove(0, intVersion + 1);
+                        version = version.Remove(0, iDotIndex + 1);
                         if (version.Equals("9"))
                         {
                             m_objLogFile.Error(" RedemptionClass -GetOutlookVersion===========Outlook Version => :: " + version);
