@@ -79,7 +79,7 @@ namespace RalvoVik.Model
 
         public string m_objExportAs;
         private string m_NamingConv;
-        private string m_NamingConv1;
+        private string m_NamingConvSender;
         private string m_FinalFolderPath;
         private string m_TempFolderPath = null;
         public string m_MailBoxName;
@@ -457,13 +457,13 @@ namespace RalvoVik.Model
                 CDT.SysMessagingItems.Mailbox srcMailbox = (CDT.SysMessagingItems.Mailbox)p_MailBoxInfo;
                 m_MailBoxName = srcMailbox.m_strMailboxName;
 
-                string m_pstfileName = Path.GetFileNameWithoutExtension(p_SrcPath);
+                string srcFileName = Path.GetFileNameWithoutExtension(p_SrcPath);
 
                 m_iMailCount = 0;
                 try
                 {
                     m_MailBoxName = srcMailbox.m_strMailboxName;
-                    m_FinalPath = p_DestPath + "\\" + m_pstfileName;
+                    m_FinalPath = p_DestPath + "\\" + srcFileName;
                 }
                 catch (Exception E)
                 {
@@ -477,22 +477,22 @@ namespace RalvoVik.Model
                     int Count = 1;
 
                     string pstfileName = Path.GetFileNameWithoutExtension(p_SrcPath);
-                    string m_finalFolderPath = m_FinalPath + "\\" + pstfileName;
+                    string finalFolderPath = m_FinalPath + "\\" + pstfileName;
 
-                    if (Directory.Exists(m_finalFolderPath))
+                    if (Directory.Exists(finalFolderPath))
                     {
-                        while (Directory.Exists(m_finalFolderPath))
+                        while (Directory.Exists(finalFolderPath))
                         {
                             pstfileName = Path.GetFileNameWithoutExtension(m_MailBoxName);
                             
-                            m_finalFolderPath = m_FinalPath + "\\" + pstfileName + "(" + Count + ")";
+                            finalFolderPath = m_FinalPath + "\\" + pstfileName + "(" + Count + ")";
                             
                             Count += 1;
                             
                         }
                     }
-                    m_strFinalPath = m_finalFolderPath;
-                    m_NewMailBoxName = System.IO.Path.GetFileName(m_finalFolderPath);
+                    m_strFinalPath = finalFolderPath;
+                    m_NewMailBoxName = System.IO.Path.GetFileName(finalFolderPath);
                 }
 
                 m_MailCnt = 0;
@@ -567,9 +567,9 @@ namespace RalvoVik.Model
                         string expressMailPath = @"Top of Outlook data file";
                         if (srcFolder.m_folderPath.Contains(outlookPath))
                         {
-                            int a = outlookPath.Length;
-                            int ab = srcFolder.m_folderPath.IndexOf(outlookPath) + a;
-                            srcFolder.m_folderPath = srcFolder.m_folderPath.Substring(ab);
+                            int prefixLength = outlookPath.Length;
+                            int pathStart = srcFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                            srcFolder.m_folderPath = srcFolder.m_folderPath.Substring(pathStart);
                             if (srcFolder.m_folderPath.Equals("\\"))
                             {
                                 return;
@@ -577,9 +577,9 @@ namespace RalvoVik.Model
                         }
                         else if (srcFolder.m_folderPath.Contains(expressMailPath))
                         {
-                            int a = expressMailPath.Length;
-                            int ab = srcFolder.m_folderPath.IndexOf(expressMailPath) + a;
-                            srcFolder.m_folderPath = srcFolder.m_folderPath.Substring(ab);
+                            int prefixLength = expressMailPath.Length;
+                            int pathStart = srcFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                            srcFolder.m_folderPath = srcFolder.m_folderPath.Substring(pathStart);
                             if (srcFolder.m_folderPath.Equals("\\"))
                             {
                                 return;
@@ -629,14 +629,14 @@ namespace RalvoVik.Model
         public void ConvertOstToPst(object p_MailFound)
         {
             CDT.SysMessagingItems.Mail objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             try
             {
                 string folderIdLocal = objEmailItem.FolderPath.Trim('\\');
                 folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                 if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                 }
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
@@ -646,17 +646,17 @@ namespace RalvoVik.Model
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
-                    if (objFolder1.m_folderPath.Contains(outlookPath))
+                    if (objFolder.m_folderPath.Contains(outlookPath))
                     {
-                        int a = outlookPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = outlookPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                    else if (objFolder.m_folderPath.Contains(expressMailPath))
                     {
-                        int a = expressMailPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = expressMailPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
 
                     if (m_objMainForm.m_removeDuplicateFlag)
@@ -666,7 +666,7 @@ namespace RalvoVik.Model
                             if (removeDuplicateMailItemsCheck(objEmailItem))
                             {
                                 if (null != m_IWriterObj)
-                                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                             }
                             else
                             {
@@ -678,13 +678,13 @@ namespace RalvoVik.Model
                         else
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);
                         }
                     }
                     else
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
                 }
                 else if (m_bJoin)
@@ -694,7 +694,7 @@ namespace RalvoVik.Model
                         if (removeDuplicateMailItemsCheck(objEmailItem))
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);
                         }
                         else
                         {
@@ -706,7 +706,7 @@ namespace RalvoVik.Model
                     else
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
                 }
             }
@@ -979,12 +979,12 @@ namespace RalvoVik.Model
             string strMethodName = "ConvertOstToPDF";
             try
             {
-                string m_DestinationPath = null;
+                string strDestinationPath = null;
                 string strCreatedFilePath = null;
                 string strDestinationFile = null;
                 CDT.SysMessagingItems.Mail objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
                 m_TempFolderPath = objEmailItem.m_strFolderPath;
-                CDT.SysMessagingItems.Folder objFolder1 = null;
+                CDT.SysMessagingItems.Folder objFolder = null;
 
                 int f_NumberOfString = 1;
                 if (m_FinalFolderPath == null)
@@ -999,25 +999,25 @@ namespace RalvoVik.Model
 
                 SelectNamingConvention(objEmailItem, "Mail");
                 m_NamingConv = RemoveInvalidCharsFromFileName(m_NamingConv);
-                m_DestinationPath = objEmailItem.FolderPath;
-                m_DestinationPath = m_DestinationPath.TrimStart('\\');
+                strDestinationPath = objEmailItem.FolderPath;
+                strDestinationPath = strDestinationPath.TrimStart('\\');
                 int len = m_MailBoxName.Length;
-                m_DestinationPath = m_DestinationPath.Substring(len);
-                m_DestinationPath = m_strFinalPath + m_DestinationPath;
+                strDestinationPath = strDestinationPath.Substring(len);
+                strDestinationPath = m_strFinalPath + strDestinationPath;
                 m_iMailCount++;
 
                 string folderIdLocal = objEmailItem.m_objMail_ID.m_objFolderID.m_strFolderID;
                 if (m_objBatchOSTManager.m_FolderInfo.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderInfo[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderInfo[folderIdLocal];
                 }
 
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
-                strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + ".pdf";
+                strCreatedFilePath = strDestinationPath + "\\" + m_NamingConv + ".pdf";
 
                 while (File.Exists(strCreatedFilePath))
                 {
-                    strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + "(" + f_NumberOfString + ")" + ".pdf";
+                    strCreatedFilePath = strDestinationPath + "\\" + m_NamingConv + "(" + f_NumberOfString + ")" + ".pdf";
                     f_NumberOfString = f_NumberOfString + 1;
                     m_iCount = m_iCount + 1;
                 }
@@ -1025,10 +1025,10 @@ namespace RalvoVik.Model
                 strDestinationFile = Path.GetFileNameWithoutExtension(strCreatedFilePath);
                 if (m_ConventionIndex == 7)
                 {
-                    strDestinationFile = CheckIfFilePathIsLong(m_DestinationPath, m_FinalPath, strDestinationFile);
+                    strDestinationFile = CheckIfFilePathIsLong(strDestinationPath, m_FinalPath, strDestinationFile);
                 }
                 objCreateParam.DestinationFileNameWithoutExtension = strDestinationFile;
-                objCreateParam.DestinationFolderPath = m_DestinationPath;
+                objCreateParam.DestinationFolderPath = strDestinationPath;
                 objCreateParam.objGenericMsgItem = objEmailItem;
                 objCreateParam.ShortFolderPath = m_FinalPath;
                 string strTempPath = objEmailItem.m_strEMLFilePath;
@@ -1054,12 +1054,12 @@ namespace RalvoVik.Model
                 objCreateParam.ShowRfcHeaders = true;
                 objCreateParam.HtmlContent = objEmailItem.Body;
                 objCreateParam.DestinationFileNameWithoutExtension = strDestinationFile;
-                objCreateParam.DestinationFolderPath = m_DestinationPath;
+                objCreateParam.DestinationFolderPath = strDestinationPath;
                 objCreateParam.objGenericMsgItem = objEmailItem;
                 objCreateParam.ShortFolderPath = m_FinalPath;
                 objCreateParam.ExportMode = Export_Mode.Express;
                 if (m_IWriterObj!=null)
-                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                m_IWriterObj.AddItem(objFolder, objCreateParam);
                 ProcessTempPath(strTempPath);
             }
             catch (Exception e)
@@ -1073,7 +1073,7 @@ namespace RalvoVik.Model
             string strMethodName = "ConvertOstToEml";
             try
             {
-                string m_DestinationPath = null;
+                string strDestinationPath = null;
                 string strCreatedFilePath = null;
                 string strDestinationFile = null;
                 CDT.SysMessagingItems.Mail objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
@@ -1093,22 +1093,22 @@ namespace RalvoVik.Model
 
                 SelectNamingConvention(objEmailItem, "Mail");
                 m_NamingConv = RemoveInvalidCharsFromFileName(m_NamingConv);
-                m_DestinationPath = objEmailItem.FolderPath;
-                m_DestinationPath = m_DestinationPath.TrimStart('\\');
+                strDestinationPath = objEmailItem.FolderPath;
+                strDestinationPath = strDestinationPath.TrimStart('\\');
                 int len = m_MailBoxName.Length;
-                m_DestinationPath = m_DestinationPath.Substring(len);
+                strDestinationPath = strDestinationPath.Substring(len);
 
-                m_DestinationPath = m_strFinalPath + m_DestinationPath;
+                strDestinationPath = m_strFinalPath + strDestinationPath;
                 m_iMailCount++;
 
-                strDestinationFile = CheckIfFilePathIsLongEML(m_DestinationPath, m_FinalPath, m_NamingConv);
+                strDestinationFile = CheckIfFilePathIsLongEML(strDestinationPath, m_FinalPath, m_NamingConv);
                 if (!m_PathChanged)
                 {
                     try
                     {
-                        if (!Directory.Exists(m_DestinationPath))
+                        if (!Directory.Exists(strDestinationPath))
                         {
-                            Directory.CreateDirectory(m_DestinationPath);
+                            Directory.CreateDirectory(strDestinationPath);
                         }
                     }
                     catch (Exception exa)
@@ -1129,7 +1129,7 @@ namespace RalvoVik.Model
                             }
                         }
                     }
-                    strCreatedFilePath = m_DestinationPath.TrimEnd('\\') + @"\" + m_NamingConv.TrimEnd(' ') + ".EML";
+                    strCreatedFilePath = strDestinationPath.TrimEnd('\\') + @"\" + m_NamingConv.TrimEnd(' ') + ".EML";
                     while (File.Exists(strCreatedFilePath))
                     {
                         strCreatedFilePath = Path.GetDirectoryName(strCreatedFilePath) + @"\" + m_NamingConv + @"(" + f_NumberOfString + ")" + ".EML";
@@ -1139,7 +1139,7 @@ namespace RalvoVik.Model
                     {
                         new MailManipulator().convertEmailItemToEml(ref objEmailItem, strEmlFilePath, strEmlFilePath);
                     }
-                    strDestinationFile = GetValidPath(m_DestinationPath, strCreatedFilePath, m_FinalPath);
+                    strDestinationFile = GetValidPath(strDestinationPath, strCreatedFilePath, m_FinalPath);
                 }
                 else
                 {
@@ -1211,7 +1211,7 @@ namespace RalvoVik.Model
             return Count.ToString();
         }
 
-        public string CheckIfFilePathIsLong(string p_FilePath, string p_ShortFolderPath, string f_FileNameFrmNmCn)
+        public string CheckIfFilePathIsLong(string p_FilePath, string p_ShortFolderPath, string f_FileName)
         {
             string strMethodName = "CheckIfFilePathIsLong";
             try
@@ -1232,24 +1232,24 @@ namespace RalvoVik.Model
                         Directory.CreateDirectory(p_FilePath);
                     }
 
-                    if((p_FilePath.Length+f_FileNameFrmNmCn.Length+4)>250)
+                    if((p_FilePath.Length+f_FileName.Length+4)>250)
                     {
-                        int length = p_FilePath.Length + f_FileNameFrmNmCn.Length+4 - 250;
-                        f_FileNameFrmNmCn = f_FileNameFrmNmCn.Substring(0, f_FileNameFrmNmCn.Length - length - 4);
+                        int length = p_FilePath.Length + f_FileName.Length+4 - 250;
+                        f_FileName = f_FileName.Substring(0, f_FileName.Length - length - 4);
                     }
-                    f_FileNameFrmNmCn = GetLastCounterFromDestination(p_FilePath);
+                    f_FileName = GetLastCounterFromDestination(p_FilePath);
                 }
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error(CLASS_NAME + " ->" + strMethodName, ex);
             }
-            return f_FileNameFrmNmCn;
+            return f_FileName;
         }
 
         
 
-        public string CheckIfFilePathIsLongEML(string p_FilePath, string p_ShortFolderPath, string f_FileNameFrmNmCn)
+        public string CheckIfFilePathIsLongEML(string p_FilePath, string p_ShortFolderPath, string f_FileName)
         {
             string strMethodName = "CheckIfFilePathIsLongEML";
             try
@@ -1271,12 +1271,12 @@ namespace RalvoVik.Model
                     {
                         Directory.CreateDirectory(p_FilePath);
                     }
-                    if ((p_FilePath.Length + f_FileNameFrmNmCn.Length + 4) > 250)
+                    if ((p_FilePath.Length + f_FileName.Length + 4) > 250)
                     {
-                        int length = p_FilePath.Length + f_FileNameFrmNmCn.Length + 4 - 250;
-                        f_FileNameFrmNmCn = f_FileNameFrmNmCn.Substring(0, f_FileNameFrmNmCn.Length - length - 4);
+                        int length = p_FilePath.Length + f_FileName.Length + 4 - 250;
+                        f_FileName = f_FileName.Substring(0, f_FileName.Length - length - 4);
                     }
-                    p_FilePath = p_FilePath + @"\" + f_FileNameFrmNmCn + ".eml";
+                    p_FilePath = p_FilePath + @"\" + f_FileName + ".eml";
                 }
             }
             catch (Exception ex)
@@ -1296,11 +1296,11 @@ namespace RalvoVik.Model
             string strMethodName = "ConvertOstToEml";
             try
             {
-                string m_DestinationPath = null;
+                string strDestinationPath = null;
                 string strCreatedFilePath = null;
                 CDT.SysMessagingItems.Mail objEmailItem = (CDT.SysMessagingItems.Mail)p_MailFound;
                 m_TempFolderPath = objEmailItem.FolderPath;
-                CDT.SysMessagingItems.Folder objFolder1 = null;
+                CDT.SysMessagingItems.Folder objFolder = null;
 
                 int f_NumberOfString = 1;
                 if (m_FinalFolderPath == null)
@@ -1315,38 +1315,38 @@ namespace RalvoVik.Model
 
                 SelectNamingConvention(objEmailItem, "Mail");
                 m_NamingConv = RemoveInvalidCharsFromFileName(m_NamingConv);
-                m_DestinationPath = objEmailItem.FolderPath;
-                m_DestinationPath = m_DestinationPath.TrimStart('\\');
+                strDestinationPath = objEmailItem.FolderPath;
+                strDestinationPath = strDestinationPath.TrimStart('\\');
                 int len = m_MailBoxName.Length;
-                m_DestinationPath = m_DestinationPath.Substring(len);
-                m_DestinationPath = m_strFinalPath + m_DestinationPath;
+                strDestinationPath = strDestinationPath.Substring(len);
+                strDestinationPath = m_strFinalPath + strDestinationPath;
                 m_iMailCount++;
 
                 if (m_ConventionIndex == 7)
                 {
-                    m_NamingConv = CheckIfFilePathIsLong(m_DestinationPath, m_FinalPath, m_NamingConv);
+                    m_NamingConv = CheckIfFilePathIsLong(strDestinationPath, m_FinalPath, m_NamingConv);
                 }
 
                 string folderIdLocal = objEmailItem.m_objMail_ID.m_objFolderID.m_strFolderID;
                 if (m_objBatchOSTManager.m_FolderInfo.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderInfo[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderInfo[folderIdLocal];
                 }
 
 
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
 
-                strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + ".msg";
+                strCreatedFilePath = strDestinationPath + "\\" + m_NamingConv + ".msg";
 
                 while (File.Exists(strCreatedFilePath))
                 {
 
-                    strCreatedFilePath = m_DestinationPath + "\\" + m_NamingConv + "(" + f_NumberOfString + ")" + ".msg";
+                    strCreatedFilePath = strDestinationPath + "\\" + m_NamingConv + "(" + f_NumberOfString + ")" + ".msg";
                     f_NumberOfString = f_NumberOfString + 1;
                 }
 
                 objCreateParam.DestinationFileNameWithoutExtension = Path.GetFileNameWithoutExtension(strCreatedFilePath);
-                objCreateParam.DestinationFolderPath = m_DestinationPath;
+                objCreateParam.DestinationFolderPath = strDestinationPath;
                 objCreateParam.objGenericMsgItem = objEmailItem;
                 objCreateParam.ShortFolderPath = m_FinalPath;
 
@@ -1355,7 +1355,7 @@ namespace RalvoVik.Model
 
                 if (m_IWriterObj != null)
                 {
-                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                 }
 
                 ProcessTempPath(strTempPath);
@@ -1374,7 +1374,7 @@ namespace RalvoVik.Model
         public void EveCalFound(object p_AppointmentItem)
         {
             string MethodName = "EveCalFound";
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             CDT.SysMessagingItems.AppointmentItem objCalItem = (CDT.SysMessagingItems.AppointmentItem)p_AppointmentItem;
             try
             {
@@ -1383,7 +1383,7 @@ namespace RalvoVik.Model
                 folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                 if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                 }
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\CDTPL\PSTMerge\";
@@ -1392,17 +1392,17 @@ namespace RalvoVik.Model
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
-                    if (objFolder1.m_folderPath.Contains(outlookPath))
+                    if (objFolder.m_folderPath.Contains(outlookPath))
                     {
-                        int a = outlookPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = outlookPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                    else if (objFolder.m_folderPath.Contains(expressMailPath))
                     {
-                        int a = expressMailPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = expressMailPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
                     if (m_objMainForm.m_removeDuplicateFlag)
                     {
@@ -1411,7 +1411,7 @@ namespace RalvoVik.Model
                             if (removeDuplicateAppointmentItemsCheck(objCalItem))
                             {
                                 if (null != m_IWriterObj)
-                                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                             }
                             else
                             {
@@ -1424,20 +1424,20 @@ namespace RalvoVik.Model
                         else
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);  
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);  
                         }
                     }
                     else
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
 
                 }
                 else if (m_bJoin)
                 {
                     if (null != m_IWriterObj)
-                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                        m_IWriterObj.AddItem(objFolder, objCreateParam);
                 }
             }
             catch (Exception e)
@@ -1634,7 +1634,7 @@ namespace RalvoVik.Model
             string MethodName = "EveContFound";
 
 
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             CDT.SysMessagingItems.ContactItem objConItem = (CDT.SysMessagingItems.ContactItem)p_ContactItem;
             try
             {
@@ -1643,7 +1643,7 @@ namespace RalvoVik.Model
                 folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                 if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                 }
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
@@ -1652,20 +1652,20 @@ namespace RalvoVik.Model
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
-                    if (objFolder1.m_folderPath.Contains(outlookPath))
+                    if (objFolder.m_folderPath.Contains(outlookPath))
                     {
-                        int a = outlookPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = outlookPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                    else if (objFolder.m_folderPath.Contains(expressMailPath))
                     {
-                        int a = expressMailPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = expressMailPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
                     // Merge contacts leaves out (and lists in Duplicate.csv) the contacts mergeContactItems finds again.
-                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeContactItems(objConItem, objFolder1))
+                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeContactItems(objConItem, objFolder))
                         return;
                     if (m_objMainForm.m_removeDuplicateFlag)
                     {
@@ -1674,7 +1674,7 @@ namespace RalvoVik.Model
                             if (removeDuplicateContactItemsCheck(objConItem))
                             {
                                 if (null != m_IWriterObj)
-                                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                             }
                             else
                             {
@@ -1686,13 +1686,13 @@ namespace RalvoVik.Model
                         else
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);
                         }
                     }
                     else
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
 
 
@@ -1700,7 +1700,7 @@ namespace RalvoVik.Model
                 else if (m_bJoin)
                 {
                     if (null != m_IWriterObj)
-                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                        m_IWriterObj.AddItem(objFolder, objCreateParam);
                 }
             }
             catch (Exception e)
@@ -1844,7 +1844,7 @@ namespace RalvoVik.Model
         public void EveNoteFound(object p_NoteItem)
         {
             string MethodName = "EveNoteFound";
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             CDT.SysMessagingItems.NoteItem objNotesItem = (CDT.SysMessagingItems.NoteItem)p_NoteItem;
             try
             {
@@ -1853,7 +1853,7 @@ namespace RalvoVik.Model
                 folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                 if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                 }
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
@@ -1862,17 +1862,17 @@ namespace RalvoVik.Model
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
-                    if (objFolder1.m_folderPath.Contains(outlookPath))
+                    if (objFolder.m_folderPath.Contains(outlookPath))
                     {
-                        int a = outlookPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = outlookPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                    else if (objFolder.m_folderPath.Contains(expressMailPath))
                     {
-                        int a = expressMailPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = expressMailPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
                     if (m_objMainForm.m_removeDuplicateFlag)
                     {
@@ -1881,7 +1881,7 @@ namespace RalvoVik.Model
                             if (removeDuplicateNotesItemsCheck(objNotesItem))
                             {
                                 if (null != m_IWriterObj)
-                                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                             }
                             else
                             {
@@ -1893,13 +1893,13 @@ namespace RalvoVik.Model
                         else
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);
                         }
                     }
                     else
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
 
 
@@ -1907,7 +1907,7 @@ namespace RalvoVik.Model
                 else if (m_bJoin)
                 {
                     if (null != m_IWriterObj)
-                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                        m_IWriterObj.AddItem(objFolder, objCreateParam);
                 }
             }
             catch (Exception e)
@@ -1996,7 +1996,7 @@ namespace RalvoVik.Model
         public void EveJrnlFound(object p_JrnlItem)
         {
             string MethodName = "EveJrnlFound";
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             CDT.SysMessagingItems.JournalItem objJrnlItem = (CDT.SysMessagingItems.JournalItem)p_JrnlItem;
             try
             {
@@ -2005,7 +2005,7 @@ namespace RalvoVik.Model
                 folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                 if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                 }
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
@@ -2014,17 +2014,17 @@ namespace RalvoVik.Model
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
-                    if (objFolder1.m_folderPath.Contains(outlookPath))
+                    if (objFolder.m_folderPath.Contains(outlookPath))
                     {
-                        int a = outlookPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = outlookPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                    else if (objFolder.m_folderPath.Contains(expressMailPath))
                     {
-                        int a = expressMailPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = expressMailPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
                     if (m_objMainForm.m_removeDuplicateFlag)
                     {
@@ -2033,7 +2033,7 @@ namespace RalvoVik.Model
                             if (removeDuplicateJournalsItemsCheck(objJrnlItem))
                             {
                                 if (null != m_IWriterObj)
-                                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                             }
                             else
                             {
@@ -2045,13 +2045,13 @@ namespace RalvoVik.Model
                         else
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);
                         }
                     }
                     else
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
 
 
@@ -2059,7 +2059,7 @@ namespace RalvoVik.Model
                 else if (m_bJoin)
                 {
                     if (null != m_IWriterObj)
-                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                        m_IWriterObj.AddItem(objFolder, objCreateParam);
                 }
             }
             catch (Exception e)
@@ -2203,7 +2203,7 @@ namespace RalvoVik.Model
         public void EveTaskFound(object p_TaskItem)
         {
             string MethodName = "EveTaskFound";
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             CDT.SysMessagingItems.TaskItem objTaskItem = (CDT.SysMessagingItems.TaskItem)p_TaskItem;
 
             try
@@ -2214,7 +2214,7 @@ namespace RalvoVik.Model
                     folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                     if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                     {
-                        objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                        objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                     }
                     CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                     objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
@@ -2223,17 +2223,17 @@ namespace RalvoVik.Model
                     {
                         string outlookPath = @"Top of Personal Folders";
                         string expressMailPath = @"Top of Outlook data file";
-                        if (objFolder1.m_folderPath.Contains(outlookPath))
+                        if (objFolder.m_folderPath.Contains(outlookPath))
                         {
-                            int a = outlookPath.Length;
-                            int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                            objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                            int prefixLength = outlookPath.Length;
+                            int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                            objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                         }
-                        else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                        else if (objFolder.m_folderPath.Contains(expressMailPath))
                         {
-                            int a = expressMailPath.Length;
-                            int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                            objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                            int prefixLength = expressMailPath.Length;
+                            int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                            objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                         }
                         if (m_objMainForm.m_removeDuplicateFlag)
                         {
@@ -2242,7 +2242,7 @@ namespace RalvoVik.Model
                                 if (removeDuplicateTaskItemsCheck(objTaskItem))
                                 {
                                     if (null != m_IWriterObj)
-                                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                        m_IWriterObj.AddItem(objFolder, objCreateParam);
                                 }
                                 else
                                 {
@@ -2254,13 +2254,13 @@ namespace RalvoVik.Model
                             else
                             {
                                 if (null != m_IWriterObj)
-                                    m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                    m_IWriterObj.AddItem(objFolder, objCreateParam);
                             }
                         }
                         else
                         {
                             if (null != m_IWriterObj)
-                                m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                                m_IWriterObj.AddItem(objFolder, objCreateParam);
                         }
 
 
@@ -2268,7 +2268,7 @@ namespace RalvoVik.Model
                     else if (m_bJoin)
                     {
                         if (null != m_IWriterObj)
-                            m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                            m_IWriterObj.AddItem(objFolder, objCreateParam);
                     }
                 }
             }
@@ -2437,7 +2437,7 @@ namespace RalvoVik.Model
         {
             string MethodName = "EveDistListItemFound";
 
-            CDT.SysMessagingItems.Folder objFolder1 = null;
+            CDT.SysMessagingItems.Folder objFolder = null;
             CDT.SysMessagingItems.DistListItem objDistListItem = (CDT.SysMessagingItems.DistListItem)p_objDistList;
             try
             {
@@ -2446,7 +2446,7 @@ namespace RalvoVik.Model
                 folderIdLocal = folderIdLocal.Replace(@"IPMRoot\", "").Trim();   //Remove IPM Subtree from the name(generally a part of all PST files)
                 if (m_objBatchOSTManager.m_FolderList.ContainsKey(folderIdLocal))
                 {
-                    objFolder1 = m_objBatchOSTManager.m_FolderList[folderIdLocal];
+                    objFolder = m_objBatchOSTManager.m_FolderList[folderIdLocal];
                 }
                 CDT.Writer.CreateParams objCreateParam = new CDT.Writer.CreateParams();
                 objCreateParam.TempStorageFolderPath = MessageClass.TempPath;
@@ -2456,28 +2456,28 @@ namespace RalvoVik.Model
                 {
                     string outlookPath = @"Top of Personal Folders";
                     string expressMailPath = @"Top of Outlook data file";
-                    if (objFolder1.m_folderPath.Contains(outlookPath))
+                    if (objFolder.m_folderPath.Contains(outlookPath))
                     {
-                        int a = outlookPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(outlookPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = outlookPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(outlookPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    else if (objFolder1.m_folderPath.Contains(expressMailPath))
+                    else if (objFolder.m_folderPath.Contains(expressMailPath))
                     {
-                        int a = expressMailPath.Length;
-                        int ab = objFolder1.m_folderPath.IndexOf(expressMailPath) + a;
-                        objFolder1.m_folderPath = objFolder1.m_folderPath.Substring(ab);
+                        int prefixLength = expressMailPath.Length;
+                        int pathStart = objFolder.m_folderPath.IndexOf(expressMailPath) + prefixLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(pathStart);
                     }
-                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeDistributionItems(objDistListItem, objFolder1))
+                    if (m_bMergeContacts && m_bRemoveDuplicates && mergeDistributionItems(objDistListItem, objFolder))
                         return;
                     if (null != m_IWriterObj)
-                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                        m_IWriterObj.AddItem(objFolder, objCreateParam);
 
                 }
                 else if (m_bJoin)
                 {
                     if (null != m_IWriterObj)
-                        m_IWriterObj.AddItem(objFolder1, objCreateParam);
+                        m_IWriterObj.AddItem(objFolder, objCreateParam);
                 }
             }
             catch (Exception e)
@@ -2488,27 +2488,27 @@ namespace RalvoVik.Model
         #endregion
 
         #region Select Name is Convention
-        public void SelectNamingConvention(object p_MailType, string p_NamingConvention)
+        public void SelectNamingConvention(object p_Item, string p_ItemType)
         {
             string MethodName = "SelectNamingConvention";
             try
             {
 
-                switch (p_NamingConvention)
+                switch (p_ItemType)
                 {
                     case "Mail":
-                        if (p_MailType.GetType() == typeof(CDT.SysMessagingItems.Mail) && ((CDT.SysMessagingItems.Mail)p_MailType).Subject != null)
+                        if (p_Item.GetType() == typeof(CDT.SysMessagingItems.Mail) && ((CDT.SysMessagingItems.Mail)p_Item).Subject != null)
                         {
-                            string f_receivedDays = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Day).ToString();
-                            string f_receivedMonth = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Month).ToString();
-                            string f_receivedYear = (((CDT.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Year).ToString();
-                            m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
-                            m_NamingConv1 = ((CDT.SysMessagingItems.Mail)p_MailType).SenderName;
+                            string f_receivedDays = (((CDT.SysMessagingItems.Mail)p_Item).ReceivedDateTime.Day).ToString();
+                            string f_receivedMonth = (((CDT.SysMessagingItems.Mail)p_Item).ReceivedDateTime.Month).ToString();
+                            string f_receivedYear = (((CDT.SysMessagingItems.Mail)p_Item).ReceivedDateTime.Year).ToString();
+                            m_NamingConv = ((CDT.SysMessagingItems.Mail)p_Item).Subject;
+                            m_NamingConvSender = ((CDT.SysMessagingItems.Mail)p_Item).SenderName;
 
                             switch (m_ConventionIndex)
                             {
                                 case 0:
-                                    m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                    m_NamingConv = ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                     if (m_NamingConv == "")
                                     {
                                         m_NamingConv = "NO SUBJECT";
@@ -2521,74 +2521,74 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
+                                        m_NamingConv = ((CDT.SysMessagingItems.Mail)p_Item).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
                                     }
                                     break;
                                 case 2:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                        m_NamingConv = ((CDT.SysMessagingItems.Mail)p_Item).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.Mail)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                         else
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.Mail)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.Mail)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                     }
                                     break;
                                 case 3:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 4:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 5:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).SenderName;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject + "_" + ((CDT.SysMessagingItems.Mail)p_Item).SenderName;
                                         }
                                     }
                                     break;
@@ -2599,7 +2599,7 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_MailType).Subject;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.Mail)p_Item).Subject;
                                     }
                                     break;
                                 case 7:
@@ -2613,19 +2613,19 @@ namespace RalvoVik.Model
                         }
                         break;
                     case "Appointment":
-                        if (p_MailType.GetType() == typeof(CDT.SysMessagingItems.AppointmentItem) && ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject != null)
+                        if (p_Item.GetType() == typeof(CDT.SysMessagingItems.AppointmentItem) && ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject != null)
                         {
 
-                            String f_receivedDays = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Day).ToString();
-                            String f_receivedMonth = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Month).ToString();
-                            String f_receivedYear = (((CDT.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Year).ToString();
-                            m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
-                            m_NamingConv1 = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
+                            String f_receivedDays = (((CDT.SysMessagingItems.AppointmentItem)p_Item).ReceivedTime.Day).ToString();
+                            String f_receivedMonth = (((CDT.SysMessagingItems.AppointmentItem)p_Item).ReceivedTime.Month).ToString();
+                            String f_receivedYear = (((CDT.SysMessagingItems.AppointmentItem)p_Item).ReceivedTime.Year).ToString();
+                            m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
+                            m_NamingConvSender = ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName;
 
                             switch (m_NewConventionIndex)
                             {
                                 case 0:
-                                    m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                    m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                     if (m_NamingConv == "")
                                     {
                                         m_NamingConv = "NO SUBJECT";
@@ -2638,74 +2638,74 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
+                                        m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
                                     }
                                     break;
                                 case 2:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                        m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                         else
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                     }
                                     break;
                                 case 3:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 4:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 5:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).SenderName;
                                         }
                                     }
                                     break;
@@ -2716,7 +2716,7 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_MailType).Subject;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.AppointmentItem)p_Item).Subject;
                                     }
                                     break;
                                 case 7:
@@ -2730,18 +2730,18 @@ namespace RalvoVik.Model
                         }
                         break;
                     case "Journal":
-                        if (p_MailType.GetType() == typeof(CDT.SysMessagingItems.JournalItem) && ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject != null)
+                        if (p_Item.GetType() == typeof(CDT.SysMessagingItems.JournalItem) && ((CDT.SysMessagingItems.JournalItem)p_Item).Subject != null)
                         {
-                            string f_receivedDays = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Day).ToString();
-                            string f_receivedMonth = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Month).ToString();
-                            string f_receivedYear = (((CDT.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Year).ToString();
-                            m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
-                            m_NamingConv1 = ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName;
+                            string f_receivedDays = (((CDT.SysMessagingItems.JournalItem)p_Item).ReceivedTime.Day).ToString();
+                            string f_receivedMonth = (((CDT.SysMessagingItems.JournalItem)p_Item).ReceivedTime.Month).ToString();
+                            string f_receivedYear = (((CDT.SysMessagingItems.JournalItem)p_Item).ReceivedTime.Year).ToString();
+                            m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
+                            m_NamingConvSender = ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName;
 
                             switch (m_NewConventionIndex)
                             {
                                 case 0:
-                                    m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                    m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                     if (m_NamingConv == "")
                                     {
                                         m_NamingConv = "NO SUBJECT";
@@ -2754,74 +2754,74 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
+                                        m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_Item).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
                                     }
                                     break;
                                 case 2:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                        m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                         else
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                     }
                                     break;
                                 case 3:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 4:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 5:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).SenderName;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).SenderName;
                                         }
                                     }
                                     break;
@@ -2832,7 +2832,7 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_MailType).Subject;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.JournalItem)p_Item).Subject;
                                     }
                                     break;
                                 case 7:
@@ -2846,18 +2846,18 @@ namespace RalvoVik.Model
                         }
                         break;
                     case "Task":
-                        if (p_MailType.GetType() == typeof(CDT.SysMessagingItems.TaskItem) && ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject != null)
+                        if (p_Item.GetType() == typeof(CDT.SysMessagingItems.TaskItem) && ((CDT.SysMessagingItems.TaskItem)p_Item).Subject != null)
                         {
-                            String f_receivedDays = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Day).ToString();
-                            String f_receivedMonth = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Month).ToString();
-                            String f_receivedYear = (((CDT.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Year).ToString();
-                            m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
-                            m_NamingConv1 = ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName;
+                            String f_receivedDays = (((CDT.SysMessagingItems.TaskItem)p_Item).ReceivedTime.Day).ToString();
+                            String f_receivedMonth = (((CDT.SysMessagingItems.TaskItem)p_Item).ReceivedTime.Month).ToString();
+                            String f_receivedYear = (((CDT.SysMessagingItems.TaskItem)p_Item).ReceivedTime.Year).ToString();
+                            m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
+                            m_NamingConvSender = ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName;
 
                             switch (m_NewConventionIndex)
                             {
                                 case 0:
-                                    m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                    m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                     if (m_NamingConv == "")
                                     {
                                         m_NamingConv = "NO SUBJECT";
@@ -2870,74 +2870,74 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
+                                        m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_Item).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
                                     }
                                     break;
                                 case 2:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                        m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                         else
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                     }
                                     break;
                                 case 3:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 4:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 5:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).SenderName;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).SenderName;
                                         }
                                     }
                                     break;
@@ -2948,7 +2948,7 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_MailType).Subject;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.TaskItem)p_Item).Subject;
                                     }
                                     break;
                                 case 7:
@@ -2962,18 +2962,18 @@ namespace RalvoVik.Model
                         }
                         break;
                     case "Contact":
-                        if (p_MailType.GetType() == typeof(CDT.SysMessagingItems.ContactItem) && ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject != null)
+                        if (p_Item.GetType() == typeof(CDT.SysMessagingItems.ContactItem) && ((CDT.SysMessagingItems.ContactItem)p_Item).Subject != null)
                         {
-                            String f_receivedDays = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Day).ToString();
-                            String f_receivedMonth = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Month).ToString();
-                            String f_receivedYear = (((CDT.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Year).ToString();
-                            m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
-                            m_NamingConv1 = ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName;
+                            String f_receivedDays = (((CDT.SysMessagingItems.ContactItem)p_Item).ReceivedTime.Day).ToString();
+                            String f_receivedMonth = (((CDT.SysMessagingItems.ContactItem)p_Item).ReceivedTime.Month).ToString();
+                            String f_receivedYear = (((CDT.SysMessagingItems.ContactItem)p_Item).ReceivedTime.Year).ToString();
+                            m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
+                            m_NamingConvSender = ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName;
 
                             switch (m_ConventionIndex)
                             {
                                 case 0:
-                                    m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                    m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                     if (m_NamingConv == "")
                                     {
                                         m_NamingConv = "NO SUBJECT";
@@ -2986,74 +2986,74 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
+                                        m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_Item).Subject + "_" + f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear;
                                     }
                                     break;
                                 case 2:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                        m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                         else
                                         {
-                                            m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
+                                            m_NamingConv = ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject + "_" + f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays;
                                         }
                                     }
                                     break;
                                 case 3:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedDays + "_" + f_receivedMonth + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 4:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                         }
                                     }
                                     break;
                                 case 5:
                                     if (m_NamingConv == "")
                                     {
-                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName;
+                                        m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName;
                                     }
                                     else
                                     {
-                                        if (m_NamingConv1 == "")
+                                        if (m_NamingConvSender == "")
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                         }
                                         else
                                         {
-                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).SenderName;
+                                            m_NamingConv = f_receivedMonth + "_" + f_receivedDays + "_" + f_receivedYear + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).SenderName;
                                         }
                                     }
                                     break;
@@ -3064,7 +3064,7 @@ namespace RalvoVik.Model
                                     }
                                     else
                                     {
-                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_MailType).Subject;
+                                        m_NamingConv = f_receivedYear + "_" + f_receivedMonth + "_" + f_receivedDays + "_" + ((CDT.SysMessagingItems.ContactItem)p_Item).Subject;
                                     }
                                     break;
                                 case 7:
@@ -3205,14 +3205,14 @@ namespace RalvoVik.Model
             string finalFilePath = p_FinalPath;
             try
             {
-                string f_FileNameWithoutExt = Path.GetFileName(finalFilePath);
+                string f_FileName = Path.GetFileName(finalFilePath);
                 string f_FolderPath = p_DestPath;
-                int f_Len = f_FileNameWithoutExt.Length;
+                int f_Len = f_FileName.Length;
                 int f_FinalPathLen = finalFilePath.Length;
                 f_FinalPathLen -= 248;
                 f_Len -= f_FinalPathLen;
-                f_FileNameWithoutExt = f_FileNameWithoutExt.Substring(0, f_Len);
-                finalFilePath = f_FolderPath + @"\" + f_FileNameWithoutExt + @".EML";
+                f_FileName = f_FileName.Substring(0, f_Len);
+                finalFilePath = f_FolderPath + @"\" + f_FileName + @".EML";
             }
             catch (Exception)
             {
