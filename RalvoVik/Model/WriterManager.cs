@@ -810,10 +810,10 @@ namespace RalvoVik.Model
                         duplicatecheckstr = duplicatecheckstr + objGenericItem.Attachments.Count;
                         for (int i = 0; i < objGenericItem.Attachments.Count; i++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[i];
-                            if (!string.IsNullOrEmpty(objAttaQid.FileName))
+                            CDT.SysMessagingItems.Attachment objAttachment = objGenericItem.Attachments[i];
+                            if (!string.IsNullOrEmpty(objAttachment.FileName))
                             {
-                                duplicatecheckstr = duplicatecheckstr + objAttaQid.FileName + "-";
+                                duplicatecheckstr = duplicatecheckstr + objAttachment.FileName + "-";
                             }
                         }                        
                         duplicatecheckstr = duplicatecheckstr.TrimEnd('-');
@@ -869,14 +869,14 @@ namespace RalvoVik.Model
             {
                 return true;
             }
-            string p_ContentDuplicate = duplicatecheckstr;
+            string contentDuplicate = duplicatecheckstr;
             duplicatecheckstr = duplicatecheckstr.Replace("'", "''");
             if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatecheckstr + "'").Length < 1)
             {
                 if (!string.IsNullOrEmpty(duplicatecheckstr))
                 {
                     DataRow Row = m_DupItemsDataTable.NewRow();
-                    Row[0] = p_ContentDuplicate;
+                    Row[0] = contentDuplicate;
                     m_DupItemsDataTable.Rows.Add(Row);
                     _blnResult = true;
                 }
@@ -1452,7 +1452,7 @@ namespace RalvoVik.Model
             string subject = "";
             string startDate = "";
             string endDate = "";
-            string catgories = "";
+            string categories = "";
             string locationStr = "";
             string to = "";
             string cc = "";
@@ -1498,10 +1498,10 @@ namespace RalvoVik.Model
                         duplicatechk = duplicatechk + objGenericItem.Attachments.Count;
                         for (int a = 0; a < objGenericItem.Attachments.Count; a++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[a];
-                            if (!string.IsNullOrEmpty(objAttaQid.FileName))
+                            CDT.SysMessagingItems.Attachment objAttachment = objGenericItem.Attachments[a];
+                            if (!string.IsNullOrEmpty(objAttachment.FileName))
                             {
-                                duplicatechk = duplicatechk + objAttaQid.FileName + "-";
+                                duplicatechk = duplicatechk + objAttachment.FileName + "-";
                             }
                         }
                         duplicatechk = duplicatechk.TrimEnd('-');
@@ -1521,13 +1521,13 @@ namespace RalvoVik.Model
             {
                 if (!string.IsNullOrEmpty(f_objAppointment.Categories))
                 {
-                    catgories = f_objAppointment.Categories.Trim();
-                    duplicatechk = duplicatechk + catgories;
+                    categories = f_objAppointment.Categories.Trim();
+                    duplicatechk = duplicatechk + categories;
                 }
                 else
                 {
-                    catgories = "appocat";
-                    duplicatechk = duplicatechk + catgories;
+                    categories = "appocat";
+                    duplicatechk = duplicatechk + categories;
                     duplicatechk = duplicatechk.Trim();
                 }
             }
@@ -1607,14 +1607,14 @@ namespace RalvoVik.Model
                 return true;
             }
 
-            string p_ContentDuplicate = duplicatechk;
+            string contentDuplicate = duplicatechk;
             duplicatechk = duplicatechk.Replace("'", "''");
             if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
             {
                 if (!string.IsNullOrEmpty(duplicatechk))
                 {
                     DataRow Row = m_DupItemsDataTable.NewRow();
-                    Row[0] = p_ContentDuplicate;
+                    Row[0] = contentDuplicate;
                     m_DupItemsDataTable.Rows.Add(Row);
                     _blnResult = true;
                 }
@@ -1718,7 +1718,7 @@ namespace RalvoVik.Model
             string jobTitle = "";
             string companyName = "";
             string category = "";
-            string birthdayUinYear = "";
+            string birthday = "";
             string duplicatechk = "";
             if (MessageClass.Contact_FullName)
             {
@@ -1810,8 +1810,8 @@ namespace RalvoVik.Model
             
             if (MessageClass.Contact_BirthDay)
             {
-                birthdayUinYear = createDateTime(f_objContactItem.Birthday.Day, f_objContactItem.Birthday.Month, f_objContactItem.Birthday.Second, f_objContactItem.Birthday.Minute, f_objContactItem.Birthday.Hour, f_objContactItem.Birthday.Year);
-                duplicatechk = duplicatechk + birthdayUinYear;
+                birthday = createDateTime(f_objContactItem.Birthday.Day, f_objContactItem.Birthday.Month, f_objContactItem.Birthday.Second, f_objContactItem.Birthday.Minute, f_objContactItem.Birthday.Hour, f_objContactItem.Birthday.Year);
+                duplicatechk = duplicatechk + birthday;
             }
 
             if (duplicatechk.Equals("cat") || duplicatechk.Equals("company") || duplicatechk.Equals("fullname") || duplicatechk.Equals("birthday") || duplicatechk.Equals("jobtitle") || duplicatechk.Equals("mobile") || duplicatechk.Equals("contmailingadd"))
@@ -1819,14 +1819,14 @@ namespace RalvoVik.Model
                 return true;
             }
 
-            string p_ContentDuplicate = duplicatechk;
+            string contentDuplicate = duplicatechk;
             duplicatechk = duplicatechk.Replace("'", "''");
             if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
             {
                 if (!string.IsNullOrEmpty(duplicatechk))
                 {
                     DataRow Row = m_DupItemsDataTable.NewRow();
-                    Row[0] = p_ContentDuplicate;
+                    Row[0] = contentDuplicate;
                     m_DupItemsDataTable.Rows.Add(Row);
                     _blnResult = true;
                 }
@@ -1971,14 +1971,14 @@ namespace RalvoVik.Model
                 return true;
             }
 
-            string p_ContentDuplicate = duplicatechk;
+            string contentDuplicate = duplicatechk;
             duplicatechk = duplicatechk.Replace("'", "''");
             if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
             {
                 if (!string.IsNullOrEmpty(duplicatechk))
                 {
                     DataRow Row = m_DupItemsDataTable.NewRow();
-                    Row[0] = p_ContentDuplicate;
+                    Row[0] = contentDuplicate;
                     m_DupItemsDataTable.Rows.Add(Row);
                     _blnResult = true;
                 }
@@ -2102,10 +2102,10 @@ namespace RalvoVik.Model
                         duplicatechk = duplicatechk + objGenericItem.Attachments.Count;
                         for (int a = 0; a < objGenericItem.Attachments.Count; a++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[a];
-                            if (!string.IsNullOrEmpty(objAttaQid.FileName))
+                            CDT.SysMessagingItems.Attachment objAttachment = objGenericItem.Attachments[a];
+                            if (!string.IsNullOrEmpty(objAttachment.FileName))
                             {
-                                duplicatechk = duplicatechk + objAttaQid.FileName + "-";
+                                duplicatechk = duplicatechk + objAttachment.FileName + "-";
                             }
                         }
                         duplicatechk = duplicatechk.TrimEnd('-');
@@ -2178,14 +2178,14 @@ namespace RalvoVik.Model
                 return true;
             }
 
-            string p_ContentDuplicate = duplicatechk;
+            string contentDuplicate = duplicatechk;
             duplicatechk = duplicatechk.Replace("'", "''");
             if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
             {
                 if (!string.IsNullOrEmpty(duplicatechk))
                 {
                     DataRow Row = m_DupItemsDataTable.NewRow();
-                    Row[0] = p_ContentDuplicate;
+                    Row[0] = contentDuplicate;
                     m_DupItemsDataTable.Rows.Add(Row);
                     _blnResult = true;
                 }
@@ -2284,7 +2284,7 @@ namespace RalvoVik.Model
             string startDateWithShortTime = "";
             string bodyContent = "";
             string dueDateWithShortTime = "";
-            string catgories = "";
+            string categories = "";
             string companies = "";
             string duplicatechk = "";
             if (MessageClass.Task_Subject)
@@ -2325,13 +2325,13 @@ namespace RalvoVik.Model
             {
                 if (!string.IsNullOrEmpty(f_objTaskItem.Categories))
                 {
-                    catgories = f_objTaskItem.Categories.Trim();
-                    duplicatechk = duplicatechk + catgories;
+                    categories = f_objTaskItem.Categories.Trim();
+                    duplicatechk = duplicatechk + categories;
                 }
                 else
                 {
-                    catgories = "taskcat";
-                    duplicatechk = duplicatechk + catgories;
+                    categories = "taskcat";
+                    duplicatechk = duplicatechk + categories;
                     duplicatechk = duplicatechk.Trim();
                 }
             }
@@ -2359,8 +2359,8 @@ namespace RalvoVik.Model
                     {
                         try
                         {
-                            CDT.SysMessagingItems.Status txt = f_objTaskItem.Status;
-                            string outcome = txt.ToString().Trim('"');
+                            CDT.SysMessagingItems.Status taskStatus = f_objTaskItem.Status;
+                            string outcome = taskStatus.ToString().Trim('"');
                             duplicatechk = duplicatechk + outcome;
                             duplicatechk = duplicatechk.Trim();
                         }
@@ -2387,10 +2387,10 @@ namespace RalvoVik.Model
                         duplicatechk = duplicatechk + objGenericItem.Attachments.Count;
                         for (int a = 0; a < objGenericItem.Attachments.Count; a++)
                         {
-                            CDT.SysMessagingItems.Attachment objAttaQid = objGenericItem.Attachments[a];
-                            if (!string.IsNullOrEmpty(objAttaQid.FileName))
+                            CDT.SysMessagingItems.Attachment objAttachment = objGenericItem.Attachments[a];
+                            if (!string.IsNullOrEmpty(objAttachment.FileName))
                             {
-                                duplicatechk = duplicatechk + objAttaQid.FileName + "-";
+                                duplicatechk = duplicatechk + objAttachment.FileName + "-";
                             }
                         }
                         duplicatechk = duplicatechk.TrimEnd('-');
@@ -2411,14 +2411,14 @@ namespace RalvoVik.Model
                 return true;
             }
 
-            string p_ContentDuplicate = duplicatechk;
+            string contentDuplicate = duplicatechk;
             duplicatechk = duplicatechk.Replace("'", "''");
             if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
             {
                 if (!string.IsNullOrEmpty(duplicatechk))
                 {
                     DataRow Row = m_DupItemsDataTable.NewRow();
-                    Row[0] = p_ContentDuplicate;
+                    Row[0] = contentDuplicate;
                     m_DupItemsDataTable.Rows.Add(Row);
                     _blnResult = true;
                 }
@@ -3679,7 +3679,7 @@ namespace RalvoVik.Model
 
         #region merge each email item in destination pst
 
-        internal bool mergeMailItems(CDT.SysMessagingItems.Folder p_ObjRDOFolder, CDT.SysMessagingItems.Mail objEmailItem)
+        internal bool mergeMailItems(CDT.SysMessagingItems.Folder p_objFolder, CDT.SysMessagingItems.Mail objEmailItem)
         {
             
             string attachmntStr = "";
@@ -3695,12 +3695,12 @@ namespace RalvoVik.Model
                 string duplicatecheckstr = "";
                 string duplicateFolder = "";
 
-                duplicateFolder = p_ObjRDOFolder.m_folderPath;
+                duplicateFolder = p_objFolder.m_folderPath;
                 if (string.IsNullOrEmpty(duplicateFolder))
                 {
-                    duplicateFolder = p_ObjRDOFolder.m_folderPath;
+                    duplicateFolder = p_objFolder.m_folderPath;
                 }
-                duplicatecheckstr = duplicatecheckstr + p_ObjRDOFolder.m_folderPath;
+                duplicatecheckstr = duplicatecheckstr + p_objFolder.m_folderPath;
                 string bodyString;
                 if (MessageClass.Body_Property)
                 {
@@ -3816,9 +3816,9 @@ namespace RalvoVik.Model
                 CDT.SysMessagingItems.GenericMessageItem objGenericItem = objEmailItem;
                 if (MessageClass.Attachment && null != objGenericItem.Attachments)
                 {
-                    foreach (CDT.SysMessagingItems.Attachment objAttaQid in objGenericItem.Attachments)
+                    foreach (CDT.SysMessagingItems.Attachment objAttachment in objGenericItem.Attachments)
                     {
-                        attachmntStr = attachmntStr + objAttaQid.DisplayName + "-";
+                        attachmntStr = attachmntStr + objAttachment.DisplayName + "-";
                     }
                     attachmntStr = attachmntStr.TrimEnd('-');
                     if (!string.IsNullOrEmpty(attachmntStr))
@@ -3826,7 +3826,7 @@ namespace RalvoVik.Model
                         duplicatecheckstr = duplicatecheckstr + "," + objGenericItem.Attachments.Count + "," + attachmntStr.Trim();
                     }
                 }
-                if (duplicatecheckstr == p_ObjRDOFolder.m_folderPath)
+                if (duplicatecheckstr == p_objFolder.m_folderPath)
                 {
                     try
                     {
@@ -3843,15 +3843,15 @@ namespace RalvoVik.Model
                     {
                     }
                 }
-                string p_ContentDuplicate = duplicatecheckstr;
+                string contentDuplicate = duplicatecheckstr;
                 duplicatecheckstr = duplicatecheckstr.Replace("'", "''");
                 duplicatecheckstr = duplicatecheckstr.ToLower();
                 if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatecheckstr + "'").Length < 1)
                 {
-                    if (!string.IsNullOrEmpty(duplicatecheckstr) && duplicatecheckstr != p_ObjRDOFolder.m_folderPath)
+                    if (!string.IsNullOrEmpty(duplicatecheckstr) && duplicatecheckstr != p_objFolder.m_folderPath)
                     {
                         DataRow Row = m_DupItemsDataTable.NewRow();
-                        Row[0] = p_ContentDuplicate;
+                        Row[0] = contentDuplicate;
                         if (_blnResult == true)
                         {
                             m_DupItemsDataTable.Rows.Add(Row);
@@ -4093,13 +4093,13 @@ namespace RalvoVik.Model
         {
             string lastName = null;
             string firstName = null;
-            string SecondEmailAdress = null;
+            string Email2Address = null;
             string Email3Address = null;
             string duplicateFolder = null;
             string emailID = "";
             string fileAs = "";
             string IMAddress = null;
-            string depName = null;
+            string companyName = null;
             bool _blnResult = true;
             bool _contactmerge = false;
             
@@ -4136,8 +4136,8 @@ namespace RalvoVik.Model
                 {
                     if (!string.IsNullOrEmpty(ObjContact.Email2Address))
                     {
-                        SecondEmailAdress = GetEmailIDsSorted(ObjContact.Email2Address);
-                        duplicatechk = duplicatechk + "," + SecondEmailAdress.Replace("'", "''");
+                        Email2Address = GetEmailIDsSorted(ObjContact.Email2Address);
+                        duplicatechk = duplicatechk + "," + Email2Address.Replace("'", "''");
                     }
                 }
                 if (MessageClass.EmailID3)
@@ -4160,8 +4160,8 @@ namespace RalvoVik.Model
                 {
                     if (!string.IsNullOrEmpty(ObjContact.CompanyName))
                     {
-                        depName = ObjContact.CompanyName;
-                        duplicatechk = duplicatechk + "," + depName.Replace("'", "''");
+                        companyName = ObjContact.CompanyName;
+                        duplicatechk = duplicatechk + "," + companyName.Replace("'", "''");
                     }
                 }
                 if (MessageClass.IMAddress)
@@ -4180,7 +4180,7 @@ namespace RalvoVik.Model
                 {
                     return true;
                 }
-                string p_ContentDuplicate = duplicatechk;
+                string contentDuplicate = duplicatechk;
                 duplicatechk = duplicatechk.Replace("'", "''");
                 duplicatechk = duplicatechk.ToLower();
                 if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
@@ -4188,7 +4188,7 @@ namespace RalvoVik.Model
                     if (!string.IsNullOrEmpty(duplicatechk) && duplicatechk != ObjContact.FoldePath)
                     {
                         DataRow Row = m_DupItemsDataTable.NewRow();
-                        Row[0] = p_ContentDuplicate;
+                        Row[0] = contentDuplicate;
                         if (_blnResult == true)
                         {
                             m_DupItemsDataTable.Rows.Add(Row);
@@ -4307,7 +4307,7 @@ namespace RalvoVik.Model
                 {
                     return true;
                 }
-                string p_ContentDuplicate = duplicatechk;  
+                string contentDuplicate = duplicatechk;  
                 duplicatechk = duplicatechk.Replace("'", "''");
                 duplicatechk = duplicatechk.ToLower();
                 if (m_DupItemsDataTable.Select("DuplicateStr='" + duplicatechk + "'").Length < 1)
@@ -4315,7 +4315,7 @@ namespace RalvoVik.Model
                     if (!string.IsNullOrEmpty(duplicatechk) && duplicatechk != ObjDistList.FolderPath)
                     {
                         DataRow Row = m_DupItemsDataTable.NewRow();
-                        Row[0] = p_ContentDuplicate;
+                        Row[0] = contentDuplicate;
                         if (_blnResult == true)
                         {
                             m_DupItemsDataTable.Rows.Add(Row);
