@@ -3476,7 +3476,7 @@ namespace RalvoVik.Model
                             }
                         }
                     }
-                } //END OF FOR EACH
+                }
             }
 
             catch (Exception e)
