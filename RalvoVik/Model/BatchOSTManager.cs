@@ -209,12 +209,7 @@ namespace RalvoVik.Model
                 m_objMainForm.Invoke(new ButtonEnabling(ButtonSettings));
             }
 
-            string[] reportFolderPaths = new string[m_objMainForm.dataGridView_Display.Rows.Count];
-
-
-            List<string> strArrFileNameList = new List<string>();
             Dictionary<string, int> dicFileCnt = new Dictionary<string, int>();
-            Dictionary<string, string> dicFileName = new Dictionary<string, string>();
             m_objMainForm.m_ReportDestPath = p_DestPath;
             // A PST export writes each file's items through ConvertOstToPst in merge mode; the
             // other formats write only mails, through their own ConvertOstTo* methods.
@@ -230,7 +225,7 @@ namespace RalvoVik.Model
                 foreach (DataGridViewRow row in m_objMainForm.dataGridView_Display.Rows)
                 {
                     // dicFileCnt records 0 for the first row with a given column-1 value and adds
-                    // one for each repeat. The second row with that value gives no = 1.
+                    // one for each repeat.
                     if (dicFileCnt.ContainsKey(row.Cells[1].Value.ToString()))
                     {
                         dicFileCnt[row.Cells[1].Value.ToString()] = dicFileCnt[row.Cells[1].Value.ToString()] + 1;
@@ -253,7 +248,6 @@ namespace RalvoVik.Model
                     FailedReport = null;
                     m_GridViewFileCnt++;
 
-                    int no = dicFileCnt[row.Cells[1].Value.ToString()];
                     // One second passes before each row's writer and reader are fetched.
                     Thread.Sleep(1000);
 
