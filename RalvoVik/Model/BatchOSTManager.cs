@@ -616,8 +616,7 @@ namespace RalvoVik.Model
                     {
                         if (m_DemoCount <= m_DemoVersion)
                         {
-                            NoteItem objNotes = p_objNote;
-                            m_objWriterManager.EveNoteFound(objNotes);
+                            m_objWriterManager.EveNoteFound(p_objNote);
                         }
                     }
                     else
@@ -625,15 +624,13 @@ namespace RalvoVik.Model
                         if (m_DemoCount <= m_DemoVersion)
                         {
 
-                            NoteItem objNotes = p_objNote;
-                            m_objWriterManager.EveNoteFound(objNotes);
+                            m_objWriterManager.EveNoteFound(p_objNote);
                         }
                     }
                 }
                 else
                 {
-                    NoteItem objNotes = p_objNote;
-                    m_objWriterManager.EveNoteFound(objNotes);
+                    m_objWriterManager.EveNoteFound(p_objNote);
                 }
             }
             catch (Exception ex)
@@ -660,11 +657,10 @@ namespace RalvoVik.Model
                 }
                 try
                 {
-                    Mailbox MailboxObj1 = (Mailbox)p_obj;
                     TagProperties prop = new TagProperties();
-                    prop.ParentID = MailboxObj1.m_objMailboxID.m_strMailboxID;
-                    prop.Path = MailboxObj1.m_strMailboxName;
-                    prop.Name = MailboxObj1.m_objMailboxID.m_strMailboxID;
+                    prop.ParentID = MailboxObj.m_objMailboxID.m_strMailboxID;
+                    prop.Path = MailboxObj.m_strMailboxName;
+                    prop.Name = MailboxObj.m_objMailboxID.m_strMailboxID;
 
 
                     TreeNode Node = null;
@@ -680,8 +676,8 @@ namespace RalvoVik.Model
 
 
                     TreeNode rootNode = m_objMainForm.tveFolderList.Nodes[0];
-                    Node = new TreeNode(MailboxObj1.m_strMailboxName);
-                    Node.Name = MailboxObj1.m_objMailboxID.m_strMailboxID;
+                    Node = new TreeNode(MailboxObj.m_strMailboxName);
+                    Node.Name = MailboxObj.m_objMailboxID.m_strMailboxID;
                     Node.Tag = prop;
                     Node.Checked = true;
                     rootNode.Nodes.Add(Node);
@@ -1121,7 +1117,6 @@ namespace RalvoVik.Model
                         {
                             if (m_DemoCount <= m_DemoVersion)
                             {
-                                Mail objMail = (Mail)p_obj;
                                 m_objWriterManager.EveMailFound(p_obj);
 
                             }
@@ -1130,7 +1125,6 @@ namespace RalvoVik.Model
                         {
                             if (m_DemoCount <= m_DemoVersion)
                             {
-                                Mail objMail = (Mail)p_obj;
                                 m_objWriterManager.EveMailFound(p_obj);
                             }
                         }
@@ -1138,7 +1132,6 @@ namespace RalvoVik.Model
                     }
                     else
                     {
-                        Mail objMail = (Mail)p_obj;
                         m_objWriterManager.EveMailFound(p_obj);
                     }
                 }
@@ -1716,8 +1709,7 @@ namespace RalvoVik.Model
                     {
                         if (m_DemoCount <= m_DemoVersion)
                         {
-                            AppointmentItem objCalendar = p_objAppointment;
-                            m_objWriterManager.EveCalFound(objCalendar);
+                            m_objWriterManager.EveCalFound(p_objAppointment);
                         }
                     }
                     else
@@ -1725,15 +1717,13 @@ namespace RalvoVik.Model
                         if (m_DemoCount <= m_DemoVersion)
                         {
 
-                            AppointmentItem objCalendar = p_objAppointment;
-                            m_objWriterManager.EveCalFound(objCalendar);
+                            m_objWriterManager.EveCalFound(p_objAppointment);
                         }
                     }
                 }
                 else
                 {
-                    AppointmentItem objCalendar = p_objAppointment;
-                    m_objWriterManager.EveCalFound(objCalendar);
+                    m_objWriterManager.EveCalFound(p_objAppointment);
                 }
             }
             catch (Exception ex)
@@ -1763,8 +1753,7 @@ namespace RalvoVik.Model
                     {
                         if (m_DemoCount <= m_DemoVersion)
                         {
-                            ContactItem objContact = p_objContact;
-                            m_objWriterManager.EveContFound(objContact);
+                            m_objWriterManager.EveContFound(p_objContact);
                         }
                     }
                     else
@@ -1772,15 +1761,13 @@ namespace RalvoVik.Model
                         if (m_DemoCount <= m_DemoVersion)
                         {
 
-                            ContactItem objContact = p_objContact;
-                            m_objWriterManager.EveContFound(objContact);
+                            m_objWriterManager.EveContFound(p_objContact);
                         }
                     }
                 }
                 else
                 {
-                    ContactItem objContact = p_objContact;
-                    m_objWriterManager.EveContFound(objContact);
+                    m_objWriterManager.EveContFound(p_objContact);
                 }
             }
             catch (Exception ex)
@@ -1808,8 +1795,7 @@ namespace RalvoVik.Model
                     {
                         if (m_DemoCount <= m_DemoVersion)
                         {
-                            JournalItem objJournal = p_objJournal;
-                            m_objWriterManager.EveJrnlFound(objJournal);
+                            m_objWriterManager.EveJrnlFound(p_objJournal);
                         }
                     }
                     else
@@ -1817,15 +1803,13 @@ namespace RalvoVik.Model
                         if (m_DemoCount <= m_DemoVersion)
                         {
 
-                            JournalItem objJournal = p_objJournal;
-                            m_objWriterManager.EveJrnlFound(objJournal);
+                            m_objWriterManager.EveJrnlFound(p_objJournal);
                         }
                     }
                 }
                 else
                 {
-                    JournalItem objJournal = p_objJournal;
-                    m_objWriterManager.EveJrnlFound(objJournal);
+                    m_objWriterManager.EveJrnlFound(p_objJournal);
                 }
             }
             catch (Exception ex)
@@ -1853,8 +1837,7 @@ namespace RalvoVik.Model
                     {
                         if (m_DemoCount <= m_DemoVersion)
                         {
-                            TaskItem objTasks = p_objTask;
-                            m_objWriterManager.EveTaskFound(objTasks);
+                            m_objWriterManager.EveTaskFound(p_objTask);
                         }
                     }
                     else
@@ -1862,15 +1845,13 @@ namespace RalvoVik.Model
                         if (m_DemoCount <= m_DemoVersion)
                         {
 
-                            TaskItem objTasks = p_objTask;
-                            m_objWriterManager.EveTaskFound(objTasks);
+                            m_objWriterManager.EveTaskFound(p_objTask);
                         }
                     }
                 }
                 else
                 {
-                    TaskItem objTasks = p_objTask;
-                    m_objWriterManager.EveTaskFound(objTasks);
+                    m_objWriterManager.EveTaskFound(p_objTask);
                 }
             }
             catch (Exception ex)
@@ -1898,8 +1879,7 @@ namespace RalvoVik.Model
                     {
                         if (m_DemoCount <= m_DemoVersion)
                         {
-                            DistListItem objDists = p_objDistList;
-                            m_objWriterManager.EveDistListItemFound(objDists);
+                            m_objWriterManager.EveDistListItemFound(p_objDistList);
                         }
                     }
                     else
@@ -1907,15 +1887,13 @@ namespace RalvoVik.Model
                         if (m_DemoCount <= m_DemoVersion)
                         {
 
-                            DistListItem objDists = p_objDistList;
-                            m_objWriterManager.EveDistListItemFound(objDists);
+                            m_objWriterManager.EveDistListItemFound(p_objDistList);
                         }
                     }
                 }
                 else
                 {
-                    DistListItem objDists = p_objDistList;
-                    m_objWriterManager.EveDistListItemFound(objDists);
+                    m_objWriterManager.EveDistListItemFound(p_objDistList);
                 }
             }
             catch (Exception ex)
