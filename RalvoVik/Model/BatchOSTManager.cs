@@ -560,19 +560,19 @@ namespace RalvoVik.Model
                 // InitailizeExportReportDetails. That order is folder path, total, mails,
                 // calendar, contacts, distribution lists, journals, tasks, notes, failed,
                 // duplicates.
-                List<string> p_reportValues = new List<string>();
-                p_reportValues.Add(m_currentFolderPath.TrimStart(new char[] { '\\' }));
-                p_reportValues.Add(p_ClsFolderCompletion.m_uiFolderItemsCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_MailCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_CalCount.ToString());
-                p_reportValues.Add(m_objWriterManager.m_ConCount.ToString());
-                p_reportValues.Add(m_objWriterManager.m_DistListCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_JournalCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_TaskCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_NoteCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_FailCnt.ToString());
-                p_reportValues.Add(m_objWriterManager.m_FolderDuplicateCnt.ToString());
-                m_obj_report.AddDetails(ExportReport, p_reportValues);
+                List<string> reportValues = new List<string>();
+                reportValues.Add(m_currentFolderPath.TrimStart(new char[] { '\\' }));
+                reportValues.Add(p_ClsFolderCompletion.m_uiFolderItemsCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_MailCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_CalCount.ToString());
+                reportValues.Add(m_objWriterManager.m_ConCount.ToString());
+                reportValues.Add(m_objWriterManager.m_DistListCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_JournalCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_TaskCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_NoteCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_FailCnt.ToString());
+                reportValues.Add(m_objWriterManager.m_FolderDuplicateCnt.ToString());
+                m_obj_report.AddDetails(ExportReport, reportValues);
 
                 // The writer's counters are zeroed after each folder row is written, so every
                 // report row shows that folder's own counts and not a running total.
@@ -746,25 +746,25 @@ namespace RalvoVik.Model
                         }
                         else
                         {
-                            TreeNode Nodexmine = new TreeNode(folder);
-                            Nodexmine.Checked = IsPrevChecked;
-                            int nodeIndex = ParentNode.Nodes.Add(Nodexmine);
-                            Nodexmine = ParentNode.Nodes[nodeIndex];
-                            if (string.IsNullOrEmpty(Nodexmine.ImageKey))
+                            TreeNode childNode = new TreeNode(folder);
+                            childNode.Checked = IsPrevChecked;
+                            int nodeIndex = ParentNode.Nodes.Add(childNode);
+                            childNode = ParentNode.Nodes[nodeIndex];
+                            if (string.IsNullOrEmpty(childNode.ImageKey))
                             {
                                 // For a multi-segment path, a new node takes its parent's image.
                                 // For a single segment it keeps its own, possibly empty, key.
                                 if (folderscol.Length > 1)
                                 {
-                                    Nodexmine.ImageKey = ParentNode.ImageKey;
-                                    Nodexmine.SelectedImageKey = Nodexmine.ImageKey;
+                                    childNode.ImageKey = ParentNode.ImageKey;
+                                    childNode.SelectedImageKey = childNode.ImageKey;
                                 }
                                 else
                                 {
-                                    Nodexmine.SelectedImageKey = Nodexmine.ImageKey;
+                                    childNode.SelectedImageKey = childNode.ImageKey;
                                 }
                             }
-                            ParentNode = Nodexmine;
+                            ParentNode = childNode;
                         }
                     }
 
@@ -1045,10 +1045,10 @@ namespace RalvoVik.Model
             try
             {
                 string[] strarr = { "\\" };
-                string[] test = p_folderobj.m_folderPath.Split(strarr, StringSplitOptions.RemoveEmptyEntries);
+                string[] pathSegments = p_folderobj.m_folderPath.Split(strarr, StringSplitOptions.RemoveEmptyEntries);
                 TreeNode childnode = mainRootnode;
 
-                foreach (string fChildnode in test)
+                foreach (string fChildnode in pathSegments)
                 {
                     if (!fChildnode.Equals(childnode.Text))
                     {
@@ -1147,15 +1147,15 @@ namespace RalvoVik.Model
         /// Percentage for each file
         /// and update in the Progress bar
         /// </summary>
-        /// <param name="p_iPercentatge"></param>
-        private void m_objReaderManager_eveUpdatePercent(int p_iPercentatge)
+        /// <param name="p_iPercentage"></param>
+        private void m_objReaderManager_eveUpdatePercent(int p_iPercentage)
         {
             string strFunctionName = "m_objReaderManager_eveUpdatePercent";
             int RowCount = m_objMainForm.dataGridView_Display.Rows.Count;
             RowCount = 100 / RowCount;
             try
             {
-                m_iPercentage = m_completedPercentage + (p_iPercentatge / RowCount);
+                m_iPercentage = m_completedPercentage + (p_iPercentage / RowCount);
 
                 if (m_iPercentage != 100)
                 {
@@ -1183,7 +1183,7 @@ namespace RalvoVik.Model
         /// and update in the Progress bar
         /// </summary>
         /// <param name="p_iPercentage"></param>
-        private void CalculatePercentage(float p_iPercentatge)
+        private void CalculatePercentage(float p_iPercentage)
         {
             string strFunctionName = "m_objReaderManager_eveUpdatePercent";
             float RowCount = m_objMainForm.dataGridView_Display.Rows.Count;
@@ -1192,7 +1192,7 @@ namespace RalvoVik.Model
                 // The current file's share is added to what earlier files completed. For example,
                 // with 4 files, 25 already done and this file at 50, the result is 25 + 50/4 =
                 // 37.5.
-                m_iPercentage = m_completedPercentage + (p_iPercentatge / RowCount);
+                m_iPercentage = m_completedPercentage + (p_iPercentage / RowCount);
                 // Exact float comparison. Only a value of exactly 100 takes the completion path in
                 // UpdatePer.
                 if (m_iPercentage != 100)
@@ -1390,52 +1390,52 @@ namespace RalvoVik.Model
             try
             {
                 string[] strarr = { "\\" };
-                string Separator = "\\", SubSeparator = "\\";
-                string[] test = p_folderPath.Split(strarr, StringSplitOptions.RemoveEmptyEntries);
-                int count = test.Length - 1;
+                string currentPath = "\\", parentPath = "\\";
+                string[] pathSegments = p_folderPath.Split(strarr, StringSplitOptions.RemoveEmptyEntries);
+                int lastIndex = pathSegments.Length - 1;
                 // Segment 0 goes to addNodesToTreeView, segment 1 is treated as the mailbox,
                 // segment 2 becomes a root node whose parent is segment 1, and deeper segments are
                 // nested. For example "\PST\Box\Inbox\Sub" maps PST, Box, Inbox and Sub in that
                 // order.
                 m_bIsNewRootNode = true;
-                for (int i = 0; i < test.Length; i++)
+                for (int i = 0; i < pathSegments.Length; i++)
                 {
                     // Only the last segment keeps the caller's item count. Intermediate folders
                     // show no count.
-                    if (i != count)
+                    if (i != lastIndex)
                     {
                         p_count = 0;
                     }
-                    // Separator gathers the path including the current segment, and SubSeparator
+                    // currentPath gathers the path including the current segment, and parentPath
                     // the path up to the previous one. A child is therefore looked up under its
                     // parent's path.
-                    Separator = Separator + "\\" + test[i];
+                    currentPath = currentPath + "\\" + pathSegments[i];
 
                     if (i == 1)
                     {
-                        addMainRootNode(test[i]);
+                        addMainRootNode(pathSegments[i]);
                     }
                     else
                     {
 
                         if (i == 2)
                         {
-                            addRootNodeToTreeView(test[i],
+                            addRootNodeToTreeView(pathSegments[i],
                                         p_itemType,
-                                        Separator,
-                                        test[i - 1],
+                                        currentPath,
+                                        pathSegments[i - 1],
                                         p_count);
                         }
                         else
                         {
-                            addNodesToTreeView(test[i],
+                            addNodesToTreeView(pathSegments[i],
                                         p_itemType,
-                                        SubSeparator,
-                                        Separator,
+                                        parentPath,
+                                        currentPath,
                                         p_count);
                         }
                     }
-                    SubSeparator = SubSeparator + "\\" + test[i];
+                    parentPath = parentPath + "\\" + pathSegments[i];
                 }
 
 
@@ -1451,7 +1451,7 @@ namespace RalvoVik.Model
         /// <summary>
         /// It will add root node into treeview
         /// and call GUI changes</summary>
-        public void addRootNodeToTreeView(string p_folderName, int p_derfaultitemType, string p_folderPath, string p_parent, int p_itemCount)
+        public void addRootNodeToTreeView(string p_folderName, int p_defaultItemType, string p_folderPath, string p_parent, int p_itemCount)
         {
             try
             {
@@ -1530,7 +1530,7 @@ namespace RalvoVik.Model
         /// <param name="p_foldername">This will have the foldername</param>
         /// <param name="p_foldertype">It have the type of folder default,HiddenMessage or SOAP Message</param>
         /// <param name="p_TreeNode">This will give the reference of rootnode</param>
-        public void addtoTreeView(string p_folderName, int p_folderType, TreeNode P_TreeNode, string p_parentPath, string p_childPath, int p_itemcount)
+        public void addtoTreeView(string p_folderName, int p_folderType, TreeNode p_TreeNode, string p_parentPath, string p_childPath, int p_itemcount)
         {
             try
             {
@@ -1635,7 +1635,7 @@ namespace RalvoVik.Model
                         break;
                 }
 
-                P_TreeNode.Nodes.Add(Node);
+                p_TreeNode.Nodes.Add(Node);
 
                 m_objMainForm.tveFolderList.ExpandAll();
             }
@@ -1909,7 +1909,7 @@ namespace RalvoVik.Model
         public bool StopProcess()
         {
             string strFunctionName = "StopProcess";
-            bool bYesorNo = false;
+            bool bStopped = false;
             try
             {
                 // Stopping does nothing once the scan has completed, and false is returned.
@@ -1918,8 +1918,8 @@ namespace RalvoVik.Model
                     try
                     {
                         //Stops the Reader
-                        bYesorNo = m_objReaderManager.m_objIReader2.StopProcess();
-                        m_ISResult = bYesorNo;
+                        bStopped = m_objReaderManager.m_objIReader2.StopProcess();
+                        m_ISResult = bStopped;
 
                         m_iPercentage = 100;
                         //Resets the Reader variables
@@ -1983,7 +1983,7 @@ namespace RalvoVik.Model
             {
                 m_objLogFile.Error(CLASS_NAME + " ->" + strFunctionName, ex);
             }
-            return bYesorNo;
+            return bStopped;
         }
 
         /// <summary>
@@ -2477,7 +2477,7 @@ namespace RalvoVik.Model
 
                         if (mergejoinoption.Equals("Merge"))
                         {
-                            foreach (string prop in m_folderLists)
+                            foreach (string folderPath in m_folderLists)
                             {
                                 CDT.SysMessagingItems.Folder folder = null;
 
@@ -2490,27 +2490,27 @@ namespace RalvoVik.Model
                                     // Junk and Deleted Items are excluded by case-sensitive
                                     // substring match anywhere in the path. Free/busy folders are
                                     // excluded regardless of case.
-                                    if (m_objMainForm.m_ExcludeJunksFolder && prop.Contains("Junk E-mail"))
+                                    if (m_objMainForm.m_ExcludeJunksFolder && folderPath.Contains("Junk E-mail"))
                                         continue;
 
-                                    if (m_objMainForm.m_ExcludeDeletedItems && prop.Contains("Deleted Items"))
+                                    if (m_objMainForm.m_ExcludeDeletedItems && folderPath.Contains("Deleted Items"))
                                         continue;
 
-                                    if (prop.ToLower().Contains("freebusy data"))
+                                    if (folderPath.ToLower().Contains("freebusy data"))
                                         continue;
 
-                                    m_FolderList.TryGetValue(prop, out folder);
+                                    m_FolderList.TryGetValue(folderPath, out folder);
                                     // In merge mode the folder whose path equals the file name is
                                     // skipped. The join branch below reads it too.
-                                    if (folder != null && !(prop.Equals(filename)))
+                                    if (folder != null && !(folderPath.Equals(filename)))
                                     {
                                         // Only folders whose path contains this file's name belong
                                         // to the current file. Each file thus reads its own
                                         // folders from the shared list.
-                                        if (prop.Contains(filename))
+                                        if (folderPath.Contains(filename))
                                         {
                                             m_JoinedFolderCount++;
-                                            m_currentFolderPath = prop;
+                                            m_currentFolderPath = folderPath;
                                             // The writer is told about the folder before its items
                                             // are requested, so the items have a target folder.
                                             m_objWriterManager.EveFolderFound(folder);
@@ -2526,28 +2526,28 @@ namespace RalvoVik.Model
                         }
                         else if (mergejoinoption.Equals("Join"))
                         {
-                            foreach (string prop in m_folderLists)
+                            foreach (string folderPath in m_folderLists)
                             {
                                 m_FolderCompleted++;
                                 CDT.SysMessagingItems.Folder folder = null;
                                 try
                                 {
-                                    if (m_objMainForm.m_ExcludeJunksFolder && prop.Contains("Junk E-mail"))
+                                    if (m_objMainForm.m_ExcludeJunksFolder && folderPath.Contains("Junk E-mail"))
                                         continue;
 
-                                    if (m_objMainForm.m_ExcludeDeletedItems && prop.Contains("Deleted Items"))
+                                    if (m_objMainForm.m_ExcludeDeletedItems && folderPath.Contains("Deleted Items"))
                                         continue;
 
-                                    if (prop.ToLower().Contains("freebusy data"))
+                                    if (folderPath.ToLower().Contains("freebusy data"))
                                         continue;
 
-                                    m_FolderList.TryGetValue(prop, out folder);
+                                    m_FolderList.TryGetValue(folderPath, out folder);
                                     if (folder != null)
                                     {
-                                        if (prop.Contains(filename))
+                                        if (folderPath.Contains(filename))
                                         {
                                             m_JoinedFolderCount++;
-                                            m_currentFolderPath = prop;
+                                            m_currentFolderPath = folderPath;
                                             m_objWriterManager.EveFolderFound(folder);
                                             curReader.GetFolderItems(m_objReaderManager.m_objGetScanParams.m_objGetParams, folder.m_objFolderID);
                                         }
@@ -2638,11 +2638,11 @@ namespace RalvoVik.Model
                     }
 
                     addMainNode(m_objWriterManager.m_strDestPstName);
-                    string folderpath = item.Cells[1].Value.ToString();
-                    folderpath = Path.GetFileNameWithoutExtension(folderpath);
+                    string fileName = item.Cells[1].Value.ToString();
+                    fileName = Path.GetFileNameWithoutExtension(fileName);
                     // Each source file gets a root node named after the file without its
                     // extension, under the destination PST name.
-                    addRootNodeToTreeView(folderpath, 0, m_objWriterManager.m_strDestPstName + "\\" + folderpath, m_objWriterManager.m_strDestPstName, 0);
+                    addRootNodeToTreeView(fileName, 0, m_objWriterManager.m_strDestPstName + "\\" + fileName, m_objWriterManager.m_strDestPstName, 0);
 
                     m_objReaderManager.GetReader(d_srcpath, m_DestPath);
                     GetFolderItems();
