@@ -890,7 +890,7 @@ namespace RalvoVik.Model
                                 Node.Tag = prop;
                                 // Every folder added here takes the first key of the icon list,
                                 // whatever its type.
-                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                 Node.Checked = true;
 
                                 MainNode.Nodes.Add(Node);
@@ -903,7 +903,7 @@ namespace RalvoVik.Model
                                     Node = new TreeNode(prop.Name);
                                     Node.Name = prop.FolderID.m_strFolderID;
                                     Node.Tag = prop;
-                                    Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                    Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                     Node.Checked = true;
 
                                     MainNode.Nodes.Add(Node);
@@ -916,7 +916,7 @@ namespace RalvoVik.Model
                                         Node = new TreeNode(prop.Name);
                                         Node.Name = prop.FolderID.m_strFolderID;
                                         Node.Tag = prop;
-                                        Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                        Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
 
                                         Node.Checked = true;
 
@@ -930,7 +930,7 @@ namespace RalvoVik.Model
                                             Node = new TreeNode(prop.Name);
                                             Node.Name = prop.FolderID.m_strFolderID;
                                             Node.Tag = prop;
-                                            Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                            Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                             Node.Checked = true;
 
                                             MainNode.Nodes.Add(Node);
@@ -943,7 +943,7 @@ namespace RalvoVik.Model
                                                 Node = new TreeNode(prop.Name);
                                                 Node.Name = prop.FolderID.m_strFolderID;
                                                 Node.Tag = prop;
-                                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                                 Node.Checked = true;
 
                                                 MainNode.Nodes.Add(Node);
@@ -956,7 +956,7 @@ namespace RalvoVik.Model
                                                     Node = new TreeNode(prop.Name);
                                                     Node.Name = prop.FolderID.m_strFolderID;
                                                     Node.Tag = prop;
-                                                    Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                                    Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                                     Node.Checked = true;
 
                                                     MainNode.Nodes.Add(Node);
@@ -969,7 +969,7 @@ namespace RalvoVik.Model
                                                         Node = new TreeNode(prop.Name);
                                                         Node.Name = prop.FolderID.m_strFolderID;
                                                         Node.Tag = prop;
-                                                        Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                                        Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                                         Node.Checked = true;
 
                                                         MainNode.Nodes.Add(Node);
@@ -982,7 +982,7 @@ namespace RalvoVik.Model
                                                             Node = new TreeNode(prop.Name);
                                                             Node.Name = prop.FolderID.m_strFolderID;
                                                             Node.Tag = prop;
-                                                            Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                                            Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                                             Node.Checked = true;
 
                                                             MainNode.Nodes.Add(Node);
@@ -995,7 +995,7 @@ namespace RalvoVik.Model
                                                                 Node = new TreeNode(prop.Name);
                                                                 Node.Name = prop.FolderID.m_strFolderID;
                                                                 Node.Tag = prop;
-                                                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                                                 Node.Checked = true;
 
                                                                 MainNode.Nodes.Add(Node);
@@ -1006,7 +1006,7 @@ namespace RalvoVik.Model
                                                                 Node = new TreeNode(prop.Name);
                                                                 Node.Name = prop.FolderID.m_strFolderID;
                                                                 Node.Tag = prop;
-                                                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
+                                                                Node.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0];
                                                                 Node.Checked = true;
 
                                                                 MainNode.Nodes.Add(Node);
@@ -1493,7 +1493,6 @@ namespace RalvoVik.Model
                 p_objMergePstRootNode.ImageIndex = 13;
                 p_objMergePstRootNode.SelectedImageIndex = 13;
 
-                TreeNode lastNode = m_mainRootNode.LastNode;
                 m_mainRootNode.Nodes.Add(p_objMergePstRootNode);
                 Application.DoEvents();
             }
@@ -2111,7 +2110,7 @@ namespace RalvoVik.Model
         {
             string strFunctionName = "updateCalCount";
             // The running total rises by one per call, whatever p_DuplicateCount holds.
-            m_TotalDuplicateCnt++; ;
+            m_TotalDuplicateCnt++;
             try
             {
                 foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
