@@ -320,7 +320,7 @@ namespace RalvoVik
                     Directory.CreateDirectory(CheckPath);
                 }
                 ResourceFile.ResourceStrManager = new ClassResourceManager("RalvoVik.RalvoVik", System.Reflection.Assembly.GetExecutingAssembly());
-                string sAtartPath = ResourceFile.APP_NAME;
+                string strAppName = ResourceFile.APP_NAME;
 
 
                 // The controls must exist before the first-run check and the buy-menu setup below,
@@ -332,7 +332,7 @@ namespace RalvoVik
                 // presenters created after this are still built.
                 try
                 {
-                    if (ConfigurationManager.AppSettings["IsFirstRun"].ToUpper().ToUpper() == "TRUE".ToUpper())
+                    if (ConfigurationManager.AppSettings["IsFirstRun"].ToUpper() == "TRUE")
                     {
                         this.CallPrerequisite();
                         // Writes the flag back to the exe configuration file so the prerequisite check
@@ -380,7 +380,7 @@ namespace RalvoVik
                 // Checks the same IsFirstRun key as the caller, through the older
                 // ConfigurationSettings API. The caller only calls this when the flag is already
                 // TRUE, so this test passes in that path.
-                if (ConfigurationSettings.AppSettings["IsFirstRun"].ToUpper().ToUpper() == "TRUE".ToUpper())
+                if (ConfigurationSettings.AppSettings["IsFirstRun"].ToUpper() == "TRUE")
                 {
                     this.checkRequisition(false);
                     // Changes only the in-memory settings collection and never the file. The file
@@ -552,7 +552,6 @@ namespace RalvoVik
                 MessageClass.m_TempObjMainForm = this;
 
                 objExportForm.ShowDialog();
-                string strDestFoldPath = objExportForm.m_strDestFoldPath;
 
                 // The export thread is started only if the export dialog was confirmed with its
                 // convert button.
@@ -665,7 +664,6 @@ namespace RalvoVik
             /*Check version of Outlook*/
             m_objMainFormPresenter.CheckOutlookDetails();
 
-            String strVersion = MessageClass.OutlookVersion.ToString();
             // Index 0 must exist in the size-unit combo's item list, or this line throws.
             cmbSelectMbGb.SelectedIndex = 0;
         }
