@@ -11,7 +11,6 @@ using System.IO;
 using System.Drawing;
 using SysFramework.Tools;
 using RalvoVik.Classes;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
 namespace RalvoVik
@@ -119,7 +118,7 @@ namespace RalvoVik
                     // recognised bitness.
                     return strReportValue;
                 }
-                return strRegistryKeyValue = "x86";
+                return "x86";
             }
             catch (Exception ex)
             {
@@ -327,8 +326,7 @@ namespace RalvoVik
                     {
 
                     }
-                    string strPstTitle = string.Empty;
-                    strPstTitle = txtSavePst.Text;
+                    string strDestPath = txtSavePst.Text;
                     // m_strfoldrPath is the base folder for Duplicate.csv and may later be
                     // replaced by createAltfilename.
                     m_strfoldrPath = txtSavePst.Text;
@@ -336,11 +334,11 @@ namespace RalvoVik
                     // These flags gate tab switching in tabControl1_Selecting.
                     m_bProcessFlag = true;
                     m_bInitialProcessFlag = true;
-                    if (!Directory.Exists(strPstTitle))
+                    if (!Directory.Exists(strDestPath))
                     {
                         // The destination is created before the free-space check, so the drive
                         // root resolves for a new folder.
-                        Directory.CreateDirectory(strPstTitle);
+                        Directory.CreateDirectory(strDestPath);
                     }
                     if (radioButtonJoin.Checked)
                     {
@@ -443,8 +441,7 @@ namespace RalvoVik
 
                     // GetFreeSpace returns GB rounded to two decimals, so multiplying by 1024
                     // gives MB.
-                    double lngFreeSpace = 0;
-                    lngFreeSpace = GetFreeSpace(txtSavePst.Text);
+                    double lngFreeSpace = GetFreeSpace(txtSavePst.Text);
                     // The first prompt appears below 10 MB. Example: 0.01 GB × 1024 = 10.24 MB
                     // passes, while 0.00 GB, from anything under about 5 MB, prompts.
                     if ((lngFreeSpace * 1024) < 10)
@@ -673,31 +670,31 @@ namespace RalvoVik
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double GetTotalFileSize(ArrayList p_FileList)
         {
-            double strTotalSize = 0;
-            double p_lngTotalSize = 0;
-            double p_lngFileSize1 = 0;
-            double p_lngFileSize2 = 0;
+            double lngTotalSize = 0;
+            double lngTotalBytes = 0;
+            double lngWholeMB = 0;
+            double lngRemainderKB = 0;
             try
             {
                 foreach (string strFileName in p_FileList)
                 {
                     FileInfo objfileinfo = new FileInfo(strFileName);
-                    p_lngTotalSize = p_lngTotalSize + objfileinfo.Length;
+                    lngTotalBytes = lngTotalBytes + objfileinfo.Length;
                 }
 
                 // Example: 1,610,612,736 bytes is 1536 MB with no remainder, and 1536 / 1024 gives
                 // 1.5 GB.
-                p_lngFileSize1 = Math.Floor(p_lngTotalSize / (1024 * 1024));
-                p_lngFileSize2 = p_lngTotalSize % (1024 * 1024) / 1024;
+                lngWholeMB = Math.Floor(lngTotalBytes / (1024 * 1024));
+                lngRemainderKB = lngTotalBytes % (1024 * 1024) / 1024;
 
-                strTotalSize = Math.Round(((p_lngFileSize1 + (p_lngFileSize2 / 1024)) / 1024), 2);
+                lngTotalSize = Math.Round(((lngWholeMB + (lngRemainderKB / 1024)) / 1024), 2);
             }
             catch (Exception excep)
             {
                 m_objLogFile.Error("PstMergeFrmClass-> GetTotalFileSize()", excep);
-                strTotalSize = 0;
+                lngTotalSize = 0;
             }
-            return strTotalSize;
+            return lngTotalSize;
         }
 
         /// <summary>
@@ -708,31 +705,31 @@ namespace RalvoVik
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double GetFreeSpace(string p_strDestPath)
         {
-            double p_lngFreeSpace = 0;
-            double p_lngFreeSpace1 = 0;
-            double p_lngFreeSpace2 = 0;
+            double lngFreeSpace = 0;
+            double lngWholeMB = 0;
+            double lngRemainderKB = 0;
             try
             {
                 // Only the root of the path is used, so the destination folder need not exist yet.
                 // The full path gives the root the system resolves ("/" under Mono for "C:\...").
                 DriveInfo objDriveInfo = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(p_strDestPath)));
-                double p_lngNum = objDriveInfo.TotalFreeSpace;
+                double lngFreeBytes = objDriveInfo.TotalFreeSpace;
                 // The same MB-plus-remainder conversion as GetTotalFileSize. Example:
                 // 5,368,709,120 bytes gives 5.0 GB.
-                p_lngFreeSpace1 = Math.Floor(p_lngNum / (1024 * 1024));
-                p_lngFreeSpace2 = p_lngNum % (1024 * 1024) / 1024;
-                p_lngFreeSpace = Math.Round(((p_lngFreeSpace1 + (p_lngFreeSpace2 / 1024)) / 1024), 2);
+                lngWholeMB = Math.Floor(lngFreeBytes / (1024 * 1024));
+                lngRemainderKB = lngFreeBytes % (1024 * 1024) / 1024;
+                lngFreeSpace = Math.Round(((lngWholeMB + (lngRemainderKB / 1024)) / 1024), 2);
             }
             catch (Exception excep)
             {
                 m_objLogFile.Error("PstMergeFrmClass-> GetFreeSpace()", excep);
-                p_lngFreeSpace = double.MaxValue;
+                lngFreeSpace = double.MaxValue;
             }
-            return p_lngFreeSpace;
+            return lngFreeSpace;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void createAltfilename(String m_strPathToSave)
+        private void createAltfilename(String p_strPathToSave)
         {
 
             try
@@ -749,14 +746,14 @@ namespace RalvoVik
                     strPstName = "PrinoVexMerge";
                 }
 
-                String destpath = Path.Combine(m_strPathToSave, strPstName);
+                String destpath = Path.Combine(p_strPathToSave, strPstName);
                 // Only when the folder already exists is a numbered name chosen and the output
                 // path redirected. Otherwise m_strfoldrPath is left as it was.
                 if (Directory.Exists(destpath))
                 {
-                    strPstName = getNewPstName(m_strPathToSave, strPstName);
+                    strPstName = getNewPstName(p_strPathToSave, strPstName);
                     Application.DoEvents();
-                    destpath = Path.Combine(m_strPathToSave, strPstName);
+                    destpath = Path.Combine(p_strPathToSave, strPstName);
                     m_strNwFolderpath = destpath;
                     m_strfoldrPath = m_strNwFolderpath;
                 }
@@ -772,7 +769,7 @@ namespace RalvoVik
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string getNewPstName(string p_strDestPath, string p_strPstName)
         {
-            String subtext = null;
+            String strNewPstName = null;
             try
             {
                 int i;
@@ -780,13 +777,12 @@ namespace RalvoVik
                 // folder. If all 99 exist, Name(99) is returned even though it is taken.
                 for (i = 1; i < 100; i++)
                 {
-                    subtext = null;
-                    string PathTofile;
-                    subtext = p_strPstName + "(" + i + ")";
+                    string strFolderPath;
+                    strNewPstName = p_strPstName + "(" + i + ")";
                     Application.DoEvents();
-                    PathTofile = Path.Combine(p_strDestPath, subtext);
+                    strFolderPath = Path.Combine(p_strDestPath, strNewPstName);
 
-                    if (!Directory.Exists(PathTofile))
+                    if (!Directory.Exists(strFolderPath))
                     {
                         break;
                     }
@@ -797,7 +793,7 @@ namespace RalvoVik
                 MessageBox.Show("Please provide another foldername");
             }
 
-            return subtext;
+            return strNewPstName;
         }
 
         /// <summary>
