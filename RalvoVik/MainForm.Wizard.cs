@@ -179,9 +179,7 @@ namespace RalvoVik
         #region Hotkey function
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            string FrstKey = keyData.ToString();
-
-            switch (FrstKey)
+            switch (keyData.ToString())
             {
                 case "M, Alt":
                     button_Remove.PerformClick();
