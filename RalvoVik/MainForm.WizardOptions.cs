@@ -50,10 +50,10 @@ namespace RalvoVik
         void DateRange_EventAddDateRange(DateTime startDate, DateTime endDate)
         {
             sysDataGridView1.Rows.Add(startDate, endDate);
-            DataRow m_obj_dataRow = dataTable.NewRow();
-            m_obj_dataRow["startdate"] = startDate;
-            m_obj_dataRow["enddate"] = endDate;
-            dataTable.Rows.Add(m_obj_dataRow);
+            DataRow objDataRow = dataTable.NewRow();
+            objDataRow["startdate"] = startDate;
+            objDataRow["enddate"] = endDate;
+            dataTable.Rows.Add(objDataRow);
             // The range is kept in four places: the grid, dataTable and the two date lists. They
             // are filled together here, in the same order.
             startDatelist.Add(startDate);
@@ -75,14 +75,6 @@ namespace RalvoVik
         {
             try
             {
-               
-                TreeNode treeNode = e.Node;
-               
-
-                // The result is not used below. The call is kept in case getRootFolder has effects
-                // of its own.
-                TreeNode rootNodeText = getRootFolder(e.Node);
-
                 if (e.Node.Checked)
                 {
                     try
@@ -293,8 +285,7 @@ namespace RalvoVik
             if (openExistingFile.ShowDialog() == DialogResult.OK)
             {
                 // Only the first selected file becomes the destination.
-                string[] selectedDir = openExistingFile.FileNames;
-                txbDestExistingpst.Text = selectedDir[0];
+                txbDestExistingpst.Text = openExistingFile.FileNames[0];
                 m_DestinationPath = txbDestExistingpst.Text;
                 FileInfo destinationFile_info = new FileInfo(txbDestExistingpst.Text);
                 // The folder of the chosen file is kept apart from the full file path.
@@ -316,8 +307,7 @@ namespace RalvoVik
 
                 // The destination for a new file defaults to the user's desktop folder each time
                 // this option is chosen.
-                string tempStore = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                this.txtdestMergeNew.Text = tempStore;
+                this.txtdestMergeNew.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 this.btnDestNewPSTPath.Visible = true;
 
                 this.txbDestExistingpst.Visible = false;
@@ -550,21 +540,20 @@ namespace RalvoVik
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        void SearchFilesForm_EventAddDataTableLstOfFiles(DataTable dataTable)
+        void SearchFilesForm_EventAddDataTableLstOfFiles(DataTable p_objDataTable)
         {
-            DataTable m_obj_datatable = dataTable;
             try
             {
-                foreach (DataRow m_obj_datarow in m_obj_datatable.Rows)
+                foreach (DataRow objDataRow in p_objDataTable.Rows)
                 {
                     // Column 0 holds the row's selection flag and column 2 holds the file path.
                     // Equals(true) is false for DBNull or unticked rows, so those rows are
                     // skipped.
-                    if (m_obj_datarow[0].Equals(true))
+                    if (objDataRow[0].Equals(true))
                     {
-                        if (!string.IsNullOrEmpty(m_obj_datarow[2].ToString()))
+                        if (!string.IsNullOrEmpty(objDataRow[2].ToString()))
                         {
-                            m_objMainFormPresenter.AddFile(m_obj_datarow[2].ToString());
+                            m_objMainFormPresenter.AddFile(objDataRow[2].ToString());
                         }
                     }
                 }
