@@ -12,7 +12,7 @@ namespace RalvoVik
         /// <summary>
         /// Creates and lays out the controls of the main window: the menu, the header and the
         /// wizard tabs (Add, Merge, Filter, Merge/Join). The control fields, components and
-        /// Dispose are declared in MainForm.cs and MainForm.4.cs.
+        /// Dispose are declared in MainForm.cs and MainForm.WizardOptions.cs.
         /// </summary>
         private void InitializeComponent()
         {
