@@ -73,7 +73,7 @@ namespace RalvoVik.Model
         #endregion
 
         #region The update the percent bar 
-        public delegate void UpdatePercent(int p_iPercentatge);
+        public delegate void UpdatePercent(int p_iPercentage);
         public event UpdatePercent eveUpdatePercent;
         #endregion
 
@@ -145,15 +145,6 @@ namespace RalvoVik.Model
                 if (eveFolderFound != null)
                 {
                     eveFolderFound(p_obj);
-
-                    // These preview parameters are built locally after the folder event is
-                    // forwarded and are not passed on from here.
-                    GetParams getfolderparams = new GetParams();
-                    getfolderparams.EnumMode = CDT.MailExaminerCommon.Mode.ePreview;
-                    getfolderparams.IsCalculateMD5 = false;
-                    getfolderparams.ObjectFilter = null;
-                    getfolderparams.PreviewAll = false;
-
                 }
             }
             catch (Exception ex)
@@ -201,14 +192,14 @@ namespace RalvoVik.Model
         /// <summary>
         /// Update the Percentage on Percent Completion Event
         /// </summary>
-        /// <param name="p_iPercentatge">The Percentage</param>
-        private void p_objReader_eGetPercentage(int p_iPercentatge)
+        /// <param name="p_iPercentage">The Percentage</param>
+        private void p_objReader_eGetPercentage(int p_iPercentage)
         {
             string FUNCTION_NAME = "p_objReader_eGetPercentage";
             try
             {
                 if (eveUpdatePercent != null)
-                    eveUpdatePercent(p_iPercentatge);
+                    eveUpdatePercent(p_iPercentage);
             }
             catch (Exception ex)
             {
@@ -373,29 +364,29 @@ namespace RalvoVik.Model
         public Boolean GetReader(string p_SrcPath, string p_DestPath)
         {
             string FUNCTION_NAME = "GetReader";   
-            string m_strDestArgumentPath = null;
-            string m_strPrefixClass = null;
-            string m_strEmailFactoryInterfaceReader = "";          
+            string strReaderDllPath = null;
+            string strFactoryClassName = null;
+            string strReaderDllName = "";          
             m_SrcPath = p_SrcPath;
             m_IsRdrObj = false;
           
             try
             {              
-                GetClassNameFromReaderXMLFile(out m_strPrefixClass, out m_strEmailFactoryInterfaceReader);
+                GetClassNameFromReaderXMLFile(out strFactoryClassName, out strReaderDllName);
                 CDT.ReaderManager.ReaderManager objReaderManager = new CDT.ReaderManager.ReaderManager();                
                 // The plugin DLL path is resolved relative to this assembly's folder. If the
                 // configuration gave no DLL name, this is just the folder path followed by a
                 // backslash.
-                m_strDestArgumentPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + m_strEmailFactoryInterfaceReader;               
-                CreateParam objcreateParam = new CreateParam();
-                objcreateParam.m_strSourcePath = p_SrcPath;
+                strReaderDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + strReaderDllName;               
+                CreateParam objCreateParam = new CreateParam();
+                objCreateParam.m_strSourcePath = p_SrcPath;
                 // Extracted data goes to a fixed folder under the user's roaming application data,
                 // whatever the p_DestPath argument is.
-                objcreateParam.m_strDestinationPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + "BRASATRO" + @"\" + "PSTMerge" + @"\";
-                object[] arrParam = new object[] { objcreateParam, "{01B5D572-D8B6-4ae0-95A2-01AA812F54B4}" };
+                objCreateParam.m_strDestinationPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + "BRASATRO" + @"\" + "PSTMerge" + @"\";
+                object[] arrParam = new object[] { objCreateParam, "{01B5D572-D8B6-4ae0-95A2-01AA812F54B4}" };
                 // The result is cast to IReader2. A plugin object of another type throws here, and
                 // the catch below logs it and returns the current m_IsRdrObj.
-                m_objReader = (IReader2)objReaderManager.GetReader(m_strDestArgumentPath, m_strPrefixClass, arrParam);
+                m_objReader = (IReader2)objReaderManager.GetReader(strReaderDllPath, strFactoryClassName, arrParam);
                 // The reader is also published through MessageClass so other parts of the program
                 // can reach the most recently loaded reader, even when it is null.
                 MessageClass.TempReaderobject = m_objReader;
@@ -405,7 +396,7 @@ namespace RalvoVik.Model
                     m_IsRdrObj = true;
                     // The scan runs synchronously inside GetReader, before the reader is stored in
                     // ReaderList. All found-item events therefore fire before this method returns.
-                    ScanfFile();
+                    ScanFile();
                     try
                     {
                         // A reader loaded again for the same source path replaces the entry made
@@ -428,7 +419,7 @@ namespace RalvoVik.Model
             return m_IsRdrObj;
         }
 
-        internal void ScanfFile()
+        internal void ScanFile()
         {
             string FUNCTION_NAME = "GetReader";
             Boolean isScanned = false;
