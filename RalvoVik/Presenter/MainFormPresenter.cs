@@ -30,7 +30,7 @@ namespace RalvoVik.Presenter
         string m_ExportType;
         string m_NamingConvntn;
         string m_DestPath;
-        int m_CIndex;
+        int m_ConventionIndex;
         bool m_IsDemoVersion;
 
         #endregion Variable in to process the data
@@ -79,12 +79,11 @@ namespace RalvoVik.Presenter
             {
                 if (!(string.IsNullOrEmpty(p_strFilePath)))
                 {
-                    int m_iCount = 0;
+                    int iCount = 0;
 
                     // If the file does not exist, reading Length throws. The outer catch logs it
                     // and no row is added. A null or empty path does nothing at all.
                     FileInfo ofileInfo = new FileInfo(p_strFilePath);
-                    string strFileName = ofileInfo.Name;
                     long iFileSize = ofileInfo.Length;
                     if (m_objMainFormView.dataGridView_Display.RowCount > 0)
                     {
@@ -96,7 +95,7 @@ namespace RalvoVik.Presenter
                                 // treats that row as a non-match and goes on with the next row.
                                 if (orow.Cells[1].Value.ToString() == p_strFilePath)
                                 {
-                                    m_iCount = m_iCount + 1;
+                                    iCount = iCount + 1;
                                     break;
                                 }
                             }
@@ -106,7 +105,7 @@ namespace RalvoVik.Presenter
                             }
 
                         }
-                        if (m_iCount == 0)
+                        if (iCount == 0)
                         {
                             // Size is whole kilobytes by integer division: 1,500,000 bytes gives
                             // 1464 and the remainder is dropped, so files under 1024 bytes show 0.
@@ -143,12 +142,11 @@ namespace RalvoVik.Presenter
             {
                 // Each .ost file found in the folder tree is checked on its own against the grid,
                 // so a rerun over the same folder adds only files not listed yet.
-                foreach (FileInfo p in this.IterateFolder(p_strFolderPath))
+                foreach (FileInfo ofileInfo in this.IterateFolder(p_strFolderPath))
                 {
-                    int m_iCount = 0;
+                    int iCount = 0;
 
-                    string strFileName = p.Name;
-                    long iFileSize = p.Length;
+                    long iFileSize = ofileInfo.Length;
 
                     if (m_objMainFormView.dataGridView_Display.RowCount > 0)
                     {
@@ -159,9 +157,9 @@ namespace RalvoVik.Presenter
                                 // The match is an exact, case-sensitive string comparison. The
                                 // same file reached through a path with different letter case
                                 // counts as new.
-                                if (orow.Cells[1].Value.ToString() == p.FullName)
+                                if (orow.Cells[1].Value.ToString() == ofileInfo.FullName)
                                 {
-                                    m_iCount = m_iCount + 1;
+                                    iCount = iCount + 1;
                                 }
                             }
                             catch (Exception ex)
@@ -169,9 +167,9 @@ namespace RalvoVik.Presenter
                                 m_objLogFile.Error(CLASS_NAME + " ->" + strFunctionName, ex);
                             }
                         }
-                        if (m_iCount == 0)
+                        if (iCount == 0)
                         {
-                            m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, p.FullName, iFileSize / 1024);
+                            m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, ofileInfo.FullName, iFileSize / 1024);
                         }
                         else
                         {
@@ -180,7 +178,7 @@ namespace RalvoVik.Presenter
                     }
                     else
                     {
-                        m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, p.FullName, iFileSize / 1024);
+                        m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, ofileInfo.FullName, iFileSize / 1024);
                     }
                 }
             }
@@ -257,9 +255,8 @@ namespace RalvoVik.Presenter
                 {
                     if (File.Exists(f_CSVLine))
                     {
-                        int m_iCount = 0;
+                        int iCount = 0;
                         FileInfo ofileInfo = new FileInfo(f_CSVLine);
-                        string strFileName = ofileInfo.Name;
                         long iFileSize = ofileInfo.Length;
                         if (m_objMainFormView.dataGridView_Display.RowCount > 0)
                         {
@@ -271,7 +268,7 @@ namespace RalvoVik.Presenter
                                     // AddFile and AddFolder do, so all sources are compared alike.
                                     if (orow.Cells[1].Value.ToString() == ofileInfo.FullName)
                                     {
-                                        m_iCount = m_iCount + 1;
+                                        iCount = iCount + 1;
                                     }
                                 }
                                 catch (Exception ex)
@@ -280,7 +277,7 @@ namespace RalvoVik.Presenter
 
                                 }
                             }
-                            if (m_iCount == 0)
+                            if (iCount == 0)
                             {
                                 // List rows hold the same columns as the single-file and folder
                                 // rows: icon, full path and size in KB.
@@ -289,7 +286,7 @@ namespace RalvoVik.Presenter
                         }
                         else
                         {
-                            m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, ofileInfo.FullName, ((iFileSize / 1024)));
+                            m_objMainFormView.dataGridView_Display.Rows.Add(Resources.Outlook_16, ofileInfo.FullName, iFileSize / 1024);
                         }
                     }
                     f_CSVLine = f_CSVreader.ReadLine();
@@ -322,10 +319,10 @@ namespace RalvoVik.Presenter
             m_ExportType = p_ExportType;
             m_NamingConvntn = p_NamingConvntn;
             m_DestPath = p_DestPath;
-            m_CIndex = p_ConventionIndex;
+            m_ConventionIndex = p_ConventionIndex;
             try
             {
-                m_objBatchOSTManager.Export(p_ExportType, p_NamingConvntn, p_DestPath, m_CIndex);
+                m_objBatchOSTManager.Export(p_ExportType, p_NamingConvntn, p_DestPath, m_ConventionIndex);
             }
             catch (Exception ex)
             {
