@@ -216,11 +216,11 @@ namespace RalvoVik.Presenter
         private void SearchDrive(string p_strDriveToSearch)
         {
             // Temporary 1-D array to store the name of the Subfolders under every Drive or Folders.
-            string[] p_arrstrBannedSubFolder = null;
+            string[] l_arrstrSubFolder = null;
 
             // Temporary 1-D array to store the name of all the files under every Folders
             // or Drives.
-            string[] p_arrstrFileName = null;
+            string[] l_arrstrFileName = null;
 
             // Temporary string to store the name of the Folders which is to be checked whether it can
             // be accessed or not.
@@ -235,47 +235,47 @@ namespace RalvoVik.Presenter
                 // Only an attribute value of exactly System is skipped. A folder marked System
                 // together with another flag is still listed.
                 if (attr != FileAttributes.System)
-                    p_arrstrFileName = Directory.GetFiles(l_strFullPath);
+                    l_arrstrFileName = Directory.GetFiles(l_strFullPath);
 
                 // Getting all of the subfolders under the Drive selected.
                 attr = File.GetAttributes(l_strFullPath);
                 if (attr != FileAttributes.System)
-                    p_arrstrBannedSubFolder = Directory.GetDirectories(l_strFullPath);
+                    l_arrstrSubFolder = Directory.GetDirectories(l_strFullPath);
 
                 // Reporting the paths of all the ".ost" files that are present under the folder.
-                foreach (string l_strFilePaths in p_arrstrFileName)
+                foreach (string l_strFilePath in l_arrstrFileName)
                 {
-                    attr = File.GetAttributes(l_strFilePaths);
+                    attr = File.GetAttributes(l_strFilePath);
                     // The extension is compared case-insensitively, so ".OST" and ".Ost" also
                     // match.
                     if (attr != FileAttributes.System)
-                        if (Path.GetExtension(l_strFilePaths).ToLower().Equals(".ost"))
-                            if (!string.IsNullOrEmpty(l_strFilePaths))
+                        if (Path.GetExtension(l_strFilePath).ToLower().Equals(".ost"))
+                            if (!string.IsNullOrEmpty(l_strFilePath))
                                 if (eFileFound != null)
                                 {
-                                    eFileFound(l_strFilePaths);
+                                    eFileFound(l_strFilePath);
                                 }
                 }
 
                 // Checking whether "Search in SubFolder" Flag is checked or not.
                 if ((m_SearchInSubFolders) && (!(p_strDriveToSearch.Equals("All Drive"))) &&
-                    (p_arrstrBannedSubFolder != null) && (p_arrstrBannedSubFolder.Length != 0))
+                    (l_arrstrSubFolder != null) && (l_arrstrSubFolder.Length != 0))
                 {
                     // using foreach loop to get the (subsubfolders) of all the subfolders
                     // of the folders.
-                    foreach (string p_strBannedSubFolder in p_arrstrBannedSubFolder)
+                    foreach (string l_strSubFolder in l_arrstrSubFolder)
                     {
                         // Only folders whose attributes are Directory, with at most the ordinary
                         // ReadOnly, Archive, NotContentIndexed or Compressed flags, are entered.
                         // Hidden, system and reparse-point folders, such as junctions, are never
                         // followed.
-                        attr = File.GetAttributes(p_strBannedSubFolder);
+                        attr = File.GetAttributes(l_strSubFolder);
 
                         // Checking whether the Folder/SubFolder/Sub-subfolder is a plain or read-only directory.
                         if ((attr & ~(FileAttributes.ReadOnly | FileAttributes.Archive | FileAttributes.NotContentIndexed | FileAttributes.Compressed)) == FileAttributes.Directory)
                             // Recalling the search function to get the names of the files 
                             // under subsubstree or substree.
-                            SearchDrive(p_strBannedSubFolder);
+                            SearchDrive(l_strSubFolder);
                     }
 
                 }
