@@ -31,7 +31,7 @@ namespace RalvoVik.Presenter
         /// Initializes a new instance of the <see cref="ExportFormPresenter"/> class.
         /// </summary>
         /// <param name="p_objExportForm">The export form.</param>
-        /// <param name="p_objMainForm">The p_obj main form.</param>
+        /// <param name="p_objMainForm">The main form.</param>
         public ExportFormPresenter(ExportForm p_objExportForm, MainForm p_objMainForm)
         {
             m_objExportForm = p_objExportForm;
