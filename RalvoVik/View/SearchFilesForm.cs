@@ -26,7 +26,7 @@ namespace RalvoVik.View
 
         private bool m_searchInSubFolders = true;
 
-        private string p_strDriveToSearch;
+        private string m_strDriveToSearch;
 
         private IContainer components = null;
 
@@ -59,9 +59,9 @@ namespace RalvoVik.View
         private CheckBox m_CheckboxHeader;
 
         /// <summary>
-        /// checkbox IsAllUNcheck
+        /// checkbox IsAllUncheck
         /// </summary>
-        private bool m_bIIsAllUNcheck;
+        private bool m_bIsAllUncheck;
         #endregion Variable Declarations..
 
 
@@ -123,8 +123,7 @@ namespace RalvoVik.View
                 {
                     // The presenter appends to the grid's cache table by ref. UpdateGrid is what
                     // makes the new row visible.
-                    DataTable dataTable = null;
-                    dataTable = this.dataGridviewForSearchFiles.m_dtCacheSource;
+                    DataTable dataTable = this.dataGridviewForSearchFiles.m_dtCacheSource;
                     m_objFileWthSrchPrsnter.AddRow(ref dataTable, p_strFilePath);
                     this.UpdateGrid();
                 }
@@ -151,7 +150,7 @@ namespace RalvoVik.View
                     this.dataGridviewForSearchFiles.m_dtCacheSource = new DataTable();
                 }
 
-                // "Select All" must be added first. Addfilebtn_Click reads it as i[0], and the
+                // "Select All" must be added first. Addfilebtn_Click reads it as row[0], and the
                 // header checkbox is placed over column 0.
                 if (!this.dataGridviewForSearchFiles.m_dtCacheSource.Columns.Contains("Select All"))
                 {
@@ -226,8 +225,8 @@ namespace RalvoVik.View
         /// </summary>
         private void InitializeGridView()
         {
-            XmlDocument m_Document = null;
-            XmlNodeList m_objNodeList = null;
+            XmlDocument objDocument = null;
+            XmlNodeList objNodeList = null;
             string strXmlColumnNm = null;
             
             try
@@ -239,7 +238,7 @@ namespace RalvoVik.View
                         //Decrypt File
                         var objFileProteection = new FileProtection();
                         var strDecryptStr = objFileProteection.DecryptXMLFile(UserInput.SearchGridXmlFilePath);
-                        ReadXML(ref m_Document, ref m_objNodeList, ref strXmlColumnNm, strDecryptStr);
+                        ReadXML(ref objDocument, ref objNodeList, ref strXmlColumnNm, strDecryptStr);
                     }
                 }
             }
@@ -259,8 +258,8 @@ namespace RalvoVik.View
         {
             try
             {
-                // A null string throws on ToString, and the catch skips the layout entirely.
-                if (!String.IsNullOrEmpty(p_strDecryptedXmlStr.ToString()))
+                // A null or empty string skips the layout entirely.
+                if (!String.IsNullOrEmpty(p_strDecryptedXmlStr))
                 {
                     p_Document = new XmlDocument();
                     // With no resolver, DTDs or external references in the decrypted text are not
@@ -270,13 +269,13 @@ namespace RalvoVik.View
                     p_objNodeList = p_Document.GetElementsByTagName(UserInput.SearchXMLTagName);
                     if (p_objNodeList != null && p_objNodeList.Count > 0)
                     {
-                        foreach (XmlNode childnodes in p_objNodeList)
+                        foreach (XmlNode childNode in p_objNodeList)
                         {
-                            if (childnodes != null)
+                            if (childNode != null)
                             {
                                 // A node without the name attribute throws here. The outer catch
                                 // then ends the loop, so no later columns are added.
-                                p_strColName = childnodes.Attributes[UserInput.SearchGridAttributes.Name].Value;
+                                p_strColName = childNode.Attributes[UserInput.SearchGridAttributes.Name].Value;
                                 if (p_strColName.Equals("Select All"))
                                 {
                                     this.AddCheckBoxColumn(p_strColName, true);
@@ -307,14 +306,14 @@ namespace RalvoVik.View
         {
             try
             {
-                DataGridViewCheckBoxColumn m_dataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
-                m_dataGridViewCheckBoxColumn.ValueType = typeof(bool);
-                m_dataGridViewCheckBoxColumn.Name = p_strColumnName;
-                m_dataGridViewCheckBoxColumn.Visible = p_bVisible;
-                m_dataGridViewCheckBoxColumn.Width = 20;
-                m_dataGridViewCheckBoxColumn.HeaderText = string.Empty;
-                m_dataGridViewCheckBoxColumn.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                this.dataGridviewForSearchFiles.Columns.Add(m_dataGridViewCheckBoxColumn);
+                DataGridViewCheckBoxColumn checkBoxColumn = new DataGridViewCheckBoxColumn();
+                checkBoxColumn.ValueType = typeof(bool);
+                checkBoxColumn.Name = p_strColumnName;
+                checkBoxColumn.Visible = p_bVisible;
+                checkBoxColumn.Width = 20;
+                checkBoxColumn.HeaderText = string.Empty;
+                checkBoxColumn.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                this.dataGridviewForSearchFiles.Columns.Add(checkBoxColumn);
                 // The header checkbox is created once for each checkbox column in the XML. Only
                 // the last one stays in m_CheckboxHeader.
                 this.AddCheckBoxInHeader();
@@ -334,16 +333,16 @@ namespace RalvoVik.View
             try
             {
                 //Checkbox place for in column.
-                Rectangle m_Rectangle;
+                Rectangle headerRectangle;
                 // This only takes the header cell of column 0. X and Y are then fixed to 8 and 3,
                 // so the checkbox assumes the checkbox column is the first one.
-                m_Rectangle = this.dataGridviewForSearchFiles.GetCellDisplayRectangle(0, -1, true);
-                m_Rectangle.Y = 3;
-                m_Rectangle.X = 8;
+                headerRectangle = this.dataGridviewForSearchFiles.GetCellDisplayRectangle(0, -1, true);
+                headerRectangle.Y = 3;
+                headerRectangle.X = 8;
                 m_CheckboxHeader = new CheckBox();
                 m_CheckboxHeader.Name = "checkboxHeader";
                 m_CheckboxHeader.Size = new Size(14, 14);
-                m_CheckboxHeader.Location = m_Rectangle.Location;
+                m_CheckboxHeader.Location = headerRectangle.Location;
 
                 // Handle Event... CheckedChanged...
                 m_CheckboxHeader.CheckedChanged += new EventHandler(M_CheckboxHeader_CheckedChanged);
@@ -365,7 +364,7 @@ namespace RalvoVik.View
             {
                 // CellClick sets this flag before it unchecks the header itself. This handler then
                 // skips unticking every row and clears the flag.
-                if (!m_bIIsAllUNcheck)
+                if (!m_bIsAllUncheck)
                 {
                     foreach (DataGridViewRow dataRow in this.dataGridviewForSearchFiles.Rows)
                     {
@@ -384,7 +383,7 @@ namespace RalvoVik.View
                 else
                 {
                     m_CheckboxHeader.Checked = false;
-                    m_bIIsAllUNcheck = false;
+                    m_bIsAllUncheck = false;
                 }
                 // With no rows, the header is always forced back to unchecked.
                 if (this.dataGridviewForSearchFiles.Rows.Count == 0)
@@ -481,7 +480,7 @@ namespace RalvoVik.View
         private void btnSearchFiles_Click(object sender, EventArgs e)
         {
             // The combo text is read as typed or selected and passed to the presenter unchanged.
-            this.p_strDriveToSearch = this.cbbfordrive.Text;
+            this.m_strDriveToSearch = this.cbbfordrive.Text;
             Addfilebtn.Enabled = true;
             // Previous results are cleared only after the user answers Yes. No keeps the old rows
             // and starts no search.
@@ -491,15 +490,15 @@ namespace RalvoVik.View
                 if (DialogResult.Yes == res)
                 {
                     this.dataGridviewForSearchFiles.ClearSysGridView();
-                    this.m_objFileWthSrchPrsnter.ProcessSearch(this.p_strDriveToSearch, this.m_searchInSubFolders);
+                    this.m_objFileWthSrchPrsnter.ProcessSearch(this.m_strDriveToSearch, this.m_searchInSubFolders);
                 }
             }
             else
             {
                 // An empty drive text starts no search when the grid is empty.
-                if (!string.IsNullOrEmpty(this.p_strDriveToSearch))
+                if (!string.IsNullOrEmpty(this.m_strDriveToSearch))
                 { 
-                    this.m_objFileWthSrchPrsnter.ProcessSearch(this.p_strDriveToSearch, this.m_searchInSubFolders);
+                    this.m_objFileWthSrchPrsnter.ProcessSearch(this.m_strDriveToSearch, this.m_searchInSubFolders);
                 }
             }
         }
@@ -559,7 +558,7 @@ namespace RalvoVik.View
                 // This counts unchecked rows up to the first checked one. It equals Rows.Count
                 // only when no row is checked. For example, with 3 rows and the second checked,
                 // the count stops at 1, which is not 3.
-                var m_iCountAllCheckedOfRow = 0;
+                var uncheckedRowCount = 0;
                 foreach (DataGridViewRow dataRow in this.dataGridviewForSearchFiles.Rows)
                 {
                     if ((bool)this.dataGridviewForSearchFiles.m_dtCacheSource.Rows[dataRow.Index]["Select All"])
@@ -568,14 +567,14 @@ namespace RalvoVik.View
                     }
                     else
                     {
-                        m_iCountAllCheckedOfRow++;
+                        uncheckedRowCount++;
                     }
                 }
-                if (m_iCountAllCheckedOfRow == this.dataGridviewForSearchFiles.Rows.Count && m_CheckboxHeader.Checked)
+                if (uncheckedRowCount == this.dataGridviewForSearchFiles.Rows.Count && m_CheckboxHeader.Checked)
                 {
                     // Setting a ticked header to false raises CheckedChanged. The flag makes that
                     // handler leave the rows as they are.
-                    m_bIIsAllUNcheck = true;
+                    m_bIsAllUncheck = true;
                     m_CheckboxHeader.Checked = false;
                 }
             }
@@ -596,20 +595,20 @@ namespace RalvoVik.View
         {
             try
             {
-                var m_iSelectedCount = 0;
+                var selectedCount = 0;
                 // With an empty table, the count stays 0 and the alert below is shown.
                 if (this.dataGridviewForSearchFiles.m_dtCacheSource.Rows.Count > 0)
                 {
-                    foreach (DataRow i in this.dataGridviewForSearchFiles.m_dtCacheSource.Rows)
+                    foreach (DataRow row in this.dataGridviewForSearchFiles.m_dtCacheSource.Rows)
                     {
                         // Only a stored true counts. DBNull or false rows are not selected.
-                        if (i[0].Equals(true))
+                        if (row[0].Equals(true))
                         {
-                            m_iSelectedCount++;
+                            selectedCount++;
                         }
                     }
                 }
-                if (m_iSelectedCount < 1)
+                if (selectedCount < 1)
                 {
                     // Return here so the form stays open for another selection.
                     SysUtil.ShowAlert("PrinoVex OST Merge", "Please Select at least one file for proceed..");
@@ -624,7 +623,7 @@ namespace RalvoVik.View
                 }
 
                 // The early return above means this branch is always taken when reached.
-                if (m_iSelectedCount >= 1)
+                if (selectedCount >= 1)
                 {
                     this.Close();
                 }
