@@ -3,7 +3,6 @@ using CDT.MailExaminerCommon;
 
 namespace OblaLor
 {
-    //Interface
     #region IReport
     public interface IReport
     {
