@@ -78,7 +78,6 @@ namespace RalvoVik.Tests
         [Fact]
         public void SkipDuplicatesWritesEqualItemsOnceAndCountsThem()
         {
-            DataGridViewRow[] rows = null;
             string strDest = Merge(form =>
             {
                 form.Controls.Find("sysChbSkipDuplicateItems", true).OfType<CheckBox>().Single().Checked = true;
