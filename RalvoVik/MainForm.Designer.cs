@@ -91,7 +91,7 @@ namespace RalvoVik
             this.btnDestNewPSTPath = new Button();
             this.rdobtnMergeExistingPst = new RadioButton();
             this.txbDestExistingpst = new TextBox();
-            this.btnchnageExistingFile = new Button();
+            this.btnChangeExistingFile = new Button();
             this.rdobtnMergeOF = new RadioButton();
             this.lblMsOutlookProf = new Label();
             this.combOutlookProfile = new ComboBox();
@@ -139,7 +139,7 @@ namespace RalvoVik
             this.sysChbSkipDuplicateItems = new SysFramework.Tools.SysCheckBox.SysCheckBox();
             this.sysbtnSpecifyCriteria = new SysFramework.Tools.SysButton.SysButton();
             this.sysChbExcludeDeleted = new SysFramework.Tools.SysCheckBox.SysCheckBox();
-            this.sysChbExcludeChunksFolder = new SysFramework.Tools.SysCheckBox.SysCheckBox();
+            this.sysChbExcludeJunkFolder = new SysFramework.Tools.SysCheckBox.SysCheckBox();
             this.sysSplitPSTChkb = new SysFramework.Tools.SysCheckBox.SysCheckBox();
             this.numericUpDown1 = new NumericUpDown();
             this.cmbSelectMbGb = new ComboBox();
@@ -149,9 +149,9 @@ namespace RalvoVik
             this.tbMergeJoin = new TabPage();
             this.panel8 = new Panel();
             this.lblProgressbar = new Label();
-            this.progressBarMeregJoin = new ProgressBar();
+            this.progressBarMergeJoin = new ProgressBar();
             this.panel9 = new Panel();
-            this.dataGridView_ExportDisplyReport = new DataGridView();
+            this.dataGridView_ExportDisplayReport = new DataGridView();
             this.Column_PST_file_name = new DataGridViewTextBoxColumn();
             this.Column_Item_count = new DataGridViewTextBoxColumn();
             this.Column_duplicate_items = new DataGridViewTextBoxColumn();
@@ -194,7 +194,7 @@ namespace RalvoVik
             this.tbMergeJoin.SuspendLayout();
             this.panel8.SuspendLayout();
             this.panel9.SuspendLayout();
-            ((ISupportInitialize)(this.dataGridView_ExportDisplyReport)).BeginInit();
+            ((ISupportInitialize)(this.dataGridView_ExportDisplayReport)).BeginInit();
             this.groupboxMergedPSTInfo.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -865,7 +865,7 @@ namespace RalvoVik
             this.panel7.Controls.Add(this.btnDestNewPSTPath);
             this.panel7.Controls.Add(this.rdobtnMergeExistingPst);
             this.panel7.Controls.Add(this.txbDestExistingpst);
-            this.panel7.Controls.Add(this.btnchnageExistingFile);
+            this.panel7.Controls.Add(this.btnChangeExistingFile);
             this.panel7.Controls.Add(this.rdobtnMergeOF);
             this.panel7.Controls.Add(this.lblMsOutlookProf);
             this.panel7.Controls.Add(this.combOutlookProfile);
@@ -929,15 +929,15 @@ namespace RalvoVik
             this.txbDestExistingpst.TabIndex = 5;
             this.txbDestExistingpst.Visible = false;
 
-            // btnchnageExistingFile
-            this.btnchnageExistingFile.Location = new Point(332, 104);
-            this.btnchnageExistingFile.Name = "btnchnageExistingFile";
-            this.btnchnageExistingFile.Size = new Size(96, 24);
-            this.btnchnageExistingFile.TabIndex = 6;
-            this.btnchnageExistingFile.Text = "Browse...";
-            this.btnchnageExistingFile.UseVisualStyleBackColor = true;
-            this.btnchnageExistingFile.Visible = false;
-            this.btnchnageExistingFile.Click += new EventHandler(this.btnchnageExistingFile_Click);
+            // btnChangeExistingFile
+            this.btnChangeExistingFile.Location = new Point(332, 104);
+            this.btnChangeExistingFile.Name = "btnChangeExistingFile";
+            this.btnChangeExistingFile.Size = new Size(96, 24);
+            this.btnChangeExistingFile.TabIndex = 6;
+            this.btnChangeExistingFile.Text = "Browse...";
+            this.btnChangeExistingFile.UseVisualStyleBackColor = true;
+            this.btnChangeExistingFile.Visible = false;
+            this.btnChangeExistingFile.Click += new EventHandler(this.btnChangeExistingFile_Click);
 
             // rdobtnMergeOF
             this.rdobtnMergeOF.AutoSize = true;
@@ -1360,7 +1360,7 @@ namespace RalvoVik
             this.groupBox3.Controls.Add(this.sysChbSkipDuplicateItems);
             this.groupBox3.Controls.Add(this.sysbtnSpecifyCriteria);
             this.groupBox3.Controls.Add(this.sysChbExcludeDeleted);
-            this.groupBox3.Controls.Add(this.sysChbExcludeChunksFolder);
+            this.groupBox3.Controls.Add(this.sysChbExcludeJunkFolder);
             this.groupBox3.Controls.Add(this.sysSplitPSTChkb);
             this.groupBox3.Controls.Add(this.numericUpDown1);
             this.groupBox3.Controls.Add(this.cmbSelectMbGb);
@@ -1401,15 +1401,15 @@ namespace RalvoVik
             this.sysChbExcludeDeleted.UseVisualStyleBackColor = true;
             this.sysChbExcludeDeleted.CheckedChanged += new EventHandler(this.sysChbExcludeDeleted_CheckedChanged);
 
-            // sysChbExcludeChunksFolder
-            this.sysChbExcludeChunksFolder.AutoSize = true;
-            this.sysChbExcludeChunksFolder.Location = new Point(16, 84);
-            this.sysChbExcludeChunksFolder.Name = "sysChbExcludeChunksFolder";
-            this.sysChbExcludeChunksFolder.Size = new Size(175, 17);
-            this.sysChbExcludeChunksFolder.TabIndex = 3;
-            this.sysChbExcludeChunksFolder.Text = "Exclude the Junk E-mail folder";
-            this.sysChbExcludeChunksFolder.UseVisualStyleBackColor = true;
-            this.sysChbExcludeChunksFolder.CheckedChanged += new EventHandler(this.sysChbExcludeChunksFolder_CheckedChanged);
+            // sysChbExcludeJunkFolder
+            this.sysChbExcludeJunkFolder.AutoSize = true;
+            this.sysChbExcludeJunkFolder.Location = new Point(16, 84);
+            this.sysChbExcludeJunkFolder.Name = "sysChbExcludeJunkFolder";
+            this.sysChbExcludeJunkFolder.Size = new Size(175, 17);
+            this.sysChbExcludeJunkFolder.TabIndex = 3;
+            this.sysChbExcludeJunkFolder.Text = "Exclude the Junk E-mail folder";
+            this.sysChbExcludeJunkFolder.UseVisualStyleBackColor = true;
+            this.sysChbExcludeJunkFolder.CheckedChanged += new EventHandler(this.sysChbExcludeJunkFolder_CheckedChanged);
 
             // sysSplitPSTChkb
             this.sysSplitPSTChkb.AutoSize = true;
@@ -1495,7 +1495,7 @@ namespace RalvoVik
             // panel8
             this.panel8.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
             this.panel8.Controls.Add(this.lblProgressbar);
-            this.panel8.Controls.Add(this.progressBarMeregJoin);
+            this.panel8.Controls.Add(this.progressBarMergeJoin);
             this.panel8.Location = new Point(6, 6);
             this.panel8.Name = "panel8";
             this.panel8.Size = new Size(880, 56);
@@ -1509,41 +1509,41 @@ namespace RalvoVik
             this.lblProgressbar.TabIndex = 0;
             this.lblProgressbar.Text = "Processing, please wait...";
 
-            // progressBarMeregJoin
-            this.progressBarMeregJoin.Location = new Point(0, 28);
-            this.progressBarMeregJoin.Maximum = 100;
-            this.progressBarMeregJoin.Minimum = 0;
-            this.progressBarMeregJoin.Name = "progressBarMeregJoin";
-            this.progressBarMeregJoin.Size = new Size(880, 22);
-            this.progressBarMeregJoin.TabIndex = 1;
+            // progressBarMergeJoin
+            this.progressBarMergeJoin.Location = new Point(0, 28);
+            this.progressBarMergeJoin.Maximum = 100;
+            this.progressBarMergeJoin.Minimum = 0;
+            this.progressBarMergeJoin.Name = "progressBarMergeJoin";
+            this.progressBarMergeJoin.Size = new Size(880, 22);
+            this.progressBarMergeJoin.TabIndex = 1;
 
             // panel9
             this.panel9.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
-            this.panel9.Controls.Add(this.dataGridView_ExportDisplyReport);
+            this.panel9.Controls.Add(this.dataGridView_ExportDisplayReport);
             this.panel9.Location = new Point(6, 68);
             this.panel9.Name = "panel9";
             this.panel9.Size = new Size(880, 300);
             this.panel9.TabIndex = 1;
 
-            // dataGridView_ExportDisplyReport (BatchOSTManager reads the columns by name)
-            this.dataGridView_ExportDisplyReport.AllowUserToAddRows = false;
-            this.dataGridView_ExportDisplyReport.AllowUserToDeleteRows = false;
-            this.dataGridView_ExportDisplyReport.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            this.dataGridView_ExportDisplyReport.BackgroundColor = SystemColors.Window;
-            this.dataGridView_ExportDisplyReport.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView_ExportDisplyReport.Columns.AddRange(new DataGridViewColumn[] {
+            // dataGridView_ExportDisplayReport (BatchOSTManager reads the columns by name)
+            this.dataGridView_ExportDisplayReport.AllowUserToAddRows = false;
+            this.dataGridView_ExportDisplayReport.AllowUserToDeleteRows = false;
+            this.dataGridView_ExportDisplayReport.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            this.dataGridView_ExportDisplayReport.BackgroundColor = SystemColors.Window;
+            this.dataGridView_ExportDisplayReport.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView_ExportDisplayReport.Columns.AddRange(new DataGridViewColumn[] {
                 this.Column_PST_file_name,
                 this.Column_Item_count,
                 this.Column_duplicate_items,
                 this.Column_Statuss});
-            this.dataGridView_ExportDisplyReport.Dock = DockStyle.Fill;
-            this.dataGridView_ExportDisplyReport.Location = new Point(0, 0);
-            this.dataGridView_ExportDisplyReport.Name = "dataGridView_ExportDisplyReport";
-            this.dataGridView_ExportDisplyReport.ReadOnly = true;
-            this.dataGridView_ExportDisplyReport.RowHeadersVisible = false;
-            this.dataGridView_ExportDisplyReport.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView_ExportDisplyReport.Size = new Size(880, 300);
-            this.dataGridView_ExportDisplyReport.TabIndex = 0;
+            this.dataGridView_ExportDisplayReport.Dock = DockStyle.Fill;
+            this.dataGridView_ExportDisplayReport.Location = new Point(0, 0);
+            this.dataGridView_ExportDisplayReport.Name = "dataGridView_ExportDisplayReport";
+            this.dataGridView_ExportDisplayReport.ReadOnly = true;
+            this.dataGridView_ExportDisplayReport.RowHeadersVisible = false;
+            this.dataGridView_ExportDisplayReport.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView_ExportDisplayReport.Size = new Size(880, 300);
+            this.dataGridView_ExportDisplayReport.TabIndex = 0;
 
             // Column_PST_file_name
             this.Column_PST_file_name.FillWeight = 200F;
@@ -1677,7 +1677,7 @@ namespace RalvoVik
             this.panel8.ResumeLayout(false);
             this.panel8.PerformLayout();
             this.panel9.ResumeLayout(false);
-            ((ISupportInitialize)(this.dataGridView_ExportDisplyReport)).EndInit();
+            ((ISupportInitialize)(this.dataGridView_ExportDisplayReport)).EndInit();
             this.groupboxMergedPSTInfo.ResumeLayout(false);
             this.groupboxMergedPSTInfo.PerformLayout();
             this.tableLayoutPanel1.ResumeLayout(false);

@@ -889,7 +889,7 @@ namespace RalvoVik
                         m_MD5_PropertiesObj.From_Property = MessageClass.From_Property;
                         m_MD5_PropertiesObj.To_Property = MessageClass.To_Property;
                         m_MD5_PropertiesObj.Subject = MessageClass.Subject;
-                        m_MD5_PropertiesObj.MessegeID_Property = MessageClass.Message_ID;
+                        m_MD5_PropertiesObj.MessageID_Property = MessageClass.Message_ID;
                         MessageClass.EmailID = false;
                         MessageClass.EmailID2 = false;
                         MessageClass.EmailID3 = false;
@@ -902,16 +902,16 @@ namespace RalvoVik
                     }
                     else
                     {
-                        MessageClass.CompanyName = objContFiled.Comapny_checkbox.Checked;
-                        MessageClass.EmailID = objContFiled.Emailid_checkbox.Checked;
-                        MessageClass.EmailID2 = objContFiled.Emailid2_Ckeckbox.Checked;
-                        MessageClass.EmailID3 = objContFiled.Emailid3_checkbox.Checked;
-                        MessageClass.FileAs = objContFiled.Fileas_checkbox.Checked;
-                        MessageClass.IMAddress = objContFiled.IMAddress_checkbox.Checked;
-                        MessageClass.FirstName = objContFiled.FN_checkbox.Checked;
-                        MessageClass.LastName = objContFiled.LN_checkbox.Checked;
-                        MessageClass.GroupMembers = objContFiled.checkBox_GrpMember.Checked;
-                        MessageClass.GroupName = objContFiled.checkBox_GrpName.Checked;
+                        MessageClass.CompanyName = objContactFields.Company_checkbox.Checked;
+                        MessageClass.EmailID = objContactFields.Emailid_checkbox.Checked;
+                        MessageClass.EmailID2 = objContactFields.Emailid2_checkbox.Checked;
+                        MessageClass.EmailID3 = objContactFields.Emailid3_checkbox.Checked;
+                        MessageClass.FileAs = objContactFields.Fileas_checkbox.Checked;
+                        MessageClass.IMAddress = objContactFields.IMAddress_checkbox.Checked;
+                        MessageClass.FirstName = objContactFields.FN_checkbox.Checked;
+                        MessageClass.LastName = objContactFields.LN_checkbox.Checked;
+                        MessageClass.GroupMembers = objContactFields.checkBox_GrpMember.Checked;
+                        MessageClass.GroupName = objContactFields.checkBox_GrpName.Checked;
                         MessageClass.BCC_Property = false;
                         MessageClass.Body_Property = false;
                         MessageClass.CC_Property = false;
@@ -950,7 +950,7 @@ namespace RalvoVik
                     // the message group box and the contact field control. An empty result from
                     // Find throws, and the error is swallowed.
                     Control[] objCont = m_MD5_PropertiesObj.Controls.Find("panel2", true);
-                    objCont[0].Controls.Remove(objContFiled);
+                    objCont[0].Controls.Remove(objContactFields);
                     this.m_MD5_PropertiesObj.groupBox1.Dock = DockStyle.Fill;
                     objCont[0].Controls.Add(this.m_MD5_PropertiesObj.groupBox1);
                 }
@@ -958,8 +958,8 @@ namespace RalvoVik
                 {
                     Control[] objCont = m_MD5_PropertiesObj.Controls.Find("panel2", true);
                     objCont[0].Controls.Remove(this.m_MD5_PropertiesObj.groupBox1);
-                    objContFiled.Dock = DockStyle.Fill;
-                    objCont[0].Controls.Add(objContFiled);
+                    objContactFields.Dock = DockStyle.Fill;
+                    objCont[0].Controls.Add(objContactFields);
                 }
             }
             catch (Exception ex)

@@ -160,10 +160,10 @@ namespace RalvoVik
                     button_RemoveAll.Enabled = true;
                     btn_MergePST.Enabled = true;
                 }
-                if (m_objMainFormPresenter.fileAlredyAdded == true)
+                if (m_objMainFormPresenter.fileAlreadyAdded == true)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Few added files are already exist in the list. Duplicate files will be skipped.", Choice.OK, IconType.Warning);
-                    m_objMainFormPresenter.fileAlredyAdded = false;
+                    m_objMainFormPresenter.fileAlreadyAdded = false;
                 }
             }
             catch (Exception)
@@ -639,7 +639,7 @@ namespace RalvoVik
                 m_objLogFile.Error("To :" + MessageClass.Mail_To);
                 m_objLogFile.Error("Subject :" + MessageClass.Mail_Subject);
                 m_objLogFile.Error("Body :" + MessageClass.Mail_body);
-                m_objLogFile.Error("From :" + MessageClass.Mail_Form);
+                m_objLogFile.Error("From :" + MessageClass.Mail_From);
                 m_objLogFile.Error("Cc :" + MessageClass.Mail_CC);
                 m_objLogFile.Error("Bcc :" + MessageClass.Mail_BCC);
                 m_objLogFile.Error("Attachment :" + MessageClass.Mail_Attachment);
@@ -763,9 +763,9 @@ namespace RalvoVik
                 lblProgressbar.Text = "Completed";
                 try
                 {
-                    if (progressBarMeregJoin.Value != 100)
+                    if (progressBarMergeJoin.Value != 100)
                     {
-                        progressBarMeregJoin.Value = 100;
+                        progressBarMergeJoin.Value = 100;
                         Application.DoEvents();
                     }
 

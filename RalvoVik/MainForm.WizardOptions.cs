@@ -224,14 +224,14 @@ namespace RalvoVik
         }
         
         /// <summary>
-        /// Exclude Junk(Chunk) Items Check Box
+        /// Exclude Junk Items Check Box
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void sysChbExcludeChunksFolder_CheckedChanged(object sender, EventArgs e)
+        private void sysChbExcludeJunkFolder_CheckedChanged(object sender, EventArgs e)
         {
-            if (sysChbExcludeChunksFolder.Checked)
+            if (sysChbExcludeJunkFolder.Checked)
                 m_ExcludeJunksFolder = true;
             else
                 m_ExcludeJunksFolder = false;
@@ -278,7 +278,7 @@ namespace RalvoVik
         #region Button for changing the existing PST Destination
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnchnageExistingFile_Click(object sender, EventArgs e)
+        private void btnChangeExistingFile_Click(object sender, EventArgs e)
         {
             OpenFileDialog openExistingFile = new OpenFileDialog();
             openExistingFile.Filter = "PST Files (*.pst)|*.PST";
@@ -312,7 +312,7 @@ namespace RalvoVik
 
                 this.txbDestExistingpst.Visible = false;
                 this.txbDestExistingpst.Text = "";
-                this.btnchnageExistingFile.Visible = false;
+                this.btnChangeExistingFile.Visible = false;
 
                 this.combOutlookProfile.Visible = false;
                 this.lblWithDefltOutlookProf.Visible = false;
@@ -337,7 +337,7 @@ namespace RalvoVik
             this.btnDestNewPSTPath.Visible = false;
 
             this.txbDestExistingpst.Visible = true;
-            this.btnchnageExistingFile.Visible = true;
+            this.btnChangeExistingFile.Visible = true;
 
             this.combOutlookProfile.Visible = false;
             this.lblWithDefltOutlookProf.Visible = false;
@@ -358,7 +358,7 @@ namespace RalvoVik
 
             this.txbDestExistingpst.Visible = false;
             this.txbDestExistingpst.Text = "";
-            this.btnchnageExistingFile.Visible = false;
+            this.btnChangeExistingFile.Visible = false;
 
             this.combOutlookProfile.Visible = true;
 
@@ -559,10 +559,10 @@ namespace RalvoVik
                 }
                 // The presenter sets this flag when a file is already listed. It is cleared after
                 // the alert, so the next batch only reports its own duplicates.
-                if (m_objMainFormPresenter.fileAlredyAdded)
+                if (m_objMainFormPresenter.fileAlreadyAdded)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Files are already exist in the list. Duplicate files will be skipped.", Choice.Ok, IconType.Information);
-                    this.m_objMainFormPresenter.fileAlredyAdded = false;
+                    this.m_objMainFormPresenter.fileAlreadyAdded = false;
                 }
             }
             catch (Exception ex)

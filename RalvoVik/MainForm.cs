@@ -38,7 +38,7 @@ namespace RalvoVik
         public string m_destinationDirPath;
         public string m_ReportDestPath;
         MD5_Properties m_MD5_PropertiesObj = null;
-        internal ContactFields objContFiled = new ContactFields();
+        internal ContactFields objContactFields = new ContactFields();
         public static StreamWriter m_strmwrFile;
         public bool m_bProcessFlag = false;
         public bool m_bProcessFlagStart = false;
@@ -154,7 +154,7 @@ namespace RalvoVik
         private Panel panel4;
         private RadioButton rdoMergeSelectedFolders;
         private RadioButton rdoMergeAllFolders;
-        private Button btnchnageExistingFile;
+        private Button btnChangeExistingFile;
         private Button btnDestNewPSTPath;
         private ComboBox combOutlookProfile;
         private TextBox txbDestExistingpst;
@@ -184,19 +184,19 @@ namespace RalvoVik
         private Button btnstop;
         private Panel panel8;
         private Label lblProgressbar;
-        public ProgressBar progressBarMeregJoin;
+        public ProgressBar progressBarMergeJoin;
         public ImageList imlTreeIconss;
         private Label lblScanStatus;
         private PictureBox pictureBox1;
         private Panel panel9;
-        public DataGridView dataGridView_ExportDisplyReport;
+        public DataGridView dataGridView_ExportDisplayReport;
         private Label ExportdestinationPath;
         private LinkLabel exportDestLinklbl;
         private GroupBox groupboxMergedPSTInfo;
         public Button btnSearchFileInDrive;
         private CheckBox chkboxUseOutlookMode;
         private GroupBox groupBox3;
-        private SysFramework.Tools.SysCheckBox.SysCheckBox sysChbExcludeChunksFolder;
+        private SysFramework.Tools.SysCheckBox.SysCheckBox sysChbExcludeJunkFolder;
         private SysFramework.Tools.SysCheckBox.SysCheckBox sysChbExcludeDeleted;
         private ComboBox cmbSelectMbGb;
         private NumericUpDown numericUpDown1;
@@ -273,9 +273,9 @@ namespace RalvoVik
                     return;
                 }
 
-                // Reached only after a successful launch. It shares objContFiled by reference, so
+                // Reached only after a successful launch. It shares objContactFields by reference, so
                 // changes MD5_Properties makes to the fields are seen through this form.
-                this.m_MD5_PropertiesObj = new RalvoVik.View.MD5_Properties(ref this.objContFiled);
+                this.m_MD5_PropertiesObj = new RalvoVik.View.MD5_Properties(ref this.objContactFields);
             }
             catch (Exception)
             {
@@ -427,10 +427,10 @@ namespace RalvoVik
 
                 // The presenter sets this flag when a file was already in the list. It is reset
                 // after the warning so the warning is shown once per add.
-                if (m_objMainFormPresenter.fileAlredyAdded == true)
+                if (m_objMainFormPresenter.fileAlreadyAdded == true)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Files are already exist in the list. Duplicate files will be skipped.", Choice.OK, IconType.Warning);
-                    m_objMainFormPresenter.fileAlredyAdded = false;
+                    m_objMainFormPresenter.fileAlreadyAdded = false;
                 }
             }
             catch (Exception ex)
@@ -463,10 +463,10 @@ namespace RalvoVik
                     btn_MergePST.Enabled = true;
                 }
 
-                if (m_objMainFormPresenter.fileAlredyAdded == true)
+                if (m_objMainFormPresenter.fileAlreadyAdded == true)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Few added files are already exist in the list. Duplicate files will be skipped.", Choice.OK, IconType.Warning);
-                    m_objMainFormPresenter.fileAlredyAdded = false;
+                    m_objMainFormPresenter.fileAlreadyAdded = false;
                 }
             }
             catch (Exception ex)
@@ -525,7 +525,7 @@ namespace RalvoVik
                 // Clearing the grid also resets the presenter's duplicate flag, so the next add
                 // does not show a stale warning.
                 dataGridView_Display.Rows.Clear();
-                m_objMainFormPresenter.fileAlredyAdded = false;
+                m_objMainFormPresenter.fileAlreadyAdded = false;
                 button_Remove.Enabled = false;
                 button_RemoveAll.Enabled = false;
                 btn_MergePST.Enabled = false;
@@ -625,10 +625,10 @@ namespace RalvoVik
                     button_RemoveAll.Enabled = true;
                     btn_MergePST.Enabled = true;
                 }
-                if (m_objMainFormPresenter.fileAlredyAdded == true)
+                if (m_objMainFormPresenter.fileAlreadyAdded == true)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Files are already exist in the list. Duplicate files will be skipped.", Choice.OK, IconType.Warning);
-                    m_objMainFormPresenter.fileAlredyAdded = false;
+                    m_objMainFormPresenter.fileAlreadyAdded = false;
                 }
             }
             catch (Exception ex)

@@ -144,7 +144,7 @@ namespace RalvoVik.Classes
         public static bool Mail_To = true;
         public static bool Mail_Subject = true;
         public static bool Mail_body = true;
-        public static bool Mail_Form = true;
+        public static bool Mail_From = true;
         public static bool Mail_CC = false;
         public static bool Mail_BCC = false;
         public static bool Mail_Attachment = false;

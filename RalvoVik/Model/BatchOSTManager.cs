@@ -90,7 +90,7 @@ namespace RalvoVik.Model
         public bool m_IsDemoVersion = false;
         private bool m_ISResult = false;
         private bool m_ScanComplete = false;
-        public bool m_IsReadrComplete = false;
+        public bool m_IsReaderComplete = false;
         public bool m_ProcessStopped = false;
 
         //source path as file or folder
@@ -443,8 +443,8 @@ namespace RalvoVik.Model
             string strFunctionName = "UpdateRow";
             try
             {
-                m_objMainForm.dataGridView_ExportDisplyReport.Rows.Add(m_FileNameReport, 0, 0,m_Status);
-                m_objMainForm.dataGridView_ExportDisplyReport.Refresh();
+                m_objMainForm.dataGridView_ExportDisplayReport.Rows.Add(m_FileNameReport, 0, 0,m_Status);
+                m_objMainForm.dataGridView_ExportDisplayReport.Refresh();
             }
             catch (Exception ex)
             {
@@ -459,8 +459,8 @@ namespace RalvoVik.Model
             {
                 // fileCount selects the report row, so it must match the order rows were added by
                 // UpdateRow.
-                m_objMainForm.dataGridView_ExportDisplyReport.Rows[fileCount].Cells[3].Value = "Completed";
-                m_objMainForm.dataGridView_ExportDisplyReport.Refresh();
+                m_objMainForm.dataGridView_ExportDisplayReport.Rows[fileCount].Cells[3].Value = "Completed";
+                m_objMainForm.dataGridView_ExportDisplayReport.Refresh();
             }
             catch (Exception ex)
             {
@@ -553,11 +553,11 @@ namespace RalvoVik.Model
                 // MergePSTStart sets it back to null per file, so each file gets its own report.
                 if (ExportReport == null)
                 {
-                    InitailizeExportReportDetails(m_FileNameReport, m_objMainForm.m_ReportDestPath);
+                    InitializeExportReportDetails(m_FileNameReport, m_objMainForm.m_ReportDestPath);
                 }
 
                 // The order of these values must match the column headers added in
-                // InitailizeExportReportDetails. That order is folder path, total, mails,
+                // InitializeExportReportDetails. That order is folder path, total, mails,
                 // calendar, contacts, distribution lists, journals, tasks, notes, failed,
                 // duplicates.
                 List<string> reportValues = new List<string>();
@@ -1663,13 +1663,13 @@ namespace RalvoVik.Model
                 //If value is not 100 then increases 
                 if (m_iPercentage != 100)
                 {
-                    m_objMainForm.progressBarMeregJoin.Value = (int)m_iPercentage;
+                    m_objMainForm.progressBarMergeJoin.Value = (int)m_iPercentage;
                 }
                 //If value 100 then makes the progress bar 0 and enalbles the button
                 if (m_iPercentage == 100)
                 {
                     // Reaching exactly 100 is what marks the main form's process as completed.
-                    m_objMainForm.progressBarMeregJoin.Value = (int)m_iPercentage;
+                    m_objMainForm.progressBarMergeJoin.Value = (int)m_iPercentage;
                     m_objMainForm.processCompleted = true;
                     m_objLogFile.Error("<--- Export Completed --->");
                     m_objLogFile.Error("************************  END TIME : " + DateTime.Now.TimeOfDay + "  ************************");
@@ -2083,7 +2083,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateCalCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     // Only the first row whose file name matches is updated, so duplicate names in
                     // the grid update the earlier row.
@@ -2113,7 +2113,7 @@ namespace RalvoVik.Model
             m_TotalDuplicateCnt++;
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2143,7 +2143,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateMailCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2168,7 +2168,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateContCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2193,7 +2193,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateJrnlCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2218,7 +2218,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateTaskCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2243,7 +2243,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateDistListCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2268,7 +2268,7 @@ namespace RalvoVik.Model
             string strFunctionName = "updateStickyNoteCount";
             try
             {
-                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplyReport.Rows)
+                foreach (DataGridViewRow row in this.m_objMainForm.dataGridView_ExportDisplayReport.Rows)
                 {
                     if (row.Cells["Column_PST_file_name"].Value.ToString() == p_strMailBoxName)
                     {
@@ -2687,7 +2687,7 @@ namespace RalvoVik.Model
             }
         }
 
-        public void InitailizeExportReportDetails(string p_str_Source, string p_str_Destination)
+        public void InitializeExportReportDetails(string p_str_Source, string p_str_Destination)
         {
             string strFunctionName = "InitailizeReportDetails";
             try
@@ -2733,7 +2733,7 @@ namespace RalvoVik.Model
             }
         }
 
-        public void InitailizeFailReportDetails(string p_str_Source, string p_str_Destination)
+        public void InitializeFailReportDetails(string p_str_Source, string p_str_Destination)
         {
             string strFunctionName = "InitailizeReportDetails";
             try

@@ -381,7 +381,7 @@ namespace RalvoVik.Model
                 }
                 if (null == m_objBatchOSTManager.FailedReport)
                 {
-                    m_objBatchOSTManager.InitailizeFailReportDetails(m_objBatchOSTManager.m_FileNameReport, m_objMainForm.m_ReportDestPath);
+                    m_objBatchOSTManager.InitializeFailReportDetails(m_objBatchOSTManager.m_FileNameReport, m_objMainForm.m_ReportDestPath);
                 }
 
                 lststrErr.Add(p_objItemInfo.FolderPath.TrimStart('\\'));
@@ -778,7 +778,7 @@ namespace RalvoVik.Model
                 duplicatecheckstr = duplicatecheckstr + to;
             }
             
-            if (MessageClass.Mail_Form)
+            if (MessageClass.Mail_From)
             {
                 if (!string.IsNullOrEmpty(p_Mail.SenderEmailAddress))
                 {

@@ -22,7 +22,7 @@ namespace RalvoVik.Presenter
         // attribute contains Selected Drive that need to be searched.
         #region Attribute Section
 
-        public string p_strDriveToSearch;                    // Attribute well conatins the Selected Drive that needs to be searched.
+        public string m_strDriveToSearch;                    // Attribute well conatins the Selected Drive that needs to be searched.
 
         /// <summary>
         /// Read by every recursive SearchDrive call. It stays fixed for the whole search because it
@@ -57,7 +57,7 @@ namespace RalvoVik.Presenter
             // worker thread and takes no argument.
             m_SearchInSubFolders = p_SearchInSubFolders;
 
-            p_strDriveToSearch = p_DriveToSearch;
+            m_strDriveToSearch = p_DriveToSearch;
 
             // Making the Visibility of "Searching for File animation Picture Box" Visible.
             this.searchFilesForm.searchfilepicimg.Visible = true;
@@ -101,13 +101,13 @@ namespace RalvoVik.Presenter
         {
             // "All Drive" is a fixed literal. Any other non-empty value is treated as a path and
             // searched directly. An empty value searches nothing.
-            if (p_strDriveToSearch.Equals("All Drive"))
+            if (m_strDriveToSearch.Equals("All Drive"))
             {
                 SearchAllDrive();
             }
-            else if (!string.IsNullOrEmpty(p_strDriveToSearch))
+            else if (!string.IsNullOrEmpty(m_strDriveToSearch))
             {
-                SearchDrive(p_strDriveToSearch);
+                SearchDrive(m_strDriveToSearch);
             }
         }
 

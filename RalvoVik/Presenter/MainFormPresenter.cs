@@ -35,7 +35,7 @@ namespace RalvoVik.Presenter
 
         #endregion Variable in to process the data
 
-        public bool fileAlredyAdded = false;
+        public bool fileAlreadyAdded = false;
         #region Constructors
 
         static MainFormPresenter()
@@ -115,7 +115,7 @@ namespace RalvoVik.Presenter
                         {
                             // This class only ever sets this flag to true, so once a duplicate is
                             // seen it stays true for this instance.
-                            fileAlredyAdded = true;
+                            fileAlreadyAdded = true;
                         }
                     }
                     else
@@ -173,7 +173,7 @@ namespace RalvoVik.Presenter
                         }
                         else
                         {
-                            fileAlredyAdded = true;
+                            fileAlreadyAdded = true;
                         }
                     }
                     else

@@ -24,13 +24,13 @@ namespace RalvoVik.View
 
         public CheckBox Emailid_checkbox;
 
-        public CheckBox Emailid2_Ckeckbox;
+        public CheckBox Emailid2_checkbox;
 
         public CheckBox Emailid3_checkbox;
 
         public CheckBox Fileas_checkbox;
 
-        public CheckBox Comapny_checkbox;
+        public CheckBox Company_checkbox;
 
         public CheckBox IMAddress_checkbox;
 
@@ -73,10 +73,10 @@ namespace RalvoVik.View
             this.FN_checkbox = new CheckBox();
             this.LN_checkbox = new CheckBox();
             this.Emailid_checkbox = new CheckBox();
-            this.Emailid2_Ckeckbox = new CheckBox();
+            this.Emailid2_checkbox = new CheckBox();
             this.Emailid3_checkbox = new CheckBox();
             this.Fileas_checkbox = new CheckBox();
-            this.Comapny_checkbox = new CheckBox();
+            this.Company_checkbox = new CheckBox();
             this.IMAddress_checkbox = new CheckBox();
             this.checkBox_GrpName = new CheckBox();
             this.checkBox_GrpMember = new CheckBox();
@@ -87,10 +87,10 @@ namespace RalvoVik.View
             this.groupBox_ContactFields.Controls.Add(this.FN_checkbox);
             this.groupBox_ContactFields.Controls.Add(this.LN_checkbox);
             this.groupBox_ContactFields.Controls.Add(this.Emailid_checkbox);
-            this.groupBox_ContactFields.Controls.Add(this.Emailid2_Ckeckbox);
+            this.groupBox_ContactFields.Controls.Add(this.Emailid2_checkbox);
             this.groupBox_ContactFields.Controls.Add(this.Emailid3_checkbox);
             this.groupBox_ContactFields.Controls.Add(this.Fileas_checkbox);
-            this.groupBox_ContactFields.Controls.Add(this.Comapny_checkbox);
+            this.groupBox_ContactFields.Controls.Add(this.Company_checkbox);
             this.groupBox_ContactFields.Controls.Add(this.IMAddress_checkbox);
             this.groupBox_ContactFields.Controls.Add(this.checkBox_GrpName);
             this.groupBox_ContactFields.Controls.Add(this.checkBox_GrpMember);
@@ -129,12 +129,12 @@ namespace RalvoVik.View
             this.Emailid_checkbox.TabIndex = 2;
             this.Emailid_checkbox.Text = "Email ID";
 
-            // Emailid2_Ckeckbox
-            this.Emailid2_Ckeckbox.AutoSize = true;
-            this.Emailid2_Ckeckbox.Location = new Point(20, 112);
-            this.Emailid2_Ckeckbox.Name = "Emailid2_Ckeckbox";
-            this.Emailid2_Ckeckbox.TabIndex = 3;
-            this.Emailid2_Ckeckbox.Text = "Email ID 2";
+            // Emailid2_checkbox
+            this.Emailid2_checkbox.AutoSize = true;
+            this.Emailid2_checkbox.Location = new Point(20, 112);
+            this.Emailid2_checkbox.Name = "Emailid2_checkbox";
+            this.Emailid2_checkbox.TabIndex = 3;
+            this.Emailid2_checkbox.Text = "Email ID 2";
 
             // Emailid3_checkbox
             this.Emailid3_checkbox.AutoSize = true;
@@ -150,12 +150,12 @@ namespace RalvoVik.View
             this.Fileas_checkbox.TabIndex = 5;
             this.Fileas_checkbox.Text = "File As";
 
-            // Comapny_checkbox
-            this.Comapny_checkbox.AutoSize = true;
-            this.Comapny_checkbox.Location = new Point(210, 56);
-            this.Comapny_checkbox.Name = "Comapny_checkbox";
-            this.Comapny_checkbox.TabIndex = 6;
-            this.Comapny_checkbox.Text = "Company Name";
+            // Company_checkbox
+            this.Company_checkbox.AutoSize = true;
+            this.Company_checkbox.Location = new Point(210, 56);
+            this.Company_checkbox.Name = "Company_checkbox";
+            this.Company_checkbox.TabIndex = 6;
+            this.Company_checkbox.Text = "Company Name";
 
             // IMAddress_checkbox
             this.IMAddress_checkbox.AutoSize = true;

@@ -79,7 +79,7 @@ namespace RalvoVik.View
             From_Property = MessageClass.From_Property;
             To_Property = MessageClass.To_Property;
             Subject = MessageClass.Subject;
-            MessegeID_Property = MessageClass.Message_ID;
+            MessageID_Property = MessageClass.Message_ID;
         }
 
         #endregion Constructor
@@ -134,7 +134,7 @@ namespace RalvoVik.View
             set { checkBox_Subject.Checked = value; }
         }
 
-        public bool MessegeID_Property
+        public bool MessageID_Property
         {
             get { return checkBox_MessageID.Checked; }
             set { checkBox_MessageID.Checked = value; }
@@ -164,7 +164,7 @@ namespace RalvoVik.View
             if (groupBox1.Parent == panel2)
             {
                 if (!(To_Property || CC_Property || BCC_Property || From_Property || Subject || Body_Property
-                    || Attachment || MessegeID_Property || Transport_Message_Property))
+                    || Attachment || MessageID_Property || Transport_Message_Property))
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Please select at least one property.", Choice.OK, IconType.Warning);
                     return;
@@ -177,14 +177,14 @@ namespace RalvoVik.View
                 MessageClass.From_Property = From_Property;
                 MessageClass.To_Property = To_Property;
                 MessageClass.Subject = Subject;
-                MessageClass.Message_ID = MessegeID_Property;
+                MessageClass.Message_ID = MessageID_Property;
             }
             else if (m_objContactFields != null && m_objContactFields.Parent == panel2)
             {
                 if (!(m_objContactFields.FN_checkbox.Checked || m_objContactFields.LN_checkbox.Checked
-                    || m_objContactFields.Emailid_checkbox.Checked || m_objContactFields.Emailid2_Ckeckbox.Checked
+                    || m_objContactFields.Emailid_checkbox.Checked || m_objContactFields.Emailid2_checkbox.Checked
                     || m_objContactFields.Emailid3_checkbox.Checked || m_objContactFields.Fileas_checkbox.Checked
-                    || m_objContactFields.Comapny_checkbox.Checked || m_objContactFields.IMAddress_checkbox.Checked
+                    || m_objContactFields.Company_checkbox.Checked || m_objContactFields.IMAddress_checkbox.Checked
                     || m_objContactFields.checkBox_GrpName.Checked || m_objContactFields.checkBox_GrpMember.Checked))
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Please select at least one field.", Choice.OK, IconType.Warning);

@@ -48,7 +48,7 @@ namespace RalvoVik.View
 
         private CheckBox checkBox_Mail_body;
 
-        private CheckBox checkBox_Mail_Form;
+        private CheckBox checkBox_Mail_From;
 
         private CheckBox checkBox_Mail_CC;
 
@@ -192,7 +192,7 @@ namespace RalvoVik.View
             checkBox_Mail_To.Checked = MessageClass.Mail_To;
             checkBox_Mail_Subject.Checked = MessageClass.Mail_Subject;
             checkBox_Mail_body.Checked = MessageClass.Mail_body;
-            checkBox_Mail_Form.Checked = MessageClass.Mail_Form;
+            checkBox_Mail_From.Checked = MessageClass.Mail_From;
             checkBox_Mail_CC.Checked = MessageClass.Mail_CC;
             checkBox_Mail_BCC.Checked = MessageClass.Mail_BCC;
             checkBox_Mail_Attachment.Checked = MessageClass.Mail_Attachment;
@@ -274,7 +274,7 @@ namespace RalvoVik.View
             MessageClass.Mail_To = checkBox_Mail_To.Checked;
             MessageClass.Mail_Subject = checkBox_Mail_Subject.Checked;
             MessageClass.Mail_body = checkBox_Mail_body.Checked;
-            MessageClass.Mail_Form = checkBox_Mail_Form.Checked;
+            MessageClass.Mail_From = checkBox_Mail_From.Checked;
             MessageClass.Mail_CC = checkBox_Mail_CC.Checked;
             MessageClass.Mail_BCC = checkBox_Mail_BCC.Checked;
             MessageClass.Mail_Attachment = checkBox_Mail_Attachment.Checked;
@@ -385,7 +385,7 @@ namespace RalvoVik.View
             this.checkBox_Mail_To = new CheckBox();
             this.checkBox_Mail_Subject = new CheckBox();
             this.checkBox_Mail_body = new CheckBox();
-            this.checkBox_Mail_Form = new CheckBox();
+            this.checkBox_Mail_From = new CheckBox();
             this.checkBox_Mail_CC = new CheckBox();
             this.checkBox_Mail_BCC = new CheckBox();
             this.checkBox_Mail_Attachment = new CheckBox();
@@ -472,7 +472,7 @@ namespace RalvoVik.View
             this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_To, "checkBox_Mail_To", "To", 0);
             this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_Subject, "checkBox_Mail_Subject", "Subject", 1);
             this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_body, "checkBox_Mail_body", "Body", 2);
-            this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_Form, "checkBox_Mail_Form", "From", 3);
+            this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_From, "checkBox_Mail_From", "From", 3);
             this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_CC, "checkBox_Mail_CC", "Cc", 4);
             this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_BCC, "checkBox_Mail_BCC", "Bcc", 5);
             this.InitCriteriaCheckBox(this.tabPage_Mail, this.checkBox_Mail_Attachment, "checkBox_Mail_Attachment", "Attachment", 6);

@@ -24,9 +24,9 @@ namespace RalvoVik.Tests
             Ui.WithMainForm(form =>
             {
                 form.m_objMainFormPresenter.AddFile(strFile);
-                Assert.False(form.m_objMainFormPresenter.fileAlredyAdded);
+                Assert.False(form.m_objMainFormPresenter.fileAlreadyAdded);
                 form.m_objMainFormPresenter.AddFile(strFile);
-                Assert.True(form.m_objMainFormPresenter.fileAlredyAdded);
+                Assert.True(form.m_objMainFormPresenter.fileAlreadyAdded);
                 Assert.Equal(new[] { strFile }, Paths(form));
                 Assert.Equal((new FileInfo(strFile).Length / 1024).ToString(), form.dataGridView_Display.Rows[0].Cells[2].Value.ToString());
             });
@@ -56,7 +56,7 @@ namespace RalvoVik.Tests
                 List<string> texts = Ui.Answering(DialogResult.OK, () => form.ToolStripMenuItem_AddFile.PerformClick());
                 timer.Dispose();
                 Assert.Equal(new[] { "Files are already exist in the list. Duplicate files will be skipped." }, texts);
-                Assert.False(form.m_objMainFormPresenter.fileAlredyAdded);
+                Assert.False(form.m_objMainFormPresenter.fileAlreadyAdded);
                 Assert.Equal(new[] { strFile }, Paths(form));
             });
         }
@@ -90,7 +90,7 @@ namespace RalvoVik.Tests
                 form.m_objMainFormPresenter.AddFolder(strDir);
                 form.m_objMainFormPresenter.AddFolder(strDir);
                 Assert.Equal(new[] { a, b, c }.OrderBy(p => p), Paths(form).OrderBy(p => p));
-                Assert.True(form.m_objMainFormPresenter.fileAlredyAdded);
+                Assert.True(form.m_objMainFormPresenter.fileAlreadyAdded);
             });
         }
 

@@ -78,7 +78,7 @@ namespace RalvoVik.Tests
                     Ui.Click(form, "btnstop");
                 });
                 Assert.True(form.Visible);
-                Assert.Equal(new[] { "Completed", "Completed" }, form.dataGridView_ExportDisplyReport.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
+                Assert.Equal(new[] { "Completed", "Completed" }, form.dataGridView_ExportDisplayReport.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
             });
             Assert.Equal(new[] { "Are you sure that you want to stop the process ?", "Demo version merges only first 15 items of each folder of OST Files.", "Are you sure that you want to stop the process ?", "The OST files have been merged successfully.", "Are you sure you want to close the application ?" }, texts);
             Assert.True(File.Exists(Path.Combine(strDest, "MergedPSTFile.pst")));

@@ -105,7 +105,7 @@ namespace RalvoVik.Tests
                 form.Controls.Find("sysChbSkipDuplicateItems", true).OfType<CheckBox>().Single().Checked = true;
                 Ui.WhenOpen<RemoveDuplicateOptionForm>(criteria =>
                 {
-                    foreach (string strBox in new[] { "checkBox_Mail_To", "checkBox_Mail_Form", "checkBox_Mail_SendDateTime" })
+                    foreach (string strBox in new[] { "checkBox_Mail_To", "checkBox_Mail_From", "checkBox_Mail_SendDateTime" })
                         Ui.Find<CheckBox>(criteria, strBox).Checked = false;
                     Ui.Click(criteria, "button_OK");
                 }, () => Ui.Click(form, "sysbtnSpecifyCriteria"));
@@ -120,7 +120,7 @@ namespace RalvoVik.Tests
             string strDest = Merge(form =>
             {
                 form.Controls.Find("sysChbExcludeDeleted", true).OfType<CheckBox>().Single().Checked = true;
-                form.Controls.Find("sysChbExcludeChunksFolder", true).OfType<CheckBox>().Single().Checked = true;
+                form.Controls.Find("sysChbExcludeJunkFolder", true).OfType<CheckBox>().Single().Checked = true;
             }, strStoreA);
             Dictionary<string, List<string>> items = Store.Items(Path.Combine(strDest, "MergedPSTFile.pst"));
             Assert.False(items.ContainsKey("Deleted Items") || items.ContainsKey("Junk E-mail"));

@@ -21,7 +21,7 @@ namespace RalvoVik.Tests
                 Wizard.Scan(form, a, b);
                 Wizard.NewPstIn(form, strDest);
                 texts = Wizard.Start(form);
-                Assert.Equal(new[] { "Completed", "Completed" }, form.dataGridView_ExportDisplyReport.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.Cells[3].Value));
+                Assert.Equal(new[] { "Completed", "Completed" }, form.dataGridView_ExportDisplayReport.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.Cells[3].Value));
             });
             Assert.Equal("The OST files have been merged successfully.", texts.Last());
             Dictionary<string, List<string>> items = Store.Items(Path.Combine(strDest, "MergedPSTFile.pst"));

@@ -148,7 +148,7 @@ namespace RalvoVik.Tests
             {
                 form.radioButtonJoin.Checked = true;
                 if (p_bRemoveDuplicates)
-                    RemoveDuplicates(form, dialog => dialog.MessegeID_Property = true);
+                    RemoveDuplicates(form, dialog => dialog.MessageID_Property = true);
                 texts = Run(form, strDest, b, c);
             }, "FULL");
             Assert.Equal("The OST files have been joined successfully.", texts.Last());
