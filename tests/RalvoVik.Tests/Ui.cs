@@ -41,7 +41,7 @@ namespace RalvoVik.Tests
                 catch (Exception ex) { error = ex; }
                 finally { done.Set(); }
             });
-            if (!done.Wait(TimeSpan.FromMinutes(1)) && System.Diagnostics.Process.Start("import", "-window root /tmp/hang.png").WaitForExit(5000) && !done.Wait(0))
+            if (!done.Wait(TimeSpan.FromMinutes(1)))
                 throw new TimeoutException("UI thread did not finish");
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
